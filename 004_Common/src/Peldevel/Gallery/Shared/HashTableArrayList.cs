@@ -1,0 +1,50 @@
+using System;
+using System.Collections; 
+
+namespace Peldevel.Gallery.Shared
+{
+	/// <summary>
+	/// Summary description for HashtableArrayList.
+	/// </summary>
+	public class HashtableArrayList
+	{
+		Hashtable _value;
+		public int size;
+		
+		/// <summary>
+		/// size counts distinct keys, not values.
+		/// </summary>
+		public HashtableArrayList() 
+		{
+			this.size = 0;
+			_value = new Hashtable();
+		}
+		public void Add(object key, object o) 
+		{
+			// A repeated key appends to that key's list instead of replacing it.
+			if(_value.Contains(key))
+			{
+				((ArrayList)_value[key]).Add(o);
+				return;
+			}
+			else
+			{
+				ArrayList temp = new ArrayList();
+				temp.Add(o);
+				_value.Add(key, temp);
+				this.size = this.size + 1;
+				return;
+			}
+		}
+		public ArrayList Lookup(object key) {
+			// Returns null for an unknown key.
+			return (ArrayList)_value[key];
+		}
+		public void Remove(object o)
+		{
+			// Removes a key and all its values but leaves size unchanged, so size can exceed the
+			// real key count.
+			_value.Remove(o);
+		}
+	}
+}

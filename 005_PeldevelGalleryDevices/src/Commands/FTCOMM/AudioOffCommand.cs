@@ -1,0 +1,18 @@
+using FTCOMM_Wrapper;
+using Peldevel.Gallery.Devices.Barcodes.Codes;
+
+namespace Peldevel.Gallery.Devices.Commands.FTCOMM
+{
+	public class AudioOffCommand : FTCOMMCommandD
+	{
+		public AudioOffCommand(AuraDeviceD _device) : base(
+			_device)
+		{
+		}
+		protected override object FTCOMMWork() {
+			// Returns true regardless of the outcome, because the wrapper result is not checked.
+			deviceWrapper.AudioOff();
+			return true;
+		}
+	}
+}

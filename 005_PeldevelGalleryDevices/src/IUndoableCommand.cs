@@ -1,0 +1,10 @@
+namespace Peldevel.Gallery.Devices
+{
+    /// <summary>
+    /// Returns a command that undoes this one.
+    /// </summary>
+    public interface IUndoableCommand
+    {
+        AuraCommandD getUndoCommand();
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.Remoting.Messaging;
+
+namespace Peldevel.Gallery.Logging
+{
+	/// <summary>
+	/// Summary description for TraceLoggingSink.
+	/// </summary>
+	public class TraceLoggingSink:IMessageSink
+	{
+		IMessageSink next;
+		
+		public TraceLoggingSink(IMessageSink next)
+		{
+			this.next = next;
+		}
+		
+		/// <summary>
+		/// Prints a trace line to the console and always forwards the message, whether or not it is
+		/// a method call.
+		/// </summary>
+		public IMessage SyncProcessMessage(IMessage msg){
+			DateTime start = DateTime.Now;
+			if(msg is IMethodCallMessage){
+				IMethodCallMessage m = (IMethodCallMessage)msg;
+				Console.WriteLine("[TRACE] " + m.MethodBase.DeclaringType + "." + m.MethodName + " (" + start.ToString() + ")");
+			}
+			return next.SyncProcessMessage(msg);
+		}
+
+
+		
+		public IMessageSink NextSink{
+			get{return next;}
+		}
+		
+		public IMessageCtrl AsyncProcessMessage(IMessage msg, IMessageSink replySink){
+			return null;
+		}
+	}
+}
