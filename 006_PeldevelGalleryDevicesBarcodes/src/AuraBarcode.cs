@@ -199,7 +199,7 @@ namespace Peldevel.Gallery.Devices.Barcodes
 
       bool longType = ((s.Length == 14) &&
         isNumeric(s.Substring(2, 3), NumberStyles.Integer) &&
-        isNumeric(s.Substring(7, 3), NumberStyles.Integer) &&
+        isNumeric(s.Substring(8, 3), NumberStyles.Integer) &&
         (!isNumeric(s.Substring(0, 1), NumberStyles.Integer)) &&
         (!isNumeric(s.Substring(6, 1), NumberStyles.Integer)) &&
         (!isNumeric(s.Substring(12, 1), NumberStyles.Integer)));
