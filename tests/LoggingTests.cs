@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Peldevel.Gallery.Logging;
+using Xunit;
+
+namespace Tests
+{
+	[Log]
+	public class LoggedAdder:ContextBoundObject
+	{
+		[MethodLog(LoggingLevel.Normal, "adding {a} and {b}", "sum {return}")]
+		public int Add(int a, int b)
+		{
+			return a + b;
+		}
+	}
+
+	[TraceLog]
+	public class TracedAdder:ContextBoundObject
+	{
+		public int Add(int a, int b)
+		{
+			return a + b;
+		}
+	}
+
+	// The domains come from the Logger section of App.config (Tests.dll.config).
+	public class LoggingTests
+	{
+		static readonly string LogFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "LoggingTests.log");
+
+		static string Run(Action action)
+		{
+			TextWriter console = Console.Out;
+			StringWriter output = new StringWriter();
+			Console.SetOut(output);
+			try
+			{
+				action();
+				return output + (File.Exists(LogFile) ? File.ReadAllText(LogFile) : "");
+			}
+			finally
+			{
+				Console.SetOut(console);
+				File.Delete(LogFile);
+			}
+		}
+
+		[Fact]
+		public void LoggerWritesWithinItsDomainsLevel()
+		{
+			Assert.Equal("File", Logger.DefaultLogger.DomainName);
+			Assert.Equal("File", new Logger("NoSuchDomain").DomainName);
+			string log = Run(() =>
+			{
+				new Logger("File").writeLine("normal line");
+				new Logger("File", LoggingLevel.Verbose).writeLine("verbose line");
+				Logger console = new Logger("File", LoggingCode.Error, LoggingLevel.Verbose);
+				console.DomainName = "Console";
+				console.write("console text");
+			});
+			Assert.Contains("<LE><TextLogEntry>[Message][", log);
+			Assert.Contains("normal line", log);
+			Assert.DoesNotContain("verbose line", log);
+			Assert.Contains("console text", log);
+		}
+
+		[Fact]
+		public void LoggerChainWritesToEachDomain()
+		{
+			string log = Run(() => new LoggerChain("Console", new LoggerChain("File")).Write(LoggingLevel.Normal, "chained"));
+			Assert.Equal(2, log.Split(new[] {"chained"}, StringSplitOptions.None).Length - 1);
+		}
+
+		[Fact]
+		public void MethodLogWritesBeforeAndAfterTexts()
+		{
+			Logger previous = MethodLoggingSink.MessageLogger;
+			MethodLoggingSink.MessageLogger = new Logger("File");
+			try
+			{
+				LoggedAdder adder = new LoggedAdder();
+				string log = Run(() => Assert.Equal(5, adder.Add(2, 3)));
+				Assert.Contains("adding 2 and 3", log);
+				Assert.Contains("sum 5", log);
+				Assert.Contains("Method Add executed in", log);
+			}
+			finally
+			{
+				MethodLoggingSink.MessageLogger = previous;
+			}
+		}
+
+		[Fact]
+		public void TraceLogTracesEachCall()
+		{
+			TracedAdder adder = new TracedAdder();
+			string log = Run(() => adder.Add(2, 3));
+			Assert.Contains("[TRACE] Tests.TracedAdder.Add (", log);
+		}
+	}
+}
