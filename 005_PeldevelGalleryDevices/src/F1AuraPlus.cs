@@ -1,4 +1,3 @@
-using Peldevel.Gallery.Devices.BaseCommands;
 
 namespace Peldevel.Gallery.Devices
 {

@@ -1,5 +1,4 @@
 using System;
-using Peldevel.Gallery.Devices.BaseCommands;
 
 namespace Peldevel.Gallery.Devices
 {

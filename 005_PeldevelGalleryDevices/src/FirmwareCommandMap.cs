@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Peldevel.Gallery.Devices.BaseCommands;
 
 namespace Peldevel.Gallery.Devices
 {

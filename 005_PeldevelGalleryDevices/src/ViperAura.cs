@@ -57,19 +57,19 @@ namespace Peldevel.Gallery.Devices
 
             // The first argument is the group id and the second is the size in bytes; FAPd chunks
             // are written and read in this group order.
-            presetSchema.Add(0, new ParameterDef("Common.Blend", 1));
-            presetSchema.Add(0, new ParameterDef("Common.RelPhase", 1));
-            presetSchema.Add(1, new ParameterDef("Aura-tone.Bass", 1));
-            presetSchema.Add(1, new ParameterDef("Aura-tone.Mid", 1));
-            presetSchema.Add(1, new ParameterDef("Aura-tone.Treble", 1));
-            presetSchema.Add(2, new ParameterDef("Pickup-tone.Bass", 1));
-            presetSchema.Add(2, new ParameterDef("Pickup-tone.Mid", 1));
-            presetSchema.Add(2, new ParameterDef("Pickup-tone.Treble", 1));
+            presetSchema.Add(0, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Common.Blend", 1));
+            presetSchema.Add(0, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Common.RelPhase", 1));
+            presetSchema.Add(1, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Aura-tone.Bass", 1));
+            presetSchema.Add(1, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Aura-tone.Mid", 1));
+            presetSchema.Add(1, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Aura-tone.Treble", 1));
+            presetSchema.Add(2, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Pickup-tone.Bass", 1));
+            presetSchema.Add(2, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Pickup-tone.Mid", 1));
+            presetSchema.Add(2, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Pickup-tone.Treble", 1));
             // The compressor group is stored through an encoder instead of a plain value.
-            presetSchema.Add(3, new ParameterDef("Compressor", 1,
-                new ParamEncoder.CompressionEncoder()));
+            presetSchema.Add(3, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Compressor", 1,
+                new Peldevel.Gallery.Devices.Parameters.ParamEncoder.CompressionEncoder()));
             // The notch frequency is the only four-byte parameter.
-            presetSchema.Add(4, new ParameterDef("AFB.Notch Freq", 4));
+            presetSchema.Add(4, new Peldevel.Gallery.Devices.Parameters.ParameterDef("AFB.Notch Freq", 4));
 
         }
 

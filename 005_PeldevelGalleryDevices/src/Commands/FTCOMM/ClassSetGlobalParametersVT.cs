@@ -1,6 +1,6 @@
 using Common;
 using FTCOMM_Wrapper;
-using Peldevel.Gallery.Devices.Barcodes.Codes;
+using static Peldevel.Gallery.Devices.Barcodes.Codes;
 
 namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 {

@@ -1,5 +1,5 @@
 using FTCOMM_Wrapper;
-using Peldevel.Gallery.Devices.Barcodes.Codes;
+using static Peldevel.Gallery.Devices.Barcodes.Codes;
 
 namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 {

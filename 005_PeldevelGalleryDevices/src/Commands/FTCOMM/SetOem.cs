@@ -1,7 +1,7 @@
 using System;
 
 using FTCOMM_Wrapper;
-using Peldevel.Gallery.Devices.Barcodes.Codes;
+using static Peldevel.Gallery.Devices.Barcodes.Codes;
 
 namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 {

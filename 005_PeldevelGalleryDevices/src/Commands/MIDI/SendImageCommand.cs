@@ -1,7 +1,7 @@
 using Common;
 using AuraMidi;
 using Peldevel.Gallery.Devices.BinaryImage;
-using Peldevel.Gallery.Devices.Barcodes.Codes;
+using static Peldevel.Gallery.Devices.Barcodes.Codes;
 
 namespace Peldevel.Gallery.Devices.Commands.MIDI
 {
