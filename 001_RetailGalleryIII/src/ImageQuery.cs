@@ -739,6 +739,36 @@ namespace RetailGalleryIII
 
 
         /// <summary>
+        /// The image's TagId, the id the unit keeps for it. No match, a NULL tag, or an error,
+        /// gives 0.
+        /// </summary>
+        public uint getImageTag(int imageID)
+        {
+            uint result = 0;
+            connect = new OleDbConnection(_DBconnectionString);
+            try
+            {
+                connect.Open();
+
+                command = new OleDbCommand("SELECT tbl_Image.TagId FROM  tbl_Image " +
+                                            "WHERE  tbl_Image.ImageID = ?", connect);
+                command.Parameters.AddWithValue("@ImageID", imageID);
+                object o = command.ExecuteScalar();
+                result = (o != null && o != DBNull.Value) ? Convert.ToUInt32(o) : 0;
+
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Error: " + ex.Message);
+            }
+            finally
+            {
+                connect.Close();
+            }
+            return result;
+        }
+
+        /// <summary>
         /// Returns null when the image is missing, when its data is NULL or when the query fails.
         /// Callers must check for null before use.
         /// </summary>

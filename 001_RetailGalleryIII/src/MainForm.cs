@@ -196,7 +196,7 @@ namespace RetailGalleryIII
             string revisionNumber = "";
             if (connectedDevice.DeviceName == "Chili")
             {
-                var auraCommand_QueryKiosk = connectedDevice.createCommand(AuraCommand.getKioskInfo);
+                var auraCommand_QueryKiosk = connectedDevice.createCommand(AuraCommand.GetBarcode);
                 AuraBarcode auraBarcode_KioskInfo = auraCommand_QueryKiosk.execute() as AuraBarcode;
                 revisionNumber = auraBarcode_KioskInfo.revision;
             }
@@ -416,7 +416,7 @@ namespace RetailGalleryIII
                 string revisionNumber = "";
                 if (connectedDevice.DeviceName == "Chili")
                 {
-                    var auraCommand_QueryKiosk = connectedDevice.createCommand(AuraCommand.getKioskInfo);
+                    var auraCommand_QueryKiosk = connectedDevice.createCommand(AuraCommand.GetBarcode);
                     AuraBarcode auraBarcode_KioskInfo = auraCommand_QueryKiosk.execute() as AuraBarcode;
                     revisionNumber = auraBarcode_KioskInfo.revision;
                 }
@@ -883,5 +883,497 @@ namespace RetailGalleryIII
             Global.setDevSerialNum("");
             utImages.Update();
         }
+
+        #region Tree state and the window's own members
+
+        // Each root node's key, and part of its text.
+        public const string _NODE_IMAGE_SET = "Image Sets";
+        public const string _NODE_DEVICE_LIST = "Device List";
+        // Key of the connected unit's node under Device List; its slots are keyed KEY_n.
+        private const string _NODE_DEVICE = "Device";
+
+        // The empty-slot image, as ImageQuery fills new set slots; a unit's image with a tag
+        // not in the library gets the unknown id, as getImageIDByTag answers then.
+        private int defaultImageID = 559;
+        private int unknownImageID = 0;
+
+        private Infragistics.Win.UltraWinTree.UltraTreeNode activeListNode = null;
+        private bool isShowAnimation = false;
+        private bool isAuraDeviceConnected = false;
+        private AuraDeviceD connectedDevice = null;
+        private int option_ImageWriteWarn = 1;
+        private string lastSelectedDeviceName = "";
+        private bool isMouseDown = false;
+        private bool isMouseMove = false;
+        private bool isExternalDrag = false;
+        private bool isAuraReceive = false;
+        private int libraryDragRow = -1;
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            Infragistics.Win.UltraWinTree.UltraTreeNode imageSetsNode = utImages.Nodes.Add(_NODE_IMAGE_SET, _NODE_IMAGE_SET);
+            Infragistics.Win.UltraWinTree.UltraTreeNode deviceListNode = utImages.Nodes.Add(_NODE_DEVICE_LIST, _NODE_DEVICE_LIST);
+            foreach (Infragistics.Win.UltraWinTree.UltraTreeNode rootNode in new Infragistics.Win.UltraWinTree.UltraTreeNode[] { imageSetsNode, deviceListNode })
+            {
+                rootNode.Override.NodeAppearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
+                rootNode.Override.NodeAppearance.ForeColor = Color.White;
+            }
+
+            loadImageSets(imageSetsNode);
+            imageSetsNode.LeftImages.Add(imageSetsNode.HasNodes ? 1 : 2);
+            deviceListNode.LeftImages.Add(2);
+
+            ConfigQuery configQuery = new ConfigQuery();
+            option_ImageWriteWarn = configQuery.getImageWriteWarn();
+            if (option_ImageWriteWarn == -1)
+            {
+                configQuery.addImageWriteWarn();
+                option_ImageWriteWarn = 1;
+                configQuery.setImageWriteWarn(option_ImageWriteWarn);
+            }
+            tsmiOverwriteWarning.CheckState = option_ImageWriteWarn == 1 ? CheckState.Checked : CheckState.Unchecked;
+
+            System.Data.DataTable libraryTable = new FilterQuery().DefaultGridInfo();
+            dgvLibrary.DataSource = libraryTable;
+            if (libraryTable != null && dgvLibrary.Columns.Contains("ImageTypeID"))
+                dgvLibrary.Columns["ImageTypeID"].Visible = false;
+
+            AuraConnectionHandler connectionHandler = AuraConnectionHandler.GetInstance();
+            connectionHandler.registerTarget(this);
+            connectionHandler.Active = true;
+            connectionHandler.checkPorts();
+        }
+
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            AuraConnectionHandler.GetInstance().unregisterTarget(this);
+        }
+
+        /// <summary>
+        /// Puts each saved set under the Image Sets node with its slots, labelled as
+        /// newImageSetCreate labels them.
+        /// </summary>
+        private void loadImageSets(Infragistics.Win.UltraWinTree.UltraTreeNode rootNode)
+        {
+            ImageQuery imageQuery = new ImageQuery();
+            foreach (int deviceId in imageQuery.getAllDevIDsInImageSet())
+            {
+                string deviceName = imageQuery.getDeviceName(deviceId);
+                string label = deviceName;
+                if (deviceName == "Onboard3")
+                    label = "Onboard Aura";
+                else if (deviceName == "Aura Spectrum")
+                    label = "Spectrum DI";
+                else if (deviceName == "AuraPro")
+                    label = "Aura Pro";
+                else if (deviceName == "Chili")
+                    label = "Aura Sixteen";
+                int deviceSlotsNum = imageQuery.getDeviceSlotsNum(deviceId);
+
+                foreach (string setName in imageQuery.getSetsName(deviceId))
+                {
+                    int setId = imageQuery.getSetId(deviceId, setName);
+                    Infragistics.Win.UltraWinTree.UltraTreeNode node1 = new Infragistics.Win.UltraWinTree.UltraTreeNode("(" + label + ") " + setName);
+                    node1.Tag = setName;
+                    node1.Key = setId.ToString();
+                    node1.Override.NodeAppearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
+                    node1.Override.ShowExpansionIndicator = Infragistics.Win.UltraWinTree.ShowExpansionIndicator.Never;
+                    node1.Override.NodeAppearance.ForeColor = Color.White;
+                    rootNode.Nodes.Add(node1);
+
+                    for (int slot = 0; slot < deviceSlotsNum; slot++)
+                    {
+                        int imageId = imageQuery.getImageId(setId + slot);
+                        Infragistics.Win.UltraWinTree.UltraTreeNode node11 = new Infragistics.Win.UltraWinTree.UltraTreeNode(slotText(slot, imageId, imageQuery));
+                        node11.Tag = imageId.ToString();
+                        node11.Key = setId.ToString() + "_" + slot.ToString();
+                        node1.Nodes.Add(node11);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// A slot's label: "Slot n > None", "Slot n > Unknown" or "Slot n > " and the image's
+        /// description.
+        /// </summary>
+        private string slotText(int slot, int imageId, ImageQuery imageQuery)
+        {
+            string text = "Slot " + (slot + 1).ToString() + " > ";
+            if (imageId == defaultImageID)
+                return text + "None";
+            if (imageId == unknownImageID)
+                return text + "Unknown";
+            return text + imageQuery.getImageDesc(imageId);
+        }
+
+        private void newImageSet_Click(object sender, EventArgs e)
+        {
+            newImageSetCreate(false);
+        }
+
+        private void tsmiOverwriteWarning_Click(object sender, EventArgs e)
+        {
+            option_ImageWriteWarn = option_ImageWriteWarn == 1 ? 0 : 1;
+            new ConfigQuery().setImageWriteWarn(option_ImageWriteWarn);
+            tsmiOverwriteWarning.CheckState = option_ImageWriteWarn == 1 ? CheckState.Checked : CheckState.Unchecked;
+        }
+
+        private void tsmiExit_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Shows or hides the busy indicator as isShowAnimation says.
+        /// </summary>
+        private void animate()
+        {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(animate));
+                return;
+            }
+            pbBusy.Visible = isShowAnimation;
+            this.Cursor = isShowAnimation ? Cursors.WaitCursor : Cursors.Default;
+            pbBusy.Refresh();
+        }
+
+        /// <summary>
+        /// 0 for a node under Image Sets, 1 for one under Device List, -1 for none.
+        /// </summary>
+        private int getRootNodeType(Infragistics.Win.UltraWinTree.UltraTreeNode node)
+        {
+            if (node == null)
+                return -1;
+            if (node.RootNode.Key == _NODE_IMAGE_SET)
+                return 0;
+            if (node.RootNode.Key == _NODE_DEVICE_LIST)
+                return 1;
+            return -1;
+        }
+
+        /// <summary>
+        /// The connected unit's tbl_Device id (every AuraPro model is "AuraPro"), 0 without a unit.
+        /// </summary>
+        private int getDeviceType()
+        {
+            if (connectedDevice == null)
+                return 0;
+            ImageQuery imageQuery = new ImageQuery();
+            if (connectedDevice.DeviceName.StartsWith("AuraPro"))
+                return imageQuery.getDeviceID("AuraPro");
+            return imageQuery.getDeviceID(connectedDevice.DeviceName);
+        }
+
+        /// <summary>
+        /// Shows the details of the active slot's image; anything else clears them.
+        /// </summary>
+        private void setImageDesc()
+        {
+            Label[] labels = new Label[] { lblMakeModel, lblType, lblStyle, lblWood, lblMic, lblMicDistance };
+            System.Collections.ArrayList desc = new System.Collections.ArrayList();
+            Infragistics.Win.UltraWinTree.UltraTreeNode node = utImages.ActiveNode;
+            int imageID;
+            if (node != null && node.Level == 2 && node.Tag != null && int.TryParse(node.Tag.ToString(), out imageID))
+                desc = new ImageQuery().getDetailImageDesc(imageID);
+            for (int i = 0; i < labels.Length; i++)
+                labels[i].Text = i < desc.Count ? desc[i].ToString() : "";
+        }
+
+        /// <summary>
+        /// Writes the library image to the unit's slot, its tag as the unit's image id, with the
+        /// busy indicator shown; the slot's node gets its normal colour back when written.
+        /// </summary>
+        private void WriteImageToDevice(int slot, int imageID)
+        {
+            if (connectedDevice == null)
+                return;
+            ImageQuery imageQuery = new ImageQuery();
+            byte[] data = imageQuery.getImageBinaryData(imageID);
+            if (data == null)
+            {
+                CenterMessageBox.MessageBoxEx.Show(this, "Unable to read the image from the local database file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            bool wasShown = isShowAnimation;
+            isShowAnimation = true;
+            animate();
+            try
+            {
+                Peldevel.Gallery.Devices.BinaryImage.GenericImage image = new Peldevel.Gallery.Devices.BinaryImage.GenericImage(data, imageQuery.getImageDesc(imageID), imageQuery.getImageTag(imageID), slot);
+                AuraCommandD sendImage = connectedDevice.createCommand(AuraCommand.SendImage);
+                sendImage.data = connectedDevice.createImage(image);
+                sendImage.execute();
+
+                Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = utImages.GetNodeByKey(_NODE_DEVICE + "_" + slot.ToString());
+                if (slotNode != null)
+                    slotNode.Override.NodeAppearance.ForeColor = utImages.ForeColor;
+            }
+            catch (Exception ex)
+            {
+                CenterMessageBox.MessageBoxEx.Show(this, "There was a problem writing the image to the device\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                isShowAnimation = wasShown;
+                animate();
+            }
+        }
+
+        /// <summary>
+        /// Copies the active node onto target: a slot onto a slot, or a whole set or unit onto a
+        /// set or unit with as many slots. Writing to the unit needs it connected; the overwrite
+        /// warning asks once for a whole set.
+        /// </summary>
+        private void utImages_InternalDragDrop(Infragistics.Win.UltraWinTree.UltraTreeNode target)
+        {
+            Infragistics.Win.UltraWinTree.UltraTreeNode source = utImages.ActiveNode;
+            if (source == null || target == null || source == target || source.Level == 0 || source.Level != target.Level)
+                return;
+            int targetType = getRootNodeType(target);
+            if (targetType == 1 && !isAuraDeviceConnected)
+            {
+                CenterMessageBox.MessageBoxEx.Show(this, "Please connect an Aura device.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            if (source.Level == 2)
+            {
+                if (targetType == 0)
+                    utImages_Item_ReplaceSetImageID(Convert.ToInt32(source.Tag), target, false);
+                else
+                    utImages_Item_ReplaceDeviceImageID(Convert.ToInt32(source.Tag), target, false);
+                return;
+            }
+
+            if (source.Nodes.Count != target.Nodes.Count)
+            {
+                CenterMessageBox.MessageBoxEx.Show(this, "The image set and the device have a different number of slots.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            int[] imageIDs = new int[source.Nodes.Count];
+            bool isOverwrite = false;
+            for (int slot = 0; slot < imageIDs.Length; slot++)
+            {
+                imageIDs[slot] = Convert.ToInt32(source.Nodes[slot].Tag);
+                isOverwrite |= !target.Nodes[slot].Text.Contains("> None");
+            }
+
+            if (option_ImageWriteWarn == 1 && (isOverwrite || targetType == 1))
+            {
+                string msg = targetType == 1 ? "You are about to write to device. Do you want to proceed?" : "You are about to overwrite an existing image. Do you want to proceed?";
+                MessageForm msgForm = new MessageForm(msg, "Warning", option_ImageWriteWarn, targetType == 1);
+                msgForm.ShowDialog();
+                bool msgRetVal = msgForm.retValue;
+                option_ImageWriteWarn = msgForm._option_Warn;
+                new ConfigQuery().setImageWriteWarn(option_ImageWriteWarn);
+                msgForm.Close();
+                this.BringToFront();
+                tsmiOverwriteWarning.CheckState = option_ImageWriteWarn == 1 ? CheckState.Checked : CheckState.Unchecked;
+                if (!msgRetVal)
+                    return;
+            }
+
+            // Asked once above: not again for each slot.
+            int savedImageWriteWarn = option_ImageWriteWarn;
+            option_ImageWriteWarn = 0;
+            utImages.Enabled = false;
+            isShowAnimation = true;
+            animate();
+            try
+            {
+                for (int slot = 0; slot < imageIDs.Length; slot++)
+                {
+                    if (targetType == 0)
+                        utImages_Item_ReplaceSetImageID(imageIDs[slot], target.Nodes[slot], false);
+                    else
+                        utImages_Item_ReplaceDefaultDeviceImageID(slot, imageIDs[slot], target.Nodes[slot]);
+                }
+            }
+            finally
+            {
+                option_ImageWriteWarn = savedImageWriteWarn;
+                isShowAnimation = false;
+                animate();
+                utImages.Enabled = true;
+            }
+        }
+
+        private void utImages_DragOver(object sender, DragEventArgs e)
+        {
+            Infragistics.Win.UltraWinTree.UltraTreeNode node = utImages.GetNodeFromPoint(utImages.PointToClient(new Point(e.X, e.Y)));
+            e.Effect = node != null && node.Level > 0 ? DragDropEffects.Copy : DragDropEffects.None;
+        }
+
+        /// <summary>
+        /// A library image (its ImageID) dropped on a set or unit slot takes that slot; a tree node
+        /// dropped on another is copied onto it.
+        /// </summary>
+        private void utImages_DragDrop(object sender, DragEventArgs e)
+        {
+            Infragistics.Win.UltraWinTree.UltraTreeNode dropNode = utImages.GetNodeFromPoint(utImages.PointToClient(new Point(e.X, e.Y)));
+            isMouseDown = false;
+            isMouseMove = false;
+            if (dropNode == null)
+                return;
+
+            if (e.Data.GetDataPresent(typeof(int)))
+            {
+                int nodeType = getRootNodeType(dropNode);
+                if (dropNode.Level != 2)
+                    return;
+                int imageID = (int)e.Data.GetData(typeof(int));
+                if (nodeType == 0)
+                {
+                    utImages_Item_ReplaceSetImageID(imageID, dropNode, false);
+                }
+                else if (nodeType == 1)
+                {
+                    if (!isAuraDeviceConnected)
+                    {
+                        CenterMessageBox.MessageBoxEx.Show(this, "Please connect an Aura device.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
+                    utImages_Item_ReplaceDeviceImageID(imageID, dropNode, false);
+                }
+            }
+            else if (e.Data.GetDataPresent(typeof(Infragistics.Win.UltraWinTree.UltraTreeNode)))
+            {
+                utImages_InternalDragDrop(dropNode);
+            }
+        }
+
+        private void dgvLibrary_MouseDown(object sender, MouseEventArgs e)
+        {
+            libraryDragRow = e.Button == MouseButtons.Left ? dgvLibrary.HitTest(e.X, e.Y).RowIndex : -1;
+        }
+
+        /// <summary>
+        /// Dragging a library row carries its ImageID (the grid's first column).
+        /// </summary>
+        private void dgvLibrary_MouseMove(object sender, MouseEventArgs e)
+        {
+            if ((e.Button & MouseButtons.Left) != MouseButtons.Left || libraryDragRow < 0 || libraryDragRow >= dgvLibrary.Rows.Count)
+                return;
+            int imageID = Convert.ToInt32(dgvLibrary.Rows[libraryDragRow].Cells[0].Value);
+            libraryDragRow = -1;
+            isExternalDrag = true;
+            try
+            {
+                dgvLibrary.DoDragDrop(imageID, DragDropEffects.Copy);
+            }
+            finally
+            {
+                isExternalDrag = false;
+            }
+        }
+
+        #endregion
+
+        #region IAcceptAuraConnection Members
+
+        // The handler calls these on its notifier threads: the work is done on the window's.
+
+        public void auraConnect(Port p)
+        {
+            Console.WriteLine("Aura port connected: " + p.Name);
+        }
+
+        public void auraReceive(AuraDeviceD device)
+        {
+            if (this.IsHandleCreated && !this.IsDisposed)
+                this.BeginInvoke(new Action<AuraDeviceD>(receiveDevice), device);
+        }
+
+        public void auraConnectFailed(Port p)
+        {
+            if (this.IsHandleCreated && !this.IsDisposed)
+                this.BeginInvoke(new MethodInvoker(delegate
+                {
+                    CenterMessageBox.MessageBoxEx.Show(this, "The Aura device on " + p.Name + " could not be read.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }));
+        }
+
+        public void auraDisconnect(Port p)
+        {
+            if (this.IsHandleCreated && !this.IsDisposed)
+                this.BeginInvoke(new MethodInvoker(delegate
+                {
+                    if (connectedDevice == null || connectedDevice.Port == null || connectedDevice.Port.Equals(p))
+                        disconnectDevice();
+                }));
+        }
+
+        /// <summary>
+        /// Shows the unit under Device List with one node per slot read from it.
+        /// </summary>
+        private void receiveDevice(AuraDeviceD device)
+        {
+            isAuraReceive = true;
+            try
+            {
+                connectedDevice = device;
+                isAuraDeviceConnected = true;
+                Global.setDeviceName(device.DeviceName);
+                try
+                {
+                    Global.setDevSerialNum(device.createCommand(AuraCommand.GetSerialNumber).execute().ToString());
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Error = " + ex.Message);
+                }
+
+                Peldevel.Gallery.Devices.BinaryImage.BinaryImageD[] images = null;
+                try
+                {
+                    if (device.hasCommand(AuraCommand.GetImages))
+                        images = device.createCommand(AuraCommand.GetImages).execute() as Peldevel.Gallery.Devices.BinaryImage.BinaryImageD[];
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("Error = " + ex.Message);
+                }
+
+                Infragistics.Win.UltraWinTree.UltraTreeNode deviceListNode = utImages.GetNodeByKey(_NODE_DEVICE_LIST);
+                if (deviceListNode.Nodes.Count > 0)
+                    deviceListNode.Nodes[0].Remove();
+                Infragistics.Win.UltraWinTree.UltraTreeNode deviceNode = new Infragistics.Win.UltraWinTree.UltraTreeNode(device.DeviceName);
+                deviceNode.Key = _NODE_DEVICE;
+                deviceNode.Tag = device.DeviceName;
+                deviceNode.Override.NodeAppearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
+                deviceNode.Override.ShowExpansionIndicator = Infragistics.Win.UltraWinTree.ShowExpansionIndicator.Never;
+                deviceNode.Override.NodeAppearance.ForeColor = Color.White;
+                deviceListNode.Nodes.Add(deviceNode);
+
+                ImageQuery imageQuery = new ImageQuery();
+                for (int slot = 0; slot < device.MaxImages; slot++)
+                {
+                    int imageId = unknownImageID;
+                    Peldevel.Gallery.Devices.BinaryImage.GenericImage image = images != null && slot < images.Length ? images[slot] as Peldevel.Gallery.Devices.BinaryImage.GenericImage : null;
+                    if (image != null)
+                        imageId = image.Id == 0 ? defaultImageID : imageQuery.getImageIDByTag(image.Id);
+                    Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = new Infragistics.Win.UltraWinTree.UltraTreeNode(slotText(slot, imageId, imageQuery));
+                    slotNode.Tag = imageId.ToString();
+                    slotNode.Key = _NODE_DEVICE + "_" + slot.ToString();
+                    deviceNode.Nodes.Add(slotNode);
+                }
+
+                deviceListNode.ResetLeftImages();
+                deviceListNode.LeftImages.Add(0);
+                deviceListNode.Expanded = true;
+                activeListNode = deviceNode;
+                setActiveListNode();
+            }
+            finally
+            {
+                isAuraReceive = false;
+            }
+        }
+
+        #endregion
     }
 }
