@@ -98,7 +98,6 @@ namespace RetailGalleryIII
                 command.Connection = connect;
                 command.CommandType = System.Data.CommandType.StoredProcedure;
                 command.CommandText = "CountCustomImages";
-                command.Parameters.AddWithValue("@UserImageID", pUserImageID);
 
                 return (int)command.ExecuteScalar() > 0;
             }
@@ -121,7 +120,7 @@ namespace RetailGalleryIII
 
                 string query = "UPDATE tbl_UserImage " +
                 "SET userID = ?, imageID = ? " +
-                "WHERE UserImageID = ?";
+                "WHERE UserImage_ID = ?";
 
                 command = new OleDbCommand(query, connect);
                 command.Parameters.AddWithValue("", image.userID);

@@ -167,7 +167,7 @@ namespace RetailGalleryIII
             try
             {
                 connect.Open();
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name = " + strType, connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name IN (" + strType + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
