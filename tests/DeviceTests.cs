@@ -143,6 +143,12 @@ namespace Tests
 			Assert.Equal("Dreadnought", Run(device, AuraCommand.GetImageName, 2));
 			Assert.Equal("", Run(device, AuraCommand.GetImageName, 0));
 
+			AuraCommandD undoable = new UndoableSendImageCommand(device) { data = Image(device, "Other", 2, 300) };
+			undoable.execute();
+			Assert.Equal("Other", Run(device, AuraCommand.GetImageName, 2));
+			((IUndoableCommand)undoable).getUndoCommand().execute();
+			Assert.Equal(sent.FileData, ((BinaryImageD)Run(device, AuraCommand.GetImage, 2)).FileData);
+
 			BinaryImageD[] all = (BinaryImageD[])Run(device, AuraCommand.GetImages);
 			Assert.Equal(4, all.Length);
 			Assert.Null(all[0]);
@@ -154,6 +160,25 @@ namespace Tests
 			Assert.Equal(sum, new ImageChecksumCommand(device).execute());
 			Assert.Equal(sum, new ImageChecksumCommand(device) { data = new ImageChecksumCommand.ImageSpan(2, 2) }.execute());
 			Assert.Throws<AuraDeviceException>(() => new ImageChecksumCommand(device) { data = new ImageChecksumCommand.ImageSpan(3, 1) }.execute());
+
+			File.Copy(Path.Combine(dir, "slot2.img"), Path.Combine(dir, "factory0.img"));
+			Assert.True((bool)Run(device, AuraCommand.SetFactory));
+			Assert.Null(Run(device, AuraCommand.GetImage, 2));
+			Assert.Equal(sent.FileData, ((BinaryImageD)Run(device, AuraCommand.GetImage, 0)).FileData);
+		}
+
+		[Fact]
+		public void LegacyUnitIsReachedAtTheLegacyBaudRateAndEchoes()
+		{
+			AuraDeviceD device = Plug(11, "BaudRate=115200");
+			Assert.IsType<AuraIC>(device);
+			Assert.Equal(115200, device.BaudRate);
+			byte[] data = new byte[600];
+			new Random(6).NextBytes(data);
+			Assert.Equal(data, Run(device, AuraCommand.Echo, data));
+
+			Directory.Delete(dir, true);
+			Assert.Throws<AuraDeviceException>(() => Run(device, AuraCommand.GetImage, 0));
 		}
 
 		[Theory]

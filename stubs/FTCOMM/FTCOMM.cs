@@ -62,6 +62,9 @@ namespace FTCOMM
 		public AuraVTGlobalParams m_SetVTGlobalParams;
 		public int m_firmwareCRC;
 
+		// unit.txt is read and written whole; the lock keeps the poll timer's reads and a
+		// command's writes apart.
+		private static readonly object unitLock = new object();
 		private bool open;
 		private int baud;
 		private byte[] toHost = new byte[0];
@@ -97,6 +100,14 @@ namespace FTCOMM
 		/// Reads unit.txt, filling in defaults; writes the file when it is missing or incomplete.
 		/// </summary>
 		private static Dictionary<string, string> Load()
+		{
+			lock (unitLock)
+			{
+				return LoadUnlocked();
+			}
+		}
+
+		private static Dictionary<string, string> LoadUnlocked()
 		{
 			var values = new Dictionary<string, string>();
 			string file = Path.Combine(UnitDir, "unit.txt");
@@ -145,9 +156,12 @@ namespace FTCOMM
 
 		private static void Set(string key, ulong value)
 		{
-			var values = Load();
-			values[key] = "0x" + value.ToString("X");
-			Save(values);
+			lock (unitLock)
+			{
+				var values = LoadUnlocked();
+				values[key] = "0x" + value.ToString("X");
+				Save(values);
+			}
 		}
 
 		/// <summary>

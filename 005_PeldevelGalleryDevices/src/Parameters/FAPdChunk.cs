@@ -80,9 +80,9 @@ namespace Peldevel.Gallery.Devices.Parameters
 				{
 					//How much should we read?
 					byte[] temparr = new byte[4];
-					// Parameter offsets advance by one per parameter rather than by its size, and
-					// bytes are read big-endian.
-					Array.Copy(data, pos + 2 + numParams, temparr, 0, ((ParameterDef)paramGroup[numParams]).size);
+					// Each parameter starts after the bytes already read in this group; its bytes are
+					// read big-endian into the low end of the value.
+					Array.Copy(data, pos + 2 + (glen - paramLenLeft), temparr, 4 - ((ParameterDef)paramGroup[numParams]).size, ((ParameterDef)paramGroup[numParams]).size);
 					Array.Reverse(temparr);
 					int tempint = BitConverter.ToInt32(temparr, 0);
 					if (((ParameterDef)paramGroup[numParams]).coder == null)

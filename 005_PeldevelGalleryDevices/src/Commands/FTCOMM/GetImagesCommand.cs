@@ -32,8 +32,9 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 					//Get downloading data size(except header and crc):
 					int dataSize = (deviceWrapper.getRxByte(5) << 8) | deviceWrapper.getRxByte(6);
 					
-					// A 65535 marker is not treated specially here, so an empty slot is read as
-					// 65535 bytes.
+					// 65535 marks an empty slot, which stays null, as GetImageCommand returns.
+					if (dataSize == ushort.MaxValue)
+						continue;
 					byte[] outputBuffer = getData(dataSize);
 
 					//Sending CRC16 checksum:

@@ -12,8 +12,8 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 		protected override object FTCOMMWork()
 		{
 			deviceWrapper.GetTestSignature();
-			// Returns the same field that GetIsWriteable fills.
-			return deviceWrapper.m_IsWriteableGot;
+			// Wrapper.GetTestSignature leaves the signature in m_BoardID.
+			return deviceWrapper.m_BoardID;
 		}
 	}
 }
