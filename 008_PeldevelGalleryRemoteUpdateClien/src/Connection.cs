@@ -71,7 +71,7 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			get
 			{
 				if(_updateServer == null)
-					_updateServer = (IApplicationUpdater)Activator.GetObject(typeof(IApplicationUpdater),"http://update.example:8085/GalleryUpdater");
+					_updateServer = (IApplicationUpdater)Activator.GetObject(typeof(IApplicationUpdater),Environment.GetEnvironmentVariable("GALLERY_UPDATER_URL") ?? "http://update.example:8085/GalleryUpdater");
 				return _updateServer;
 			}
 		}

@@ -1,0 +1,62 @@
+// Stands in for the image and update server: hosts the update server's GateKeeper and GalleryUpdater
+// over Remoting HTTP on 127.0.0.1, over the store kept in a folder (see Store.cs).
+using System;
+using System.Collections;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Http;
+using System.Runtime.Serialization.Formatters;
+using System.Threading;
+
+namespace GalleryServer
+{
+	public class Program
+	{
+		public static Store Store;
+
+		// GalleryServer.exe [port] [store folder] [--add-user NAME PASSWORD] [--credit NAME N]
+		// Port and folder default to GALLERY_SERVER_PORT (8085) and GALLERY_SERVER_STORE (store).
+		public static int Main(string[] args)
+		{
+			string port = Environment.GetEnvironmentVariable("GALLERY_SERVER_PORT") ?? "8085";
+			string folder = Environment.GetEnvironmentVariable("GALLERY_SERVER_STORE") ?? "store";
+			ArrayList positional = new ArrayList();
+			for(int i = 0; i < args.Length; i++)
+			{
+				if(args[i].StartsWith("--"))
+					i += 2;
+				else
+					positional.Add(args[i]);
+			}
+			if(positional.Count > 0)
+				port = (string)positional[0];
+			if(positional.Count > 1)
+				folder = (string)positional[1];
+			Store = new Store(folder);
+			for(int i = 0; i + 2 < args.Length; i++)
+			{
+				if(args[i] == "--add-user")
+					Store.AddUser(args[i + 1], args[i + 2], 1, "");
+				else if(args[i] == "--credit")
+					Store.SetCredit(args[i + 1], int.Parse(args[i + 2]));
+			}
+
+			IDictionary props = new Hashtable();
+			props["name"] = "GalleryServer";
+			props["port"] = int.Parse(port);
+			props["bindTo"] = "127.0.0.1";
+			props["machineName"] = "127.0.0.1";
+			BinaryServerFormatterSinkProvider formatter = new BinaryServerFormatterSinkProvider();
+			formatter.TypeFilterLevel = TypeFilterLevel.Full;
+			formatter.Next = new ObjectSecuritySinkProvider();
+			ServerEncryptionSinkProvider encryption = new ServerEncryptionSinkProvider();
+			encryption.Next = formatter;
+			ChannelServices.RegisterChannel(new HttpServerChannel(props, encryption), false);
+			RemotingConfiguration.RegisterWellKnownServiceType(typeof(GateKeeper), "GateKeeper", WellKnownObjectMode.Singleton);
+			RemotingConfiguration.RegisterWellKnownServiceType(typeof(GalleryUpdater), "GalleryUpdater", WellKnownObjectMode.Singleton);
+			Console.WriteLine("GalleryServer listening on http://127.0.0.1:" + port + "/ (GateKeeper, GalleryUpdater), store " + folder);
+			Thread.Sleep(Timeout.Infinite);
+			return 0;
+		}
+	}
+}
