@@ -111,9 +111,11 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 				case EncryptedTransaction.ExpireCredentials:
 				{
 					ClearSharedKey();
+					responseStream?.Close();
 					return false;
 				}
 				default:
+					responseStream?.Close();
 					return false;
 			}
 			
@@ -155,6 +157,7 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			requestHeaders["Crypto_PublicKey"] = publicKey;
 			
 			_nextSink.ProcessMessage(msg, requestHeaders, requestStream, out responseHeaders, out responseStream);
+			responseStream?.Close();
 
 			string encryptedSharedKey = (string)responseHeaders["Crypto_SharedKey"];
 			string encryptedSharedIV = (string)responseHeaders["Crypto_SharedIV"];
