@@ -1,10 +1,13 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using Peldevel.Gallery.RemoteUpdate.Client;
+using Peldevel.Gallery.RemoteUpdate.Shared;
 using Xunit;
 
 namespace Tests
@@ -41,6 +44,14 @@ namespace Tests
             Directory.Delete(store, true);
         }
 
+        // Runs a test's calls with a time limit, so a call that waits forever fails the test.
+        static void Run(Action calls)
+        {
+            Task task = Task.Run(calls);
+            Assert.True(Task.WhenAny(task, Task.Delay(60000)).Result == task, "no answer within 60 s");
+            task.GetAwaiter().GetResult();
+        }
+
         static T Within<T>(Func<T> call)
         {
             Task<T> task = Task.Run(call);
@@ -48,36 +59,138 @@ namespace Tests
             return task.Result;
         }
 
-        RemoteUpdateClient SignedIn(string user = "demo", string password = "demo")
+        RemoteUpdateClient SignedIn()
         {
-            RemoteUpdateClient client = new RemoteUpdateClient(gateKeeper, user, password);
-            Assert.True(Within(() => client.Login()));
+            RemoteUpdateClient client = new RemoteUpdateClient(gateKeeper, "demo", "demo");
+            Assert.True(client.Login());
             return client;
         }
 
         [Fact]
-        public void SignsInAndReadsItsUser()
+        public void SignsInAndReadsItsUser() => Run(() =>
         {
             RemoteUpdateClient client = new RemoteUpdateClient(gateKeeper, "demo", "wrong");
-            Assert.True(Within(() => client.canConnect()));
-            Assert.False(Within(() => client.Login()));
+            Assert.True(client.canConnect());
+            Assert.False(client.Login());
             client.SetLogin("demo", "demo");
-            Assert.True(Within(() => client.Login()));
-            Assert.Equal(1, Within(() => client.G3_GetUserID()));
-            Assert.Equal(new object[] { 1, "demo", "Demo", "User", "demo@localhost", "A123B45601" }, Within(() => client.G3_GetUserInfo()).ToArray());
-        }
+            Assert.True(client.Login());
+            Assert.Equal(1, client.G3_GetUserID());
+            Assert.Equal(new object[] { 1, "demo", "Demo", "User", "demo@localhost", "A123B45601" }, client.G3_GetUserInfo().ToArray());
+        });
 
         // The handshake, ExpireCredentials and default replies must be closed: two left open hold both
-        // connections to the host, and the next request waits forever.
+        // connections to the host, and the next request waits forever. Disconnecting ends the server's
+        // session and its encrypted channel sessions, so the next call sets up a new one.
         [Fact]
-        public void CallsDoNotWaitOnRepliesLeftOpen()
+        public void CallsDoNotWaitOnRepliesLeftOpen() => Run(() =>
         {
             RemoteUpdateClient client = SignedIn();
-            Assert.Equal(1, Within(() => client.G3_GetUserID()));
+            Assert.Equal(1, client.G3_GetUserID());
             client.disconnect();
-            Assert.Equal(0, Within(() => client.G3_IsUserUnique("nobody")));
-            Assert.Equal(1, Within(() => client.G3_IsUserUnique("demo")));
-            Assert.Equal(-1, Within(() => client.G3_GetUserID()));
-        }
+            Assert.Equal(0, client.G3_IsUserUnique("nobody"));
+            Assert.Equal(1, client.G3_IsUserUnique("demo"));
+            Assert.Equal(-1, client.G3_GetUserID());
+        });
+
+        [Fact]
+        public void NewUserIsAddedRegisteredResetAndDeleted() => Run(() =>
+        {
+            RemoteUpdateClient client = new RemoteUpdateClient(gateKeeper, "demo", "demo");
+            Assert.Equal(0, client.G3_IsUserUnique("ann"));
+            Assert.Equal(0, client.G3_IsSerialNumUnique("A555B55501"));
+            Assert.Equal(1, client.G3_IsSerialNumUnique("A123B45601"));
+            client.G3_AddNewAuraUser("ann", "pw1", 1, "A555B55501");
+            Assert.Equal(1, client.G3_IsUserUnique("ann"));
+            int id = client.G3_GetAuraUserID("ann", "pw1");
+            Assert.Equal(2, id);
+            Assert.False(client.G3_RegisterNewAuraUser(id, "Ann", "Lee", "ann@localhost", "", "", "", "", "", "", "", "", "", "", "", "", "", false, false, "A123B45601"));
+            Assert.True(client.G3_RegisterNewAuraUser(id, "Ann", "Lee", "ann@localhost", "1 Road", "", "Town", "", "", "CA", "", "", "", "", "", "", "", true, false, "A555B55501"));
+            Assert.True(client.G3_CheckExistingUser("ann", "A555B55501"));
+            Assert.False(client.G3_CheckExistingUser("ann", "A123B45601"));
+            Assert.True(client.G3_ResetPassword(id, "pw2"));
+            Assert.Equal(0, client.G3_GetAuraUserID("ann", "pw1"));
+            Assert.Equal(id, client.G3_GetAuraUserID("ann", "pw2"));
+            Assert.True(client.G3_SendAuraPasswordViaEmail(true, "ann@localhost"));
+            Assert.True(client.G3_SendAuraPasswordViaEmail(false, "ann"));
+            Assert.False(client.G3_SendAuraPasswordViaEmail(true, "bob@localhost"));
+            Assert.True(client.G3_DeleteAuraUser(id));
+            Assert.False(client.G3_DeleteAuraUser(id));
+            Assert.Equal(0, client.G3_IsUserUnique("ann"));
+        });
+
+        // A used code is invalid; a client whose credentials the server refuses is told no.
+        [Fact]
+        public void PedalCodeIsUsedOnce() => Run(() =>
+        {
+            RemoteUpdateClient client = new RemoteUpdateClient(gateKeeper, "demo", "demo");
+            Assert.False(client.G3_IsCodeValid("PC-9999-9999"));
+            Assert.True(client.G3_IsCodeValid("PC-1000-0001"));
+            client.SetLogin("demo", "wrong");
+            Assert.False(client.G3_InvalidatePedalCode("PC-1000-0001", "A123B45601"));
+            client.SetLogin("demo", "demo");
+            Assert.True(client.G3_InvalidatePedalCode("PC-1000-0001", "A123B45601"));
+            Assert.False(client.G3_IsCodeValid("PC-1000-0001"));
+            Assert.False(client.G3_InvalidatePedalCode("PC-1000-0001", "A123B45601"));
+            Assert.True(client.G3_IsCodeValid("PC-1000-0002"));
+        });
+
+        [Fact]
+        public void ImagesChangedSinceADateAreFetched() => Run(() =>
+        {
+            RemoteUpdateClient client = SignedIn();
+            Assert.Equal(2, client.StartG3Update(new DateTime(2020, 1, 1)));
+            List<string> names = new List<string>();
+            ImageInfo_G3 image;
+            while ((image = client.GetNextImage_G3()) != null)
+                names.Add(image.ImageName);
+            Assert.Equal(new[] { "Dreadnought Spruce", "Jumbo Maple" }, names);
+            Assert.Equal(1, client.StartUpdate(new DateTime(2025, 1, 1)));
+            Assert.Equal(new byte[] { 5, 6, 7, 8 }, client.GetNextImage().ImageData);
+            Assert.Null(client.GetNextImage());
+            Assert.Equal("Demo Parlor", client.GetCustomImageByImageID_G3(1001).ImageName);
+            Assert.Null(client.GetCustomImageByImageID_G3(1));
+            Assert.Equal(1, client.G3_GetCustomImagesByDateByUser(new DateTime(2025, 1, 1)).Rows.Count);
+            Assert.Equal(0, client.G3_GetCustomImagesByDateByUser(new DateTime(2025, 6, 1)).Rows.Count);
+        });
+
+        // Approval spends a custom-image credit: unpaid until this test sets one.
+        [Fact]
+        public void CustomImageIsSimulatedAndApprovedOnCredit() => Run(() =>
+        {
+            RemoteUpdateClient client = SignedIn();
+            byte[] rec = { 1, 2, 3, 4 }, tune = { 9, 8 };
+            Assert.Equal(new object[] { "Dreadnought", "Jumbo" }, client.G3_GetAllProfilesFromServer().ToArray());
+            Assert.True(client.G3_UploadImageCreationFiles(rec, tune, "demo"));
+            Assert.Null(client.G3_CreateSimulationFile("Parlor", "demo"));
+            Assert.True(client.G3_DiscardStoredCustomImage(1, "demo"));
+            Assert.Null(client.G3_CreateSimulationFile("Jumbo", "demo"));
+            Assert.True(client.G3_UploadImageCreationFiles(rec, tune, "demo"));
+            byte[] simulation = client.G3_CreateSimulationFile("Jumbo", "demo");
+            Assert.Equal(new byte[] { 1 ^ 9 ^ 'J', 2 ^ 8 ^ 'u', 3 ^ 9 ^ 'm', 4 ^ 8 ^ 'b' }, simulation);
+            Assert.Equal(simulation, client.G3_GetSimulationFile("demo"));
+            Assert.True(client.G3_IsCustomImageStored(1, "demo"));
+            Assert.Equal("Jumbo", client.G3_GetProfileName(1, "demo"));
+            Hashtable order = new Hashtable { { "UserID", 1 }, { "UserName", "demo" }, { "InstrumentMake", "Parlor" } };
+            Assert.False(client.G3_IsEnoughCustomImageCredit(1));
+            Assert.False(client.G3_ApproveCustomImage(order));
+            new GalleryServer.Store(store).SetCredit("demo", 1);
+            Assert.True(client.G3_IsEnoughCustomImageCredit(1));
+            Assert.True(client.G3_ApproveCustomImage(order));
+            Assert.False(client.G3_IsEnoughCustomImageCredit(1));
+            Assert.False(client.G3_IsCustomImageStored(1, "demo"));
+            Assert.Equal(simulation, client.G3_GetCustomImagesByDateByUser(DateTime.Now.AddHours(-1)).Rows[0]["ImageData"]);
+        });
+
+        [Fact]
+        public void NewsMessagesAndServerTime() => Run(() =>
+        {
+            RemoteUpdateClient client = SignedIn();
+            Assert.Equal("Welcome", client.G3_GetGalleryNews().Rows[0]["Title"]);
+            Assert.Equal(2, client.getNewUserMessages(new DateTime(2020, 1, 1)).Length);
+            Assert.Equal(new[] { "Custom images are available." }, client.getNewUserMessages(new DateTime(2025, 1, 1)));
+            Assert.Equal(20, client.getServerSessionTimeOutPeriod());
+            Assert.Equal(20, client.getSessionTimeOut());
+            Assert.InRange(DateTime.Parse(client.getServerDateTime()), DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+        });
     }
 }
