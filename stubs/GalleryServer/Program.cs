@@ -14,7 +14,7 @@ namespace GalleryServer
 	{
 		public static Store Store;
 
-		// GalleryServer.exe [port] [store folder] [--add-user NAME PASSWORD] [--credit NAME N]
+		// GalleryServer.exe [port] [store folder] [--add-user NAME PASSWORD]
 		// Port and folder default to GALLERY_SERVER_PORT (8085) and GALLERY_SERVER_STORE (store).
 		public static int Main(string[] args)
 		{
@@ -37,8 +37,6 @@ namespace GalleryServer
 			{
 				if(args[i] == "--add-user")
 					Store.AddUser(args[i + 1], args[i + 2], 1, "");
-				else if(args[i] == "--credit")
-					Store.SetCredit(args[i + 1], int.Parse(args[i + 2]));
 			}
 
 			IDictionary props = new Hashtable();
