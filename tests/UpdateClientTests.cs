@@ -13,7 +13,9 @@ using Xunit;
 namespace Tests
 {
     // Each test runs the update client against its own stand-in server (a child mono process on a free
-    // loopback port, over a fresh store), with a time limit on every call.
+    // loopback port, over a fresh store), with a time limit on every call. The client's credentials and
+    // the updater's address are process-wide, so tests of the client share one collection.
+    [Collection("UpdateClient")]
     public class UpdateClientTests : IDisposable
     {
         readonly string store = Path.Combine(Path.GetTempPath(), "gallerystore-" + Guid.NewGuid().ToString("N"));
