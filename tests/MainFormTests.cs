@@ -1,0 +1,161 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinTree;
+using Peldevel.Gallery.Devices.AuraConnection;
+using RetailGalleryIII;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Tests that open the main window share one process-wide database setting and the device
+    /// handler: they run one at a time.
+    /// </summary>
+    [CollectionDefinition("MainForm", DisableParallelization = true)]
+    public class MainFormCollection { }
+
+    [Collection("MainForm")]
+    public class MainFormTests
+    {
+        /// <summary>
+        /// A new library database made from the schema-and-seed script, as the installer made it;
+        /// the connection string points at it until disposed.
+        /// </summary>
+        internal sealed class TempDatabase : IDisposable
+        {
+            readonly string saved = DataProxy.DBConnection._DBconnectionString;
+            public readonly string Folder = Path.Combine(Path.GetTempPath(), "rg3-" + Guid.NewGuid().ToString("N"));
+
+            public TempDatabase()
+            {
+                Directory.CreateDirectory(Folder);
+                string file = Path.Combine(Folder, "Gallery3Client.fdb");
+                string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gallery3Client.sql");
+                ProcessStartInfo psi = new ProcessStartInfo("sqlite3", "\"" + file + "\"") { UseShellExecute = false, RedirectStandardInput = true };
+                using (Process p = Process.Start(psi))
+                {
+                    p.StandardInput.Write(File.ReadAllText(script));
+                    p.StandardInput.Close();
+                    p.WaitForExit();
+                    Assert.Equal(0, p.ExitCode);
+                }
+                DataProxy.DBConnection._DBconnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file;
+            }
+
+            public void Dispose()
+            {
+                DataProxy.DBConnection._DBconnectionString = saved;
+                try { Directory.Delete(Folder, true); } catch (IOException) { }
+            }
+        }
+
+        /// <summary>
+        /// Runs MainForm on its own STA thread as Program.Main does (Application.Run), calls check
+        /// once the window is shown, and closes it. Any other window that opens (a message box)
+        /// is closed and fails the test, so nothing waits on a modal box.
+        /// </summary>
+        internal static void RunProgram(Action<MainForm> check)
+        {
+            Exception failure = null;
+            string otherWindow = null;
+            bool checkedForm = false;
+            MainForm form = null;
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    form = new MainForm();
+                    form.Shown += delegate
+                    {
+                        try { check(form); }
+                        catch (Exception ex) { failure = ex; }
+                        checkedForm = true;
+                        form.Close();
+                    };
+                    Application.Run(form);
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            try
+            {
+                Stopwatch watch = Stopwatch.StartNew();
+                while (!ui.Join(250) && watch.Elapsed < TimeSpan.FromSeconds(60))
+                {
+                    post(form, () =>
+                    {
+                        foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                        {
+                            otherWindow = other.Text + ": " + string.Join(" ", other.Controls.Cast<Control>().Select(c => c.Text));
+                            other.Close();
+                        }
+                    });
+                }
+                if (ui.IsAlive)
+                    post(form, () => form.Close());
+                Assert.True(ui.Join(TimeSpan.FromSeconds(30)), "the window did not close");
+            }
+            finally
+            {
+                AuraConnectionHandler.GetInstance().Active = false;
+            }
+            Assert.Null(otherWindow);
+            if (failure != null)
+                throw new Exception("check failed", failure);
+            Assert.True(checkedForm);
+        }
+
+        static void post(Form form, MethodInvoker action)
+        {
+            try
+            {
+                if (form != null && form.IsHandleCreated && !form.IsDisposed)
+                    form.BeginInvoke(action);
+            }
+            catch (InvalidOperationException) { }
+        }
+
+        internal static T Get<T>(MainForm form, string field)
+        {
+            return (T)typeof(MainForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        [Fact]
+        public void StartShowsSavedSetsAndDeviceList()
+        {
+            using (new TempDatabase())
+            {
+                RunProgram(form =>
+                {
+                    UltraTree tree = Get<UltraTree>(form, "utImages");
+                    Assert.Equal(new[] { "Image Sets", "Device List" }, tree.Nodes.Cast<UltraTreeNode>().Select(n => n.Text));
+
+                    UltraTreeNode sets = tree.GetNodeByKey(MainForm._NODE_IMAGE_SET);
+                    Assert.Equal(new[] { "(Aura Pro) Stage", "(Onboard Aura) Studio" }, sets.Nodes.Cast<UltraTreeNode>().Select(n => n.Text).OrderBy(t => t));
+                    UltraTreeNode stage = sets.Nodes.Cast<UltraTreeNode>().First(n => n.Text.EndsWith("Stage"));
+                    Assert.Equal(4, stage.Nodes.Count);
+                    Assert.Equal("Slot 3 > None", stage.Nodes[2].Text);
+                    Assert.Equal("559", stage.Nodes[2].Tag);
+                    Assert.StartsWith("Slot 1 > ", stage.Nodes[0].Text);
+                    Assert.Equal(stage.Key + "_0", stage.Nodes[0].Key);
+                    Assert.Equal(6, sets.Nodes.Cast<UltraTreeNode>().First(n => n.Text.EndsWith("Studio")).Nodes.Count);
+                    Assert.Equal(0, tree.GetNodeByKey(MainForm._NODE_DEVICE_LIST).Nodes.Count);
+
+                    // The overwrite warning as tbl_Config keeps it (on in the seed).
+                    Assert.Equal(1, Get<int>(form, "option_ImageWriteWarn"));
+                    Assert.Equal(CheckState.Checked, Get<ToolStripMenuItem>(form, "tsmiOverwriteWarning").CheckState);
+                    // The library pane lists the library's images.
+                    Assert.True(Get<DataGridView>(form, "dgvLibrary").Rows.Count > 0);
+                    // The tree lays itself out without the horizontal scrollbar its filter removes.
+                    Assert.DoesNotContain(tree.UIElement.ChildElements, e => e is HorizontalScrollbarUIElement);
+                });
+            }
+        }
+    }
+}
