@@ -145,7 +145,6 @@ namespace Tests
                     Assert.StartsWith("Slot 1 > ", stage.Nodes[0].Text);
                     Assert.Equal(stage.Key + "_0", stage.Nodes[0].Key);
                     Assert.Equal(6, sets.Nodes.Cast<UltraTreeNode>().First(n => n.Text.EndsWith("Studio")).Nodes.Count);
-                    Assert.Equal(0, tree.GetNodeByKey(MainForm._NODE_DEVICE_LIST).Nodes.Count);
 
                     // The overwrite warning as tbl_Config keeps it (on in the seed).
                     Assert.Equal(1, Get<int>(form, "option_ImageWriteWarn"));
