@@ -922,6 +922,7 @@ namespace RetailGalleryIII
             loadImageSets(imageSetsNode);
             imageSetsNode.LeftImages.Add(imageSetsNode.HasNodes ? 1 : 2);
             deviceListNode.LeftImages.Add(2);
+            setActiveListNode();
 
             ConfigQuery configQuery = new ConfigQuery();
             option_ImageWriteWarn = configQuery.getImageWriteWarn();
