@@ -1353,10 +1353,12 @@ namespace RetailGalleryIII
                 ImageQuery imageQuery = new ImageQuery();
                 for (int slot = 0; slot < device.MaxImages; slot++)
                 {
+                    // An empty slot reads as null; an image is found by its id (the library's tag).
                     int imageId = unknownImageID;
-                    Peldevel.Gallery.Devices.BinaryImage.GenericImage image = images != null && slot < images.Length ? images[slot] as Peldevel.Gallery.Devices.BinaryImage.GenericImage : null;
-                    if (image != null)
-                        imageId = image.Id == 0 ? defaultImageID : imageQuery.getImageIDByTag(image.Id);
+                    if (images != null && slot < images.Length && images[slot] == null)
+                        imageId = defaultImageID;
+                    else if (images != null && slot < images.Length && images[slot] is Peldevel.Gallery.Devices.BinaryImage.GenericImage)
+                        imageId = imageQuery.getImageIDByTag(((Peldevel.Gallery.Devices.BinaryImage.GenericImage)images[slot]).Id);
                     Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = new Infragistics.Win.UltraWinTree.UltraTreeNode(slotText(slot, imageId, imageQuery));
                     slotNode.Tag = imageId.ToString();
                     slotNode.Key = _NODE_DEVICE + "_" + slot.ToString();
