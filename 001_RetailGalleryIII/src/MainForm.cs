@@ -1105,7 +1105,9 @@ namespace RetailGalleryIII
             {
                 Peldevel.Gallery.Devices.BinaryImage.GenericImage image = new Peldevel.Gallery.Devices.BinaryImage.GenericImage(data, imageQuery.getImageDesc(imageID), imageQuery.getImageTag(imageID), slot);
                 AuraCommandD sendImage = connectedDevice.createCommand(AuraCommand.SendImage);
-                sendImage.data = connectedDevice.createImage(image);
+                Peldevel.Gallery.Devices.BinaryImage.BinaryImageD deviceImage = connectedDevice.createImage(image);
+                deviceImage.Position = slot;
+                sendImage.data = deviceImage;
                 sendImage.execute();
 
                 Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = utImages.GetNodeByKey(_NODE_DEVICE + "_" + slot.ToString());
