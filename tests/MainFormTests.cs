@@ -23,10 +23,11 @@ namespace Tests
     {
         /// <summary>
         /// Runs MainForm on its own STA thread as Program.Main does (Application.Run), calls check
-        /// once the window is shown, and closes it. Any other window that opens (a message box)
-        /// is closed and fails the test, so nothing waits on a modal box.
+        /// once the window is shown, and closes it. Any other window that opens (a message box,
+        /// a dialog) goes to dialog, which answers it; without dialog it is closed and fails the
+        /// test. So nothing waits on a modal box.
         /// </summary>
-        internal static void RunProgram(Action<MainForm> check)
+        internal static void RunProgram(Action<MainForm> check, Action<Form> dialog = null)
         {
             Exception failure = null;
             string otherWindow = null;
@@ -59,6 +60,11 @@ namespace Tests
                     {
                         foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
                         {
+                            if (dialog != null)
+                            {
+                                dialog(other);
+                                continue;
+                            }
                             otherWindow = other.Text + ": " + string.Join(" ", other.Controls.Cast<Control>().Select(c => c.Text));
                             other.Close();
                         }
