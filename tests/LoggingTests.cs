@@ -25,10 +25,10 @@ namespace Tests
 		}
 	}
 
-	// The domains come from the Logger section of App.config (Tests.dll.config).
+	// The domains come from the program's Logger section (its App.config, Tests.dll.config here).
 	public class LoggingTests
 	{
-		static readonly string LogFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "LoggingTests.log");
+		static readonly string LogFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "RetailGalleryIII.log");
 
 		static string Run(Action action)
 		{
