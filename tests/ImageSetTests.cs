@@ -1,0 +1,252 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinTree;
+using Peldevel.Gallery.Devices.AuraConnection;
+using RetailGalleryIII;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The image-set and library jobs, driven through the main window's own handlers as the menus,
+    /// context menus, label editing and drops call them. Each dialog the window opens is answered
+    /// in turn from the test's list; its text is kept for the asserts.
+    /// </summary>
+    [Collection("MainForm")]
+    public class ImageSetTests
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        static List<string> Run(Action<MainForm> check, params Action<Form>[] answers)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
+            List<string> shown = new List<string>();
+            Exception failure = null;
+            MainForm form = null;
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    form = new MainForm();
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
+                    Form lastTop = null;
+                    timer.Tick += delegate
+                    {
+                        Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form && f.Visible);
+                        if (top == lastTop)
+                            return;
+                        lastTop = top;
+                        if (top == null)
+                            return;
+                        FieldInfo text = top.GetType().GetField("msgbox_text", Any);
+                        shown.Add(text != null ? (string)text.GetValue(top) : top.Text);
+                        Action<Form> answer = queue.Count > 0 ? queue.Dequeue() : f => f.Close();
+                        top.BeginInvoke((MethodInvoker)(() => answer(top)));
+                    };
+                    timer.Start();
+                    form.Shown += delegate
+                    {
+                        try { check(form); }
+                        catch (Exception ex) { failure = ex; }
+                        form.Close();
+                    };
+                    Application.Run(form);
+                    timer.Dispose();
+                }
+                catch (Exception ex) { failure = ex; }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            try
+            {
+                if (!ui.Join(TimeSpan.FromSeconds(60)))
+                    form.BeginInvoke((MethodInvoker)(() => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); }));
+                Assert.True(ui.Join(TimeSpan.FromSeconds(30)), "the window did not close: " + string.Join(" | ", shown));
+            }
+            finally
+            {
+                AuraConnectionHandler.GetInstance().Active = false;
+            }
+            if (failure != null)
+                throw new Exception("check failed; dialogs: " + string.Join(" | ", shown), failure);
+            Assert.Empty(queue);
+            return shown;
+        }
+
+        // Answers: a button by its text; the new-set form filled in and confirmed.
+        static Action<Form> Press(string button)
+        {
+            return f => f.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+        }
+
+        static readonly Action<Form> Close = f => f.Close();
+
+        static Action<Form> NewSet(string name, string device)
+        {
+            return f =>
+            {
+                f.Controls.Find("txtName", false)[0].Text = name;
+                ((ComboBox)f.Controls.Find("cmbDevice", false)[0]).SelectedItem = device;
+                Press("OK")(f);
+            };
+        }
+
+        static T Get<T>(MainForm form, string field) { return MainFormTests.Get<T>(form, field); }
+
+        static object Call(MainForm form, string method, params object[] args)
+        {
+            return typeof(MainForm).GetMethod(method, Any).Invoke(form, args);
+        }
+
+        static UltraTreeNode Set(MainForm form, string text)
+        {
+            return Get<UltraTree>(form, "utImages").GetNodeByKey(MainForm._NODE_IMAGE_SET).Nodes.Cast<UltraTreeNode>().First(n => n.Text == text);
+        }
+
+        static Point Centre(UltraTreeNode node)
+        {
+            node.EnsureVisible();
+            return new Point(node.Bounds.X + 4, node.Bounds.Y + node.Bounds.Height / 2);
+        }
+
+        // A right click on the node, then the context menu's item.
+        static void Menu(MainForm form, UltraTreeNode node, string item)
+        {
+            Point p = Centre(node);
+            Call(form, "utImages_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, p.X, p.Y, 0));
+            Get<UltraTree>(form, "utImages").ContextMenu.MenuItems.Cast<MenuItem>().First(m => m.Text == item).PerformClick();
+        }
+
+        static void Drop(MainForm form, UltraTreeNode node, object data)
+        {
+            Point p = Get<UltraTree>(form, "utImages").PointToScreen(Centre(node));
+            Call(form, "utImages_DragDrop", null, new DragEventArgs(new DataObject(data), 0, p.X, p.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
+        static int[] Images(string device, string set)
+        {
+            ImageQuery q = new ImageQuery();
+            return q.getSetImages(q.getDeviceID(device), set).Cast<object>().Select(Convert.ToInt32).ToArray();
+        }
+
+        static string[] Texts(UltraTreeNode set) { return set.Nodes.Cast<UltraTreeNode>().Select(n => n.Text).ToArray(); }
+
+        [Fact]
+        public void NewImageSet_RefusesBadNamesAndCreatesSet_CancelCreatesNothing()
+        {
+            using (new MainFormTests.TempDatabase())
+            {
+                int devices = 0;
+                List<string> shown = Run(form =>
+                {
+                    UltraTree tree = Get<UltraTree>(form, "utImages");
+                    Menu(form, tree.GetNodeByKey(MainForm._NODE_IMAGE_SET), "New Image Set...");
+                    UltraTreeNode live = Set(form, "(Aura Pro) Live");
+                    Assert.Equal(new[] { "Slot 1 > None", "Slot 2 > None", "Slot 3 > None", "Slot 4 > None" }, Texts(live));
+                    Assert.Equal("559", live.Nodes[0].Tag);
+                    Assert.Equal(new[] { 559, 559, 559, 559 }, Images("AuraPro", "Live"));
+
+                    Get<ToolStripMenuItem>(form, "tsmiNewImageSet").PerformClick();
+                    Assert.Equal(3, tree.GetNodeByKey(MainForm._NODE_IMAGE_SET).Nodes.Count);
+                    Assert.Equal(new[] { "Live", "Stage" }, new ImageQuery().getSetsName(1).Cast<string>().OrderBy(s => s));
+                },
+                f => { devices = ((ComboBox)f.Controls.Find("cmbDevice", false)[0]).Items.Count; NewSet(" ", "AuraPro")(f); },
+                Close, NewSet("Stage", "AuraPro"), Close, NewSet("Live", "AuraPro"), Press("Cancel"));
+                Assert.Equal(new ImageQuery().getAllDeviceNames().Count, devices);
+                Assert.Equal(new[] { "New Image Set", "Please enter a set name.", "New Image Set",
+                    "This set name already exists, please choose another name", "New Image Set", "New Image Set" }, shown);
+            }
+        }
+
+        // Rename from the set's context menu: the label is edited in place and committed.
+        static void Rename(MainForm form, UltraTreeNode set, string name)
+        {
+            Menu(form, set, "Rename");
+            Assert.True(set.IsEditing);
+            Get<UltraTree>(form, "utImages").Controls.OfType<TextBox>().First().Text = name;
+            set.EndEdit(false);
+        }
+
+        [Fact]
+        public void RenameSet_InTreeAndDatabase_RefusesInvalidName()
+        {
+            using (new MainFormTests.TempDatabase())
+            {
+                List<string> shown = Run(form =>
+                {
+                    Rename(form, Set(form, "(Aura Pro) Stage"), "Live");
+                    Assert.Equal("Live", Set(form, "(Aura Pro) Live").Tag);
+                    Assert.Equal(new[] { "Live" }, new ImageQuery().getSetsName(1).Cast<string>());
+
+                    Rename(form, Set(form, "(Aura Pro) Live"), "Live/2");
+                    Assert.Equal("Live", Set(form, "(Aura Pro) Live").Tag);
+                    Assert.Equal(new[] { "Live" }, new ImageQuery().getSetsName(1).Cast<string>());
+                }, Close);
+                Assert.Equal(new[] { "Invalid characters in set name." }, shown);
+            }
+        }
+
+        [Fact]
+        public void DeleteSet_AfterAsking_FromTreeAndDatabase_NeedsASet()
+        {
+            using (new MainFormTests.TempDatabase())
+            {
+                List<string> shown = Run(form =>
+                {
+                    UltraTree tree = Get<UltraTree>(form, "utImages");
+                    UltraTreeNode root = tree.GetNodeByKey(MainForm._NODE_IMAGE_SET);
+                    Menu(form, root, "New Image Set...");
+                    Menu(form, Set(form, "(Spectrum DI) Big"), "Delete");
+                    Menu(form, Set(form, "(Onboard Aura) Studio"), "Delete");
+                    Menu(form, Set(form, "(Aura Pro) Stage"), "Delete");
+                    Assert.Equal(new[] { "(Aura Pro) Stage" }, root.Nodes.Cast<UltraTreeNode>().Select(n => n.Text));
+                    ImageQuery q = new ImageQuery();
+                    Assert.Empty(q.getSetsName(4));
+                    Assert.Empty(q.getSetsName(3));
+                    Assert.Equal(new[] { "Stage" }, q.getSetsName(1).Cast<string>());
+
+                    tree.ActiveNode = root;
+                    Call(form, "utImages_ItemDelete", null, EventArgs.Empty);
+                    Assert.Single(root.Nodes.Cast<UltraTreeNode>());
+                }, NewSet("Big", "Aura Spectrum"), Press("Yes"), Press("Yes"), Press("No"), Press("Yes"), Close);
+                Assert.Equal("Please select a set to delete", shown.Last());
+            }
+        }
+
+        [Fact]
+        public void Slots_TakeDroppedLibraryImage_CopiedSlot_AndLoseRemovedImage()
+        {
+            using (new MainFormTests.TempDatabase())
+            {
+                List<string> shown = Run(form =>
+                {
+                    UltraTreeNode stage = Set(form, "(Aura Pro) Stage");
+                    DataGridView grid = Get<DataGridView>(form, "dgvLibrary");
+                    int row = grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Cells[0].Value) == 2).Index;
+                    Drop(form, stage.Nodes[2], Convert.ToInt32(grid.Rows[row].Cells[0].Value));
+                    Assert.Equal("Slot 3 > " + new ImageQuery().getImageDesc(2), stage.Nodes[2].Text);
+                    Assert.Equal("2", stage.Nodes[2].Tag);
+
+                    Get<UltraTree>(form, "utImages").ActiveNode = stage.Nodes[2];
+                    Drop(form, stage.Nodes[0], stage.Nodes[2]);
+                    Assert.Equal("2", stage.Nodes[0].Tag);
+
+                    Menu(form, stage.Nodes[1], "Remove Image");
+                    Assert.Equal("Slot 2 > None", stage.Nodes[1].Text);
+                    Assert.Equal("559", stage.Nodes[1].Tag);
+                    Assert.Equal(new[] { 2, 559, 2, 6 }, Images("AuraPro", "Stage"));
+                }, Press("Yes"), Press("Yes"));
+                Assert.Equal(new[] { "You are about to overwrite an existing image. Do you want to proceed?",
+                    "You are about to delete an image. Do you want to proceed?" }, shown);
+            }
+        }
+    }
+}
