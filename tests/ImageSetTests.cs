@@ -47,7 +47,8 @@ namespace Tests
                         if (top == null)
                             return;
                         FieldInfo text = top.GetType().GetField("msgbox_text", Any);
-                        shown.Add(text != null ? (string)text.GetValue(top) : top.Text);
+                        Control[] label = top.Controls.Find("lblMessage", false);
+                        shown.Add(text != null ? (string)text.GetValue(top) : label.Length > 0 ? label[0].Text : top.Text);
                         Action<Form> answer = queue.Count > 0 ? queue.Dequeue() : f => f.Close();
                         top.BeginInvoke((MethodInvoker)(() => answer(top)));
                     };
@@ -246,6 +247,89 @@ namespace Tests
                 }, Press("Yes"), Press("Yes"));
                 Assert.Equal(new[] { "You are about to overwrite an existing image. Do you want to proceed?",
                     "You are about to delete an image. Do you want to proceed?" }, shown);
+            }
+        }
+
+        [Fact]
+        public void OverwriteWarning_ColumnAddedWhenMissing_MenuToggles_MessageFormChoiceKept()
+        {
+            using (MainFormTests.TempDatabase db = new MainFormTests.TempDatabase())
+            {
+                Process.Start("sqlite3", "\"" + System.IO.Path.Combine(db.Folder, "Gallery3Client.fdb") + "\" \"ALTER TABLE tbl_Config DROP COLUMN ImageWriteWarn\"").WaitForExit();
+                Assert.Equal(-1, new ConfigQuery().getImageWriteWarn());
+                Run(form =>
+                {
+                    ToolStripMenuItem menu = Get<ToolStripMenuItem>(form, "tsmiOverwriteWarning");
+                    Assert.Equal(1, new ConfigQuery().getImageWriteWarn());
+                    Assert.Equal(CheckState.Checked, menu.CheckState);
+                    menu.PerformClick();
+                    Assert.Equal(0, new ConfigQuery().getImageWriteWarn());
+                    Assert.Equal(CheckState.Unchecked, menu.CheckState);
+                    menu.PerformClick();
+                    Assert.Equal(1, new ConfigQuery().getImageWriteWarn());
+
+                    Drop(form, Set(form, "(Aura Pro) Stage").Nodes[0], 3);
+                    Assert.Equal(0, new ConfigQuery().getImageWriteWarn());
+                    Assert.Equal(CheckState.Unchecked, menu.CheckState);
+                    Drop(form, Set(form, "(Aura Pro) Stage").Nodes[1], 5);
+                }, f => { ((CheckBox)f.Controls.Find("chkDontWarn", false)[0]).Checked = true; Press("Yes")(f); });
+                Assert.Equal(new[] { 3, 5, 559, 6 }, Images("AuraPro", "Stage"));
+            }
+        }
+
+        [Fact]
+        public void ClickedSlot_ShowsItsImageDetails()
+        {
+            using (new MainFormTests.TempDatabase())
+            {
+                Run(form =>
+                {
+                    Point p = Centre(Set(form, "(Aura Pro) Stage").Nodes[0]);
+                    Call(form, "utImages_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                    Call(form, "utImages_MouseUp", Get<UltraTree>(form, "utImages"), new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                    string[] labels = { "lblMakeModel", "lblType", "lblStyle", "lblWood", "lblMic", "lblMicDistance" };
+                    Assert.Equal(new ImageQuery().getDetailImageDesc(1).Cast<object>().Select(o => o.ToString()), labels.Select(l => Get<Label>(form, l).Text));
+                    Assert.Equal("Acoustic Guitar", Get<Label>(form, "lblType").Text);
+                });
+            }
+        }
+
+        static int[] Ids(DataGridView grid) { return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells[0].Value)).OrderBy(i => i).ToArray(); }
+
+        static void Choose(ListBox list, params string[] items)
+        {
+            list.ClearSelected();
+            foreach (string item in items)
+                list.SelectedItems.Add(item);
+        }
+
+        [Fact]
+        public void LibraryFilters_NarrowGridAndLaterLists()
+        {
+            using (new MainFormTests.TempDatabase())
+            {
+                Run(form =>
+                {
+                    DataGridView grid = Get<DataGridView>(form, "dgvLibrary");
+                    ListBox type = Get<ListBox>(form, "lbFilterType"), style = Get<ListBox>(form, "lbFilterStyle"), make = Get<ListBox>(form, "lbFilterMake");
+                    Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 559 }, Ids(grid));
+                    Assert.Equal(3, type.Items.Count);
+                    Assert.Equal(6, style.Items.Count);
+
+                    Choose(type, "Acoustic Guitar");
+                    Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 9 }, Ids(grid));
+                    Assert.Equal(4, style.Items.Count);
+                    Choose(style, "Jumbo", "Parlor");
+                    Assert.Equal(new[] { 4, 5, 6, 9 }, Ids(grid));
+                    Assert.Equal(new[] { "Belden", "Corvan" }, make.Items.Cast<string>().OrderBy(m => m));
+                    Choose(make, "Belden");
+                    Choose(Get<ListBox>(form, "lbFilterBackWood"), "Maple");
+                    Assert.Equal(new[] { 5 }, Ids(grid));
+
+                    Choose(type);
+                    Assert.Equal(10, grid.Rows.Count);
+                    Assert.Equal(6, style.Items.Count);
+                });
             }
         }
     }

@@ -44,6 +44,17 @@ namespace RetailGalleryIII
             this.pbBusy = new System.Windows.Forms.ProgressBar();
             this.dgvLibrary = new System.Windows.Forms.DataGridView();
             this.gbImageDetails = new System.Windows.Forms.GroupBox();
+            this.tlpFilters = new System.Windows.Forms.TableLayoutPanel();
+            this.lblFilterType = new System.Windows.Forms.Label();
+            this.lbFilterType = new System.Windows.Forms.ListBox();
+            this.lblFilterStyle = new System.Windows.Forms.Label();
+            this.lbFilterStyle = new System.Windows.Forms.ListBox();
+            this.lblFilterMake = new System.Windows.Forms.Label();
+            this.lbFilterMake = new System.Windows.Forms.ListBox();
+            this.lblFilterTopWood = new System.Windows.Forms.Label();
+            this.lbFilterTopWood = new System.Windows.Forms.ListBox();
+            this.lblFilterBackWood = new System.Windows.Forms.Label();
+            this.lbFilterBackWood = new System.Windows.Forms.ListBox();
             this.lblMakeModel = new System.Windows.Forms.Label();
             this.lblType = new System.Windows.Forms.Label();
             this.lblStyle = new System.Windows.Forms.Label();
@@ -69,6 +80,7 @@ namespace RetailGalleryIII
             this.splitContainer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvLibrary)).BeginInit();
             this.gbImageDetails.SuspendLayout();
+            this.tlpFilters.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip
@@ -139,6 +151,7 @@ namespace RetailGalleryIII
             this.splitContainer.Panel1.Controls.Add(this.pbBusy);
             this.splitContainer.Panel2.Controls.Add(this.dgvLibrary);
             this.splitContainer.Panel2.Controls.Add(this.gbImageDetails);
+            this.splitContainer.Panel2.Controls.Add(this.tlpFilters);
             // 
             // utImages
             // 
@@ -186,6 +199,71 @@ namespace RetailGalleryIII
             this.dgvLibrary.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvLibrary.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dgvLibrary_MouseDown);
             this.dgvLibrary.MouseMove += new System.Windows.Forms.MouseEventHandler(this.dgvLibrary_MouseMove);
+            // 
+            // tlpFilters (the library's filters: each list narrows the grid and the lists after it)
+            // 
+            this.tlpFilters.ColumnCount = 5;
+            this.tlpFilters.RowCount = 2;
+            this.tlpFilters.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tlpFilters.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tlpFilters.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tlpFilters.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tlpFilters.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tlpFilters.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 18F));
+            this.tlpFilters.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tlpFilters.Controls.Add(this.lblFilterType, 0, 0);
+            this.tlpFilters.Controls.Add(this.lbFilterType, 0, 1);
+            this.tlpFilters.Controls.Add(this.lblFilterStyle, 1, 0);
+            this.tlpFilters.Controls.Add(this.lbFilterStyle, 1, 1);
+            this.tlpFilters.Controls.Add(this.lblFilterMake, 2, 0);
+            this.tlpFilters.Controls.Add(this.lbFilterMake, 2, 1);
+            this.tlpFilters.Controls.Add(this.lblFilterTopWood, 3, 0);
+            this.tlpFilters.Controls.Add(this.lbFilterTopWood, 3, 1);
+            this.tlpFilters.Controls.Add(this.lblFilterBackWood, 4, 0);
+            this.tlpFilters.Controls.Add(this.lbFilterBackWood, 4, 1);
+            this.tlpFilters.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tlpFilters.Name = "tlpFilters";
+            this.tlpFilters.Size = new System.Drawing.Size(580, 120);
+            this.lblFilterType.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblFilterType.Name = "lblFilterType";
+            this.lblFilterType.Text = "Type";
+            this.lbFilterType.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbFilterType.IntegralHeight = false;
+            this.lbFilterType.Name = "lbFilterType";
+            this.lbFilterType.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.lbFilterType.SelectedIndexChanged += new System.EventHandler(this.lbFilter_SelectedIndexChanged);
+            this.lblFilterStyle.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblFilterStyle.Name = "lblFilterStyle";
+            this.lblFilterStyle.Text = "Style";
+            this.lbFilterStyle.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbFilterStyle.IntegralHeight = false;
+            this.lbFilterStyle.Name = "lbFilterStyle";
+            this.lbFilterStyle.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.lbFilterStyle.SelectedIndexChanged += new System.EventHandler(this.lbFilter_SelectedIndexChanged);
+            this.lblFilterMake.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblFilterMake.Name = "lblFilterMake";
+            this.lblFilterMake.Text = "Make";
+            this.lbFilterMake.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbFilterMake.IntegralHeight = false;
+            this.lbFilterMake.Name = "lbFilterMake";
+            this.lbFilterMake.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.lbFilterMake.SelectedIndexChanged += new System.EventHandler(this.lbFilter_SelectedIndexChanged);
+            this.lblFilterTopWood.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblFilterTopWood.Name = "lblFilterTopWood";
+            this.lblFilterTopWood.Text = "Top Wood";
+            this.lbFilterTopWood.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbFilterTopWood.IntegralHeight = false;
+            this.lbFilterTopWood.Name = "lbFilterTopWood";
+            this.lbFilterTopWood.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.lbFilterTopWood.SelectedIndexChanged += new System.EventHandler(this.lbFilter_SelectedIndexChanged);
+            this.lblFilterBackWood.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblFilterBackWood.Name = "lblFilterBackWood";
+            this.lblFilterBackWood.Text = "Back Wood";
+            this.lbFilterBackWood.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbFilterBackWood.IntegralHeight = false;
+            this.lbFilterBackWood.Name = "lbFilterBackWood";
+            this.lbFilterBackWood.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.lbFilterBackWood.SelectedIndexChanged += new System.EventHandler(this.lbFilter_SelectedIndexChanged);
             // 
             // gbImageDetails
             // 
@@ -280,6 +358,7 @@ namespace RetailGalleryIII
             this.splitContainer.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.dgvLibrary)).EndInit();
             this.gbImageDetails.ResumeLayout(false);
+            this.tlpFilters.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -300,6 +379,17 @@ namespace RetailGalleryIII
         private System.Windows.Forms.ProgressBar pbBusy;
         private System.Windows.Forms.DataGridView dgvLibrary;
         private System.Windows.Forms.GroupBox gbImageDetails;
+        private System.Windows.Forms.TableLayoutPanel tlpFilters;
+        private System.Windows.Forms.Label lblFilterType;
+        private System.Windows.Forms.ListBox lbFilterType;
+        private System.Windows.Forms.Label lblFilterStyle;
+        private System.Windows.Forms.ListBox lbFilterStyle;
+        private System.Windows.Forms.Label lblFilterMake;
+        private System.Windows.Forms.ListBox lbFilterMake;
+        private System.Windows.Forms.Label lblFilterTopWood;
+        private System.Windows.Forms.ListBox lbFilterTopWood;
+        private System.Windows.Forms.Label lblFilterBackWood;
+        private System.Windows.Forms.ListBox lbFilterBackWood;
         private System.Windows.Forms.Label lblMakeModel;
         private System.Windows.Forms.Label lblType;
         private System.Windows.Forms.Label lblStyle;

@@ -330,6 +330,7 @@ namespace RetailGalleryIII
 
                 ImageQuery uq = new ImageQuery();
                 uq.updateImageID(col, newImageID);
+                utImages.ActiveNode.Tag = newImageID.ToString();
 
                 column = column + 1;
 
@@ -532,6 +533,12 @@ namespace RetailGalleryIII
             }
 
             deviceType = lastSelectedDeviceName;
+            if (deviceType == "Onboard Aura")
+                deviceType = "Onboard3";
+            else if (deviceType == "Spectrum DI")
+                deviceType = "Aura Spectrum";
+            else if (deviceType == "Aura Pro")
+                deviceType = "AuraPro";
 
             ImageQuery uq = new ImageQuery();
             int deviceId = uq.getDeviceID(deviceType);
@@ -601,7 +608,7 @@ namespace RetailGalleryIII
             {
                 deviceType = "Onboard3";
             }
-            else if (deviceType == "Spectrum")
+            else if (deviceType == "Spectrum DI")
             {
                 deviceType = "Aura Spectrum";
             }
@@ -933,10 +940,7 @@ namespace RetailGalleryIII
             }
             tsmiOverwriteWarning.CheckState = option_ImageWriteWarn == 1 ? CheckState.Checked : CheckState.Unchecked;
 
-            System.Data.DataTable libraryTable = new FilterQuery().DefaultGridInfo();
-            dgvLibrary.DataSource = libraryTable;
-            if (libraryTable != null && dgvLibrary.Columns.Contains("ImageTypeID"))
-                dgvLibrary.Columns["ImageTypeID"].Visible = false;
+            loadLibrary(0);
 
             AuraConnectionHandler connectionHandler = AuraConnectionHandler.GetInstance();
             connectionHandler.registerTarget(this);
@@ -1269,6 +1273,104 @@ namespace RetailGalleryIII
             {
                 isExternalDrag = false;
             }
+        }
+
+        private bool isFilterFilling = false;
+
+        /// <summary>
+        /// Shows every library image, with the user's custom images, and refills the filter lists
+        /// from the given one on with all their choices.
+        /// </summary>
+        private void loadLibrary(int firstList)
+        {
+            FilterQuery filterQuery = new FilterQuery();
+            System.Data.DataTable libraryTable = filterQuery.DefaultGridInfo();
+            System.Data.DataTable customTable = filterQuery.DefaultGridCustomInfo();
+            if (libraryTable != null && customTable != null)
+            {
+                foreach (System.Data.DataRow row in customTable.Rows)
+                {
+                    if (row[0] != DBNull.Value && libraryTable.Select("ImageID = " + row[0].ToString()).Length == 0)
+                        libraryTable.Rows.Add(row.ItemArray);
+                }
+            }
+            showLibrary(libraryTable);
+            fillFilterLists(firstList, new System.Collections.ArrayList[] { filterQuery.AllTypeListInfo(), filterQuery.AllStyleListInfo(),
+                filterQuery.AllMakeListInfo(), filterQuery.AllTopWoodListInfo(), filterQuery.AllBackWoodListInfo() });
+        }
+
+        private void showLibrary(System.Data.DataTable libraryTable)
+        {
+            dgvLibrary.DataSource = libraryTable;
+            if (libraryTable != null && dgvLibrary.Columns.Contains("ImageTypeID"))
+                dgvLibrary.Columns["ImageTypeID"].Visible = false;
+        }
+
+        private ListBox[] filterLists()
+        {
+            return new ListBox[] { lbFilterType, lbFilterStyle, lbFilterMake, lbFilterTopWood, lbFilterBackWood };
+        }
+
+        private void fillFilterLists(int firstList, System.Collections.ArrayList[] choices)
+        {
+            ListBox[] lists = filterLists();
+            isFilterFilling = true;
+            try
+            {
+                for (int i = firstList; i < lists.Length; i++)
+                {
+                    lists[i].Items.Clear();
+                    if (choices[i] != null)
+                        lists[i].Items.AddRange(choices[i].ToArray());
+                }
+            }
+            finally
+            {
+                isFilterFilling = false;
+            }
+        }
+
+        /// <summary>
+        /// A choice in a filter list narrows the grid and refills the lists after it (FilterTypes,
+        /// FilterStyles, FilterMakes, FilterTopWood, FilterBackWood); a list before it with nothing
+        /// chosen counts as all its entries. With no type chosen the whole library shows again.
+        /// </summary>
+        private void lbFilter_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (isFilterFilling)
+                return;
+            ListBox[] lists = filterLists();
+            int level = Array.IndexOf(lists, sender);
+            if (level == 0 && lbFilterType.SelectedItems.Count == 0)
+            {
+                loadLibrary(1);
+                return;
+            }
+
+            string[][] chosen = new string[lists.Length][];
+            for (int i = 0; i <= level; i++)
+            {
+                System.Collections.IList items = lists[i].SelectedItems.Count > 0 ? (System.Collections.IList)lists[i].SelectedItems : lists[i].Items;
+                chosen[i] = new string[items.Count];
+                for (int j = 0; j < items.Count; j++)
+                    chosen[i][j] = items[j].ToString();
+            }
+
+            FilterQuery filterQuery = new FilterQuery();
+            FilterQuery.retValuesStruct result;
+            if (level == 0)
+                result = filterQuery.FilterTypes(chosen[0]);
+            else if (level == 1)
+                result = filterQuery.FilterStyles(chosen[0], chosen[1]);
+            else if (level == 2)
+                result = filterQuery.FilterMakes(chosen[0], chosen[1], chosen[2]);
+            else if (level == 3)
+                result = filterQuery.FilterTopWood(chosen[0], chosen[1], chosen[2], chosen[3]);
+            else
+                result = filterQuery.FilterBackWood(chosen[0], chosen[1], chosen[2], chosen[3], chosen[4]);
+
+            showLibrary(result._gridTable);
+            fillFilterLists(level + 1, new System.Collections.ArrayList[] { null, result._styleList, result._makeList, result._topWoodList, result._backWoodList });
         }
 
         #endregion
