@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -22,38 +21,6 @@ namespace Tests
     [Collection("MainForm")]
     public class MainFormTests
     {
-        /// <summary>
-        /// A new library database made from the schema-and-seed script, as the installer made it;
-        /// the connection string points at it until disposed.
-        /// </summary>
-        internal sealed class TempDatabase : IDisposable
-        {
-            readonly string saved = DataProxy.DBConnection._DBconnectionString;
-            public readonly string Folder = Path.Combine(Path.GetTempPath(), "rg3-" + Guid.NewGuid().ToString("N"));
-
-            public TempDatabase()
-            {
-                Directory.CreateDirectory(Folder);
-                string file = Path.Combine(Folder, "Gallery3Client.fdb");
-                string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gallery3Client.sql");
-                ProcessStartInfo psi = new ProcessStartInfo("sqlite3", "\"" + file + "\"") { UseShellExecute = false, RedirectStandardInput = true };
-                using (Process p = Process.Start(psi))
-                {
-                    p.StandardInput.Write(File.ReadAllText(script));
-                    p.StandardInput.Close();
-                    p.WaitForExit();
-                    Assert.Equal(0, p.ExitCode);
-                }
-                DataProxy.DBConnection._DBconnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file;
-            }
-
-            public void Dispose()
-            {
-                DataProxy.DBConnection._DBconnectionString = saved;
-                try { Directory.Delete(Folder, true); } catch (IOException) { }
-            }
-        }
-
         /// <summary>
         /// Runs MainForm on its own STA thread as Program.Main does (Application.Run), calls check
         /// once the window is shown, and closes it. Any other window that opens (a message box)
@@ -129,7 +96,7 @@ namespace Tests
         [Fact]
         public void StartShowsSavedSetsAndDeviceList()
         {
-            using (new TempDatabase())
+            using (new SeededDatabase())
             {
                 RunProgram(form =>
                 {

@@ -929,6 +929,7 @@ namespace RetailGalleryIII
             loadImageSets(imageSetsNode);
             imageSetsNode.LeftImages.Add(imageSetsNode.HasNodes ? 1 : 2);
             deviceListNode.LeftImages.Add(2);
+            setActiveListNode();
 
             ConfigQuery configQuery = new ConfigQuery();
             option_ImageWriteWarn = configQuery.getImageWriteWarn();
@@ -1108,7 +1109,9 @@ namespace RetailGalleryIII
             {
                 Peldevel.Gallery.Devices.BinaryImage.GenericImage image = new Peldevel.Gallery.Devices.BinaryImage.GenericImage(data, imageQuery.getImageDesc(imageID), imageQuery.getImageTag(imageID), slot);
                 AuraCommandD sendImage = connectedDevice.createCommand(AuraCommand.SendImage);
-                sendImage.data = connectedDevice.createImage(image);
+                Peldevel.Gallery.Devices.BinaryImage.BinaryImageD deviceImage = connectedDevice.createImage(image);
+                deviceImage.Position = slot;
+                sendImage.data = deviceImage;
                 sendImage.execute();
 
                 Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = utImages.GetNodeByKey(_NODE_DEVICE + "_" + slot.ToString());
@@ -1454,10 +1457,12 @@ namespace RetailGalleryIII
                 ImageQuery imageQuery = new ImageQuery();
                 for (int slot = 0; slot < device.MaxImages; slot++)
                 {
+                    // An empty slot reads as null; an image is found by its id (the library's tag).
                     int imageId = unknownImageID;
-                    Peldevel.Gallery.Devices.BinaryImage.GenericImage image = images != null && slot < images.Length ? images[slot] as Peldevel.Gallery.Devices.BinaryImage.GenericImage : null;
-                    if (image != null)
-                        imageId = image.Id == 0 ? defaultImageID : imageQuery.getImageIDByTag(image.Id);
+                    if (images != null && slot < images.Length && images[slot] == null)
+                        imageId = defaultImageID;
+                    else if (images != null && slot < images.Length && images[slot] is Peldevel.Gallery.Devices.BinaryImage.GenericImage)
+                        imageId = imageQuery.getImageIDByTag(((Peldevel.Gallery.Devices.BinaryImage.GenericImage)images[slot]).Id);
                     Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = new Infragistics.Win.UltraWinTree.UltraTreeNode(slotText(slot, imageId, imageQuery));
                     slotNode.Tag = imageId.ToString();
                     slotNode.Key = _NODE_DEVICE + "_" + slot.ToString();
