@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.Data;
-using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -143,7 +140,7 @@ namespace Tests
         [Fact]
         public void NewImageSet_RefusesBadNamesAndCreatesSet_CancelCreatesNothing()
         {
-            using (new MainFormTests.TempDatabase())
+            using (new SeededDatabase())
             {
                 int devices = 0;
                 List<string> shown = Run(form =>
@@ -179,7 +176,7 @@ namespace Tests
         [Fact]
         public void RenameSet_InTreeAndDatabase_RefusesInvalidName()
         {
-            using (new MainFormTests.TempDatabase())
+            using (new SeededDatabase())
             {
                 List<string> shown = Run(form =>
                 {
@@ -198,7 +195,7 @@ namespace Tests
         [Fact]
         public void DeleteSet_AfterAsking_FromTreeAndDatabase_NeedsASet()
         {
-            using (new MainFormTests.TempDatabase())
+            using (new SeededDatabase())
             {
                 List<string> shown = Run(form =>
                 {
@@ -225,7 +222,7 @@ namespace Tests
         [Fact]
         public void Slots_TakeDroppedLibraryImage_CopiedSlot_AndLoseRemovedImage()
         {
-            using (new MainFormTests.TempDatabase())
+            using (new SeededDatabase())
             {
                 List<string> shown = Run(form =>
                 {
@@ -253,9 +250,8 @@ namespace Tests
         [Fact]
         public void OverwriteWarning_ColumnAddedWhenMissing_MenuToggles_MessageFormChoiceKept()
         {
-            using (MainFormTests.TempDatabase db = new MainFormTests.TempDatabase())
+            using (new SeededDatabase("ALTER TABLE tbl_Config DROP COLUMN ImageWriteWarn;"))
             {
-                Process.Start("sqlite3", "\"" + System.IO.Path.Combine(db.Folder, "Gallery3Client.fdb") + "\" \"ALTER TABLE tbl_Config DROP COLUMN ImageWriteWarn\"").WaitForExit();
                 Assert.Equal(-1, new ConfigQuery().getImageWriteWarn());
                 Run(form =>
                 {
@@ -280,7 +276,7 @@ namespace Tests
         [Fact]
         public void ClickedSlot_ShowsItsImageDetails()
         {
-            using (new MainFormTests.TempDatabase())
+            using (new SeededDatabase())
             {
                 Run(form =>
                 {
@@ -306,7 +302,7 @@ namespace Tests
         [Fact]
         public void LibraryFilters_NarrowGridAndLaterLists()
         {
-            using (new MainFormTests.TempDatabase())
+            using (new SeededDatabase())
             {
                 Run(form =>
                 {
