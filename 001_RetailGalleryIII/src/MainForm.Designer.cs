@@ -38,6 +38,7 @@ namespace RetailGalleryIII
             this.tsmiCreateImageSet = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiOptions = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiOverwriteWarning = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiImageWizard = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.utImages = new Infragistics.Win.UltraWinTree.UltraTree();
             this.imageListTree = new System.Windows.Forms.ImageList(this.components);
@@ -76,7 +77,8 @@ namespace RetailGalleryIII
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiFile,
             this.tsmiImageSets,
-            this.tsmiOptions});
+            this.tsmiOptions,
+            this.tsmiImageWizard});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(884, 24);
@@ -127,6 +129,12 @@ namespace RetailGalleryIII
             this.tsmiOverwriteWarning.Text = "&Overwrite Warning";
             this.tsmiOverwriteWarning.CheckState = System.Windows.Forms.CheckState.Checked;
             this.tsmiOverwriteWarning.Click += new System.EventHandler(this.tsmiOverwriteWarning_Click);
+            // 
+            // tsmiImageWizard
+            // 
+            this.tsmiImageWizard.Name = "tsmiImageWizard";
+            this.tsmiImageWizard.Text = "Image &Wizard";
+            this.tsmiImageWizard.Click += new System.EventHandler(this.tsmiImageWizard_Click);
             // 
             // splitContainer
             // 
@@ -294,6 +302,7 @@ namespace RetailGalleryIII
         private System.Windows.Forms.ToolStripMenuItem tsmiCreateImageSet;
         private System.Windows.Forms.ToolStripMenuItem tsmiOptions;
         private System.Windows.Forms.ToolStripMenuItem tsmiOverwriteWarning;
+        private System.Windows.Forms.ToolStripMenuItem tsmiImageWizard;
         private System.Windows.Forms.SplitContainer splitContainer;
         private Infragistics.Win.UltraWinTree.UltraTree utImages;
         private System.Windows.Forms.ImageList imageListTree;

@@ -82,6 +82,9 @@ namespace RetailGalleryIII
             dgvWizard.AllowUserToDeleteRows = false;
             dgvWizard.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dgvWizard.MultiSelect = false;
+            dgvWizard.RowHeadersVisible = false;
+            dgvWizard.MouseDown += new MouseEventHandler(dgvLibrary_MouseDown);
+            dgvWizard.MouseMove += new MouseEventHandler(dgvLibrary_MouseMove);
 
             pnlWizard.Controls.Add(dgvWizard);
             pnlWizard.Controls.Add(tlpWizard);
@@ -92,7 +95,7 @@ namespace RetailGalleryIII
             if (pnlWizard == null)
             {
                 createWizardPanel();
-                this.Controls.Add(pnlWizard);
+                splitContainer.Panel2.Controls.Add(pnlWizard);
             }
 
             ImageWizardQuery query = new ImageWizardQuery();
@@ -220,6 +223,8 @@ namespace RetailGalleryIII
             fillWizardCombo(cbWizardMicMake, wizardLists._micmakeList, wizardLists._micmakeSelectedIndex, stage == 4);
             fillWizardCombo(cbWizardMicModel, wizardLists._micmodelList, wizardLists._micmodelSelectedIndex, stage == 4);
             dgvWizard.DataSource = wizardLists._gridTable;
+            if (wizardLists._gridTable != null && dgvWizard.Columns.Contains("ImageTypeID"))
+                dgvWizard.Columns["ImageTypeID"].Visible = false;
             btnWizardBack.Enabled = wizardStages.Count > 0;
             isWizardFilling = false;
         }

@@ -1249,22 +1249,23 @@ namespace RetailGalleryIII
 
         private void dgvLibrary_MouseDown(object sender, MouseEventArgs e)
         {
-            libraryDragRow = e.Button == MouseButtons.Left ? dgvLibrary.HitTest(e.X, e.Y).RowIndex : -1;
+            libraryDragRow = e.Button == MouseButtons.Left ? ((DataGridView)sender).HitTest(e.X, e.Y).RowIndex : -1;
         }
 
         /// <summary>
-        /// Dragging a library row carries its ImageID (the grid's first column).
+        /// Dragging a library (or image wizard) row carries its ImageID (the grid's first column).
         /// </summary>
         private void dgvLibrary_MouseMove(object sender, MouseEventArgs e)
         {
-            if ((e.Button & MouseButtons.Left) != MouseButtons.Left || libraryDragRow < 0 || libraryDragRow >= dgvLibrary.Rows.Count)
+            DataGridView grid = (DataGridView)sender;
+            if ((e.Button & MouseButtons.Left) != MouseButtons.Left || libraryDragRow < 0 || libraryDragRow >= grid.Rows.Count)
                 return;
-            int imageID = Convert.ToInt32(dgvLibrary.Rows[libraryDragRow].Cells[0].Value);
+            int imageID = Convert.ToInt32(grid.Rows[libraryDragRow].Cells[0].Value);
             libraryDragRow = -1;
             isExternalDrag = true;
             try
             {
-                dgvLibrary.DoDragDrop(imageID, DragDropEffects.Copy);
+                grid.DoDragDrop(imageID, DragDropEffects.Copy);
             }
             finally
             {
