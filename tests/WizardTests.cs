@@ -42,7 +42,7 @@ namespace Tests
         [InlineData(4, "Acoustic Guitar|Jumbo|Belden|J-45|Spruce|Mahogany", "Norell", "Norell", "KM-84|U-87", "4,9", "KM-84", "4")]
         public void EachStageNarrowsTheGridAndBackRestoresIt(int stage, string before, string firstList, string first, string secondList, string firstGrid, string second, string secondGrid)
         {
-            using (new MainFormTests.TempDatabase())
+            using (new SeededDatabase())
             {
                 MainFormTests.RunProgram(form =>
                 {
