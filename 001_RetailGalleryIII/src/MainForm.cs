@@ -1103,9 +1103,11 @@ namespace RetailGalleryIII
             animate();
             try
             {
-                Peldevel.Gallery.Devices.BinaryImage.GenericImage image = new Peldevel.Gallery.Devices.BinaryImage.GenericImage(data, imageQuery.getImageDesc(imageID), imageQuery.getImageTag(imageID), slot);
+                Peldevel.Gallery.Devices.BinaryImage.GenericImage image = new Peldevel.Gallery.Devices.BinaryImage.GenericImage(data, imageQuery.getImageDesc(imageID) ?? "", imageQuery.getImageTag(imageID), slot);
+                Peldevel.Gallery.Devices.BinaryImage.BinaryImageD deviceImage = connectedDevice.createImage(image);
+                deviceImage.Position = slot;
                 AuraCommandD sendImage = connectedDevice.createCommand(AuraCommand.SendImage);
-                sendImage.data = connectedDevice.createImage(image);
+                sendImage.data = deviceImage;
                 sendImage.execute();
 
                 Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = utImages.GetNodeByKey(_NODE_DEVICE + "_" + slot.ToString());
@@ -1353,10 +1355,16 @@ namespace RetailGalleryIII
                 ImageQuery imageQuery = new ImageQuery();
                 for (int slot = 0; slot < device.MaxImages; slot++)
                 {
-                    int imageId = unknownImageID;
-                    Peldevel.Gallery.Devices.BinaryImage.GenericImage image = images != null && slot < images.Length ? images[slot] as Peldevel.Gallery.Devices.BinaryImage.GenericImage : null;
-                    if (image != null)
-                        imageId = image.Id == 0 ? defaultImageID : imageQuery.getImageIDByTag(image.Id);
+                    // An empty slot reads as null; an image's tag is in its IDNO chunk.
+                    int imageId = images != null ? defaultImageID : unknownImageID;
+                    if (images != null && slot < images.Length && images[slot] != null)
+                    {
+                        Peldevel.Gallery.Devices.BinaryImage.ImageStructChunk imageChunk = new Peldevel.Gallery.Devices.BinaryImage.ImageStructChunk();
+                        imageChunk.fill(images[slot].Value);
+                        Peldevel.Gallery.Devices.BinaryImage.ImageIdChunk idChunk = new Peldevel.Gallery.Devices.BinaryImage.ImageIdChunk();
+                        idChunk.fill(imageChunk.Data);
+                        imageId = imageQuery.getImageIDByTag(BitConverter.ToUInt32(idChunk.Data, 0));
+                    }
                     Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = new Infragistics.Win.UltraWinTree.UltraTreeNode(slotText(slot, imageId, imageQuery));
                     slotNode.Tag = imageId.ToString();
                     slotNode.Key = _NODE_DEVICE + "_" + slot.ToString();
@@ -1368,6 +1376,7 @@ namespace RetailGalleryIII
                 deviceListNode.Expanded = true;
                 activeListNode = deviceNode;
                 setActiveListNode();
+                expandActiveListNode();
             }
             finally
             {
