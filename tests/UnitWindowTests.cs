@@ -24,7 +24,7 @@ namespace Tests
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "aura-unit-" + Guid.NewGuid().ToString("N"));
         readonly string oldDir = Environment.GetEnvironmentVariable("AURA_UNIT_DIR");
-        readonly MainFormTests.TempDatabase db = new MainFormTests.TempDatabase();
+        readonly SeededDatabase db = new SeededDatabase();
         // Each dialog shown, as its caption and texts; the next answer (a button's text) clicks it.
         readonly List<string> dialogs = new List<string>();
         readonly Queue<string> answers = new Queue<string>();
@@ -66,52 +66,18 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs MainForm as Program does; check runs once it is shown and the unit (when plugged)
-        /// is under Device List. Dialogs are recorded and answered, or closed, from a timer that
-        /// ticks within their modal loops, so none waits.
+        /// Runs MainForm as Program does (MainFormTests.RunProgram); each dialog is recorded and
+        /// answered by Answer.
         /// </summary>
         void Run(Action<MainForm, UltraTree> check)
         {
-            Exception failure = null;
-            Thread ui = new Thread(() =>
-            {
-                try
-                {
-                    MainForm form = new MainForm();
-                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                    timer.Tick += delegate
-                    {
-                        foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToList())
-                            Answer(other);
-                    };
-                    form.Shown += delegate
-                    {
-                        timer.Start();
-                        try { check(form, MainFormTests.Get<UltraTree>(form, "utImages")); }
-                        catch (Exception ex) { failure = ex; }
-                        form.Close();
-                    };
-                    Application.Run(form);
-                    timer.Dispose();
-                }
-                catch (Exception ex) { failure = ex; }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            try
-            {
-                Assert.True(ui.Join(TimeSpan.FromSeconds(90)), "the window did not close");
-            }
-            finally
-            {
-                AuraConnectionHandler.GetInstance().Active = false;
-            }
-            if (failure != null)
-                throw new Exception("check failed; dialogs: " + string.Join(" | ", dialogs), failure);
+            MainFormTests.RunProgram(form => check(form, MainFormTests.Get<UltraTree>(form, "utImages")), Answer);
         }
 
         void Answer(Form dialog)
         {
+            if (!dialog.Visible)
+                return;
             // Mono's message box draws its text: it is in a field of its own.
             IEnumerable<string> texts = dialog.Controls.Cast<Control>().OfType<Label>().Select(c => c.Text)
                 .Concat(dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(dialog)));
