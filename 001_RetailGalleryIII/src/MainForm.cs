@@ -1107,10 +1107,10 @@ namespace RetailGalleryIII
             animate();
             try
             {
-                Peldevel.Gallery.Devices.BinaryImage.GenericImage image = new Peldevel.Gallery.Devices.BinaryImage.GenericImage(data, imageQuery.getImageDesc(imageID), imageQuery.getImageTag(imageID), slot);
-                AuraCommandD sendImage = connectedDevice.createCommand(AuraCommand.SendImage);
+                Peldevel.Gallery.Devices.BinaryImage.GenericImage image = new Peldevel.Gallery.Devices.BinaryImage.GenericImage(data, imageQuery.getImageDesc(imageID) ?? "", imageQuery.getImageTag(imageID), slot);
                 Peldevel.Gallery.Devices.BinaryImage.BinaryImageD deviceImage = connectedDevice.createImage(image);
                 deviceImage.Position = slot;
+                AuraCommandD sendImage = connectedDevice.createCommand(AuraCommand.SendImage);
                 sendImage.data = deviceImage;
                 sendImage.execute();
 
@@ -1458,12 +1458,16 @@ namespace RetailGalleryIII
                 ImageQuery imageQuery = new ImageQuery();
                 for (int slot = 0; slot < device.MaxImages; slot++)
                 {
-                    // An empty slot reads as null; an image is found by its id (the library's tag).
-                    int imageId = unknownImageID;
-                    if (images != null && slot < images.Length && images[slot] == null)
-                        imageId = defaultImageID;
-                    else if (images != null && slot < images.Length && images[slot] is Peldevel.Gallery.Devices.BinaryImage.GenericImage)
-                        imageId = imageQuery.getImageIDByTag(((Peldevel.Gallery.Devices.BinaryImage.GenericImage)images[slot]).Id);
+                    // An empty slot reads as null; an image's tag is in its IDNO chunk.
+                    int imageId = images != null ? defaultImageID : unknownImageID;
+                    if (images != null && slot < images.Length && images[slot] != null)
+                    {
+                        Peldevel.Gallery.Devices.BinaryImage.ImageStructChunk imageChunk = new Peldevel.Gallery.Devices.BinaryImage.ImageStructChunk();
+                        imageChunk.fill(images[slot].Value);
+                        Peldevel.Gallery.Devices.BinaryImage.ImageIdChunk idChunk = new Peldevel.Gallery.Devices.BinaryImage.ImageIdChunk();
+                        idChunk.fill(imageChunk.Data);
+                        imageId = imageQuery.getImageIDByTag(BitConverter.ToUInt32(idChunk.Data, 0));
+                    }
                     Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = new Infragistics.Win.UltraWinTree.UltraTreeNode(slotText(slot, imageId, imageQuery));
                     slotNode.Tag = imageId.ToString();
                     slotNode.Key = _NODE_DEVICE + "_" + slot.ToString();
@@ -1475,6 +1479,7 @@ namespace RetailGalleryIII
                 deviceListNode.Expanded = true;
                 activeListNode = deviceNode;
                 setActiveListNode();
+                expandActiveListNode();
             }
             finally
             {
