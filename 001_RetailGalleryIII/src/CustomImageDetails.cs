@@ -338,7 +338,8 @@ namespace RetailGalleryIII {
 
 		/// <summary>
 		/// Steps run in this order: check required fields, confirm the charge, look up the user,
-		/// then gather the values and close. A return at any of the first two steps leaves the
+		/// then gather the values, hand them to the update server, tell the user whether it accepted
+		/// them, and close. A return at any of the first two steps leaves the
 		/// dialog open with its entries kept.
 		/// </summary>
 		private void btnSubmit_Click(object sender, System.EventArgs e) {
@@ -468,6 +469,23 @@ namespace RetailGalleryIII {
 			}
 
 			item.Add("PickupModel", value);
+
+			// The order goes to the update server, signed in as SignIn.
+			string gateKeeperUri = Environment.GetEnvironmentVariable("GALLERY_GATEKEEPER_URL") ?? "http://127.0.0.1:8085/GateKeeper";
+			Peldevel.Gallery.RemoteUpdate.Client.RemoteUpdateClient updateClient
+				= new Peldevel.Gallery.RemoteUpdate.Client.RemoteUpdateClient(gateKeeperUri, SignIn.UserName, SignIn.Password);
+			bool accepted = false;
+			try {
+				accepted = updateClient.Login() && updateClient.G3_ApproveCustomImage(item);
+			} catch (System.Net.WebException) {
+				RetailGalleryIII.Classes.Utility.HandleError(SignIn.UserName, SignIn.Password, "Could not connect to " + gateKeeperUri);
+				return;
+			} catch (Exception ex) {
+				Console.WriteLine("Error: " + ex.Message);
+			}
+			updateClient.disconnect();
+			CenterMessageBox.MessageBoxEx.Show(this, accepted ? "Your custom image order has been accepted."
+				: "Your custom image order was not accepted.", "Custom Image Order");
 
 			// Close raises FormClosing, which closes the service client.
 			Close();
