@@ -38,6 +38,11 @@ namespace RetailGalleryIII
             this.tsmiCreateImageSet = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiOptions = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiOverwriteWarning = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiServer = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiSignIn = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiFetchImages = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiCustomImageOrder = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiPasswordRecovery = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer = new System.Windows.Forms.SplitContainer();
             this.utImages = new Infragistics.Win.UltraWinTree.UltraTree();
             this.imageListTree = new System.Windows.Forms.ImageList(this.components);
@@ -76,7 +81,8 @@ namespace RetailGalleryIII
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiFile,
             this.tsmiImageSets,
-            this.tsmiOptions});
+            this.tsmiOptions,
+            this.tsmiServer});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(884, 24);
@@ -127,6 +133,28 @@ namespace RetailGalleryIII
             this.tsmiOverwriteWarning.Text = "&Overwrite Warning";
             this.tsmiOverwriteWarning.CheckState = System.Windows.Forms.CheckState.Checked;
             this.tsmiOverwriteWarning.Click += new System.EventHandler(this.tsmiOverwriteWarning_Click);
+            // 
+            // tsmiServer
+            // 
+            this.tsmiServer.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmiSignIn,
+            this.tsmiFetchImages,
+            this.tsmiCustomImageOrder,
+            this.tsmiPasswordRecovery});
+            this.tsmiServer.Name = "tsmiServer";
+            this.tsmiServer.Text = "&Server";
+            this.tsmiSignIn.Name = "tsmiSignIn";
+            this.tsmiSignIn.Text = "&Sign In...";
+            this.tsmiSignIn.Click += new System.EventHandler(this.tsmiSignIn_Click);
+            this.tsmiFetchImages.Name = "tsmiFetchImages";
+            this.tsmiFetchImages.Text = "&Fetch Images";
+            this.tsmiFetchImages.Click += new System.EventHandler(this.tsmiFetchImages_Click);
+            this.tsmiCustomImageOrder.Name = "tsmiCustomImageOrder";
+            this.tsmiCustomImageOrder.Text = "&Custom Image Order...";
+            this.tsmiCustomImageOrder.Click += new System.EventHandler(this.tsmiCustomImageOrder_Click);
+            this.tsmiPasswordRecovery.Name = "tsmiPasswordRecovery";
+            this.tsmiPasswordRecovery.Text = "&Password Recovery";
+            this.tsmiPasswordRecovery.Click += new System.EventHandler(this.tsmiPasswordRecovery_Click);
             // 
             // splitContainer
             // 
@@ -294,6 +322,11 @@ namespace RetailGalleryIII
         private System.Windows.Forms.ToolStripMenuItem tsmiCreateImageSet;
         private System.Windows.Forms.ToolStripMenuItem tsmiOptions;
         private System.Windows.Forms.ToolStripMenuItem tsmiOverwriteWarning;
+        private System.Windows.Forms.ToolStripMenuItem tsmiServer;
+        private System.Windows.Forms.ToolStripMenuItem tsmiSignIn;
+        private System.Windows.Forms.ToolStripMenuItem tsmiFetchImages;
+        private System.Windows.Forms.ToolStripMenuItem tsmiCustomImageOrder;
+        private System.Windows.Forms.ToolStripMenuItem tsmiPasswordRecovery;
         private System.Windows.Forms.SplitContainer splitContainer;
         private Infragistics.Win.UltraWinTree.UltraTree utImages;
         private System.Windows.Forms.ImageList imageListTree;

@@ -86,7 +86,7 @@ namespace RetailGalleryIII
             {
                 PublicImages publicImages = new PublicImages();
                 DateTime lastDate = publicImages.GetPublicImagesDate(UserName);
-                ImageList images = _peldevelImageServer.G3_GetImagesByDateByUser(UserName, Password,
+                PeldevelImageServer.ImageList images = _peldevelImageServer.G3_GetImagesByDateByUser(UserName, Password,
                     lastDate.ToString("s", CultureInfo.InvariantCulture), client);
                 foreach (ImageInfo_G3 image in images)
                 {

@@ -932,6 +932,7 @@ namespace RetailGalleryIII
                 configQuery.setImageWriteWarn(option_ImageWriteWarn);
             }
             tsmiOverwriteWarning.CheckState = option_ImageWriteWarn == 1 ? CheckState.Checked : CheckState.Unchecked;
+            readSavedLogin();
 
             System.Data.DataTable libraryTable = new FilterQuery().DefaultGridInfo();
             dgvLibrary.DataSource = libraryTable;

@@ -26,7 +26,7 @@ namespace GalleryServer.ImageServer
 			this.recoveryPage = recoveryPage;
 		}
 
-		// Opens the service at http://127.0.0.1:PORT/ImageServer and the recovery page beside it.
+		// Opens the service at http://127.0.0.1:PORT/ApplicationSync_AJAX.svc and the recovery page beside it.
 		public static ServiceHost Open(Store store, int port)
 		{
 			string baseAddress = "http://127.0.0.1:" + port + "/";
@@ -41,10 +41,10 @@ namespace GalleryServer.ImageServer
 			BasicHttpBinding binding = new BasicHttpBinding();
 			binding.MaxReceivedMessageSize = 16 * 1024 * 1024;
 			binding.HostNameComparisonMode = HostNameComparisonMode.Exact;
-			host.AddServiceEndpoint(typeof(IApplicationSync_AJAX), binding, baseAddress + "ImageServer");
+			host.AddServiceEndpoint(typeof(IApplicationSync_AJAX), binding, baseAddress + "ApplicationSync_AJAX.svc");
 			host.Closed += delegate { pages.Close(); };
 			host.Open();
-			Console.WriteLine("Image server listening on " + baseAddress + "ImageServer, password recovery at " + baseAddress + "PasswordRecovery/");
+			Console.WriteLine("Image server listening on " + baseAddress + "ApplicationSync_AJAX.svc, password recovery at " + baseAddress + "PasswordRecovery/");
 			return host;
 		}
 

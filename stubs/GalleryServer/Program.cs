@@ -1,5 +1,6 @@
 // Stands in for the image and update server: hosts the update server's GateKeeper and GalleryUpdater
-// over Remoting HTTP on 127.0.0.1, over the store kept in a folder (see Store.cs).
+// over Remoting HTTP on 127.0.0.1, and the image server's WCF service (see ImageServerService.cs), over
+// the store kept in a folder (see Store.cs).
 using System;
 using System.Collections;
 using System.Runtime.Remoting;
@@ -16,6 +17,7 @@ namespace GalleryServer
 
 		// GalleryServer.exe [port] [store folder] [--add-user NAME PASSWORD] [--credit NAME N]
 		// Port and folder default to GALLERY_SERVER_PORT (8085) and GALLERY_SERVER_STORE (store).
+		// The image server listens on GALLERY_IMAGE_SERVER_PORT (8731).
 		public static int Main(string[] args)
 		{
 			string port = Environment.GetEnvironmentVariable("GALLERY_SERVER_PORT") ?? "8085";
@@ -55,6 +57,7 @@ namespace GalleryServer
 			RemotingConfiguration.RegisterWellKnownServiceType(typeof(GateKeeper), "GateKeeper", WellKnownObjectMode.Singleton);
 			RemotingConfiguration.RegisterWellKnownServiceType(typeof(GalleryUpdater), "GalleryUpdater", WellKnownObjectMode.Singleton);
 			Console.WriteLine("GalleryServer listening on http://127.0.0.1:" + port + "/ (GateKeeper, GalleryUpdater), store " + folder);
+			ImageServer.ImageServerService.Open(Store, int.Parse(Environment.GetEnvironmentVariable("GALLERY_IMAGE_SERVER_PORT") ?? "8731"));
 			Thread.Sleep(Timeout.Infinite);
 			return 0;
 		}
