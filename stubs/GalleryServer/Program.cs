@@ -57,7 +57,14 @@ namespace GalleryServer
 			RemotingConfiguration.RegisterWellKnownServiceType(typeof(GateKeeper), "GateKeeper", WellKnownObjectMode.Singleton);
 			RemotingConfiguration.RegisterWellKnownServiceType(typeof(GalleryUpdater), "GalleryUpdater", WellKnownObjectMode.Singleton);
 			Console.WriteLine("GalleryServer listening on http://127.0.0.1:" + port + "/ (GateKeeper, GalleryUpdater), store " + folder);
-			ImageServer.ImageServerService.Open(Store, int.Parse(Environment.GetEnvironmentVariable("GALLERY_IMAGE_SERVER_PORT") ?? "8731"));
+			try
+			{
+				ImageServer.ImageServerService.Open(Store, int.Parse(Environment.GetEnvironmentVariable("GALLERY_IMAGE_SERVER_PORT") ?? "8731"));
+			}
+			catch(Exception e)
+			{
+				Console.WriteLine("Image server not started: " + e.Message);
+			}
 			Thread.Sleep(Timeout.Infinite);
 			return 0;
 		}
