@@ -1,7 +1,7 @@
 // Stands in for the image server's side of the WCF contract ApplicationSync_AJAX (basicHttpBinding,
 // XML serializer, wrapped messages): the operations the program calls, with the message and data
 // types written from the program's own proxy so both ends put the same elements on the wire.
-// Actions the contract leaves out are answered with a fault by the service host.
+// Actions the contract leaves out are answered with a fault.
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;

@@ -8,15 +8,18 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
+using System.Xml;
+using System.Xml.Serialization;
 
 namespace GalleryServer.ImageServer
 {
-	[ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
 	public class ImageServerService : IApplicationSync_AJAX
 	{
+		private const string Soap = "http://schemas.xmlsoap.org/soap/envelope/";
 		private readonly Store store;
 		private readonly string recoveryPage;
 
@@ -26,62 +29,122 @@ namespace GalleryServer.ImageServer
 			this.recoveryPage = recoveryPage;
 		}
 
-		// Opens the service at http://127.0.0.1:PORT/ApplicationSync_AJAX.svc and the recovery page beside it.
-		public static ServiceHost Open(Store store, int port)
+		// Serves http://127.0.0.1:PORT/ApplicationSync_AJAX.svc and the recovery page beside it from one
+		// listener. The SOAP messages are read and written here, as the contract's attributes lay them
+		// out: Mono's own WCF host drops requests now and then, leaving its callers waiting.
+		public static HttpListener Open(Store store, int port)
 		{
 			string baseAddress = "http://127.0.0.1:" + port + "/";
-			HttpListener pages = new HttpListener();
-			pages.Prefixes.Add(baseAddress + "PasswordRecovery/");
-			pages.Start();
-			Thread thread = new Thread(() => ServePages(pages, store));
+			HttpListener listener = new HttpListener();
+			listener.Prefixes.Add(baseAddress);
+			listener.Start();
+			ImageServerService service = new ImageServerService(store, baseAddress + "PasswordRecovery/");
+			Thread thread = new Thread(() =>
+			{
+				while(listener.IsListening)
+				{
+					HttpListenerContext context;
+					try
+					{
+						context = listener.GetContext();
+					}
+					catch(Exception)
+					{
+						return;
+					}
+					if(context.Request.Url.AbsolutePath.StartsWith("/PasswordRecovery"))
+						service.ServePage(context);
+					else
+						service.Serve(context);
+				}
+			});
 			thread.IsBackground = true;
 			thread.Start();
+			Console.WriteLine("Image server listening on " + baseAddress + "ApplicationSync_AJAX.svc, password recovery at " + service.recoveryPage);
+			return listener;
+		}
 
-			ServiceHost host = new ServiceHost(new ImageServerService(store, baseAddress + "PasswordRecovery/"));
-			BasicHttpBinding binding = new BasicHttpBinding();
-			binding.MaxReceivedMessageSize = 16 * 1024 * 1024;
-			binding.HostNameComparisonMode = HostNameComparisonMode.Exact;
-			host.AddServiceEndpoint(typeof(IApplicationSync_AJAX), binding, baseAddress + "ApplicationSync_AJAX.svc");
-			host.Closed += delegate { pages.Close(); };
-			host.Open();
-			Console.WriteLine("Image server listening on " + baseAddress + "ApplicationSync_AJAX.svc, password recovery at " + baseAddress + "PasswordRecovery/");
-			return host;
+		// One SOAP 1.1 call: the operation whose action the request names gets the wrapped request's
+		// parts, and its response's parts go back wrapped; anything else is answered with a fault.
+		private void Serve(HttpListenerContext context)
+		{
+			string action = (context.Request.Headers["SOAPAction"] ?? "").Trim('"');
+			MethodInfo operation = typeof(IApplicationSync_AJAX).GetMethods().FirstOrDefault(m => m.GetCustomAttribute<OperationContractAttribute>().Action == action);
+			StringBuilder reply = new StringBuilder();
+			using(XmlWriter writer = XmlWriter.Create(reply, new XmlWriterSettings { OmitXmlDeclaration = true }))
+			{
+				writer.WriteStartElement("s", "Envelope", Soap);
+				writer.WriteStartElement("s", "Body", Soap);
+				try
+				{
+					if(context.Request.Url.AbsolutePath != "/ApplicationSync_AJAX.svc" || operation == null)
+						throw new FaultException("The action '" + action + "' is not served here.");
+					XmlDocument request = new XmlDocument();
+					request.Load(context.Request.InputStream);
+					XmlElement wrapper = request.DocumentElement["Body", Soap].ChildNodes.OfType<XmlElement>().First();
+					Type requestType = operation.GetParameters()[0].ParameterType;
+					FieldInfo[] fields;
+					object[] values = (object[])Parts(requestType, out fields).Deserialize(new XmlNodeReader(wrapper));
+					object input = Activator.CreateInstance(requestType);
+					for(int i = 0; i < fields.Length; i++)
+						fields[i].SetValue(input, values[i]);
+					object output = operation.Invoke(this, new object[] { input });
+					XmlSerializer parts = Parts(operation.ReturnType, out fields);
+					parts.Serialize(writer, fields.Select(f => f.GetValue(output)).ToArray());
+				}
+				catch(Exception e)
+				{
+					if(e is TargetInvocationException)
+						e = e.InnerException;
+					context.Response.StatusCode = 500;
+					writer.WriteStartElement("s", "Fault", Soap);
+					writer.WriteElementString("faultcode", e is FaultException ? "s:Client" : "s:Server");
+					writer.WriteElementString("faultstring", e.Message);
+					writer.WriteEndElement();
+				}
+				writer.WriteEndElement();
+				writer.WriteEndElement();
+			}
+			Respond(context, "text/xml; charset=utf-8", reply.ToString());
+		}
+
+		// The wrapped body of a message contract, its parts in order, as the XML serializer format lays it out.
+		private static XmlSerializer Parts(Type message, out FieldInfo[] fields)
+		{
+			fields = message.GetFields().Where(f => f.GetCustomAttribute<MessageBodyMemberAttribute>() != null)
+				.OrderBy(f => f.GetCustomAttribute<MessageBodyMemberAttribute>().Order).ToArray();
+			XmlReflectionMember[] members = fields.Select(f => new XmlReflectionMember { MemberName = f.Name, MemberType = f.FieldType, XmlAttributes = new XmlAttributes(f) }).ToArray();
+			string wrapper = message.GetCustomAttribute<MessageContractAttribute>().WrapperName;
+			return XmlSerializer.FromMappings(new XmlMapping[] { new XmlReflectionImporter().ImportMembersMapping(wrapper, Ns.Service, members, true) })[0];
+		}
+
+		private static void Respond(HttpListenerContext context, string contentType, string text)
+		{
+			byte[] body = Encoding.UTF8.GetBytes(text);
+			context.Response.ContentType = contentType;
+			context.Response.ContentLength64 = body.Length;
+			context.Response.OutputStream.Write(body, 0, body.Length);
+			context.Response.Close();
 		}
 
 		// The page asks for a user name and mails that user's password (to the store's Mail table).
-		private static void ServePages(HttpListener pages, Store store)
+		private void ServePage(HttpListenerContext context)
 		{
-			while(pages.IsListening)
+			string userName = context.Request.QueryString["user"];
+			string text = "<form>User name: <input name=\"user\"> <input type=\"submit\" value=\"Recover password\"></form>";
+			if(!string.IsNullOrEmpty(userName))
 			{
-				HttpListenerContext context;
-				try
+				bool sent = store.Use(ds =>
 				{
-					context = pages.GetContext();
-				}
-				catch(Exception)
-				{
-					return;
-				}
-				string userName = context.Request.QueryString["user"];
-				string text = "<form>User name: <input name=\"user\"> <input type=\"submit\" value=\"Recover password\"></form>";
-				if(!string.IsNullOrEmpty(userName))
-				{
-					bool sent = store.Use(ds =>
-					{
-						DataRow user = Store.User(ds, r => (string)r["UserName"] == userName);
-						if(user == null || (string)user["Email"] == "")
-							return false;
-						ds.Tables["Mail"].Rows.Add(user["Email"], "User name: " + user["UserName"] + ", password: " + user["Password"]);
-						return true;
-					});
-					text = WebUtility.HtmlEncode(userName) + (sent ? ": the password has been sent by e-mail." : ": no user of that name with an e-mail address.");
-				}
-				byte[] body = Encoding.UTF8.GetBytes("<html><head><title>Password Recovery</title></head><body><h1>Password Recovery</h1>" + text + "</body></html>");
-				context.Response.ContentType = "text/html; charset=utf-8";
-				context.Response.ContentLength64 = body.Length;
-				context.Response.OutputStream.Write(body, 0, body.Length);
-				context.Response.Close();
+					DataRow user = Store.User(ds, r => (string)r["UserName"] == userName);
+					if(user == null || (string)user["Email"] == "")
+						return false;
+					ds.Tables["Mail"].Rows.Add(user["Email"], "User name: " + user["UserName"] + ", password: " + user["Password"]);
+					return true;
+				});
+				text = WebUtility.HtmlEncode(userName) + (sent ? ": the password has been sent by e-mail." : ": no user of that name with an e-mail address.");
 			}
+			Respond(context, "text/html; charset=utf-8", "<html><head><title>Password Recovery</title></head><body><h1>Password Recovery</h1>" + text + "</body></html>");
 		}
 
 		private AuthenticationResultCode Check(string userName, string password, out int userID)
