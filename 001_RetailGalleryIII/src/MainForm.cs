@@ -940,6 +940,7 @@ namespace RetailGalleryIII
                 configQuery.setImageWriteWarn(option_ImageWriteWarn);
             }
             tsmiOverwriteWarning.CheckState = option_ImageWriteWarn == 1 ? CheckState.Checked : CheckState.Unchecked;
+            readSavedLogin();
 
             loadLibrary(0);
 
