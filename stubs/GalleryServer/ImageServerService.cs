@@ -121,6 +121,7 @@ namespace GalleryServer.ImageServer
 		private static void Respond(HttpListenerContext context, string contentType, string text)
 		{
 			byte[] body = Encoding.UTF8.GetBytes(text);
+			context.Response.KeepAlive = false;
 			context.Response.ContentType = contentType;
 			context.Response.ContentLength64 = body.Length;
 			context.Response.OutputStream.Write(body, 0, body.Length);
