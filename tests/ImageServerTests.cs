@@ -26,9 +26,6 @@ namespace Tests
     [Collection("MainForm")]
     public class ImageServerTests : IDisposable
     {
-        // Now and then a service call from the window thread waits until its time-out under Mono;
-        // until that is found, these stay out of the test run (they pass when run on their own).
-        const string Unsteady = "service calls under Mono sometimes wait until their time-out";
         const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
         static readonly Type[] clientOwners = { typeof(MainForm), typeof(Utility), typeof(SignIn) };
 
@@ -42,9 +39,6 @@ namespace Tests
 
         public ImageServerTests()
         {
-            // The service and update clients wait on thread-pool work, and Mono's pool grows too
-            // slowly for them once earlier tests have held its threads: it keeps more at hand.
-            ThreadPool.SetMinThreads(64, 64);
             int port = FreePort(), imagePort = FreePort();
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GalleryServer.exe");
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" " + port + " \"" + store + "\"")
@@ -131,8 +125,8 @@ namespace Tests
         static Control window;
         static List<string> boxes;
 
-        // One window thread for all the tests, as the program has (a control, not a form, so that
-        // no test closes it as a stray window): each message box opened on it is recorded as
+        // One window thread for all the tests, set up as Program.Main sets up its own (a control, not a
+        // form, so that no test closes it as a stray window): each message box opened on it is recorded as
         // "caption: text" and answered (Yes to a question, else OK).
         static Control Window()
         {
@@ -143,6 +137,7 @@ namespace Tests
                     ManualResetEvent ready = new ManualResetEvent(false);
                     Thread ui = new Thread(() =>
                     {
+                        WindowsFormsSynchronizationContext.AutoInstall = false;
                         window = new Control();
                         IntPtr handle = window.Handle;
                         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
@@ -207,7 +202,7 @@ namespace Tests
             });
         }
 
-        [Fact(Skip = Unsteady)]
+        [Fact]
         public void SignInChecksTheLoginWithTheServerAndSavesIt()
         {
             Assert.Equal(new[] { "Sign In: The user name or password is not correct." }, SignInAs("demo", "wrong", true));
@@ -229,7 +224,7 @@ namespace Tests
             Assert.Equal(new[] { "demo", "demo" }, new[] { SignIn.UserName, MainForm.Password });
         }
 
-        [Fact(Skip = Unsteady)]
+        [Fact]
         public void FetchImagesStoresTheNewPublicAndCustomImagesAndShowsThem()
         {
             SignedIn();
@@ -254,7 +249,7 @@ namespace Tests
             Assert.Equal(new[] { "Fetch Images: 0 new or changed images fetched." }, fetch());
         }
 
-        [Fact(Skip = Unsteady)]
+        [Fact]
         public void CustomImageOrderIsHandedToTheUpdateServer()
         {
             SignedIn();
@@ -282,7 +277,7 @@ namespace Tests
             Assert.Contains("InsMake text", File.ReadAllText(Path.Combine(store, "store.xml")));
         }
 
-        [Fact(Skip = Unsteady)]
+        [Fact]
         public void PasswordRecoveryOpensThePageTheServerNames()
         {
             List<string> boxes = Run(Utility.RecoverPassword);
@@ -292,7 +287,7 @@ namespace Tests
             Assert.Contains("Password Recovery", new WebClient().DownloadString(page));
         }
 
-        [Fact(Skip = Unsteady)]
+        [Fact]
         public void ServerDownIsReportedAsNoConnection()
         {
             clientAddress = "http://127.0.0.1:" + FreePort() + "/ApplicationSync_AJAX.svc";
@@ -300,7 +295,7 @@ namespace Tests
             Assert.False(MainForm.IsLoggedIn);
         }
 
-        [Fact(Skip = Unsteady)]
+        [Fact]
         public void MessageSizeQuotaErrorIsReportedToTheServer()
         {
             List<string> boxes = Run(() => Utility.HandleError("demo", "demo", 

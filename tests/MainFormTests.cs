@@ -37,6 +37,7 @@ namespace Tests
             {
                 try
                 {
+                    WindowsFormsSynchronizationContext.AutoInstall = false;
                     form = new MainForm();
                     form.Shown += delegate
                     {

@@ -59,6 +59,10 @@ namespace RetailGalleryIII
             // after a fatal error alike.
             try
             {
+                // The window code marshals through Invoke itself. Without a window context on this
+                // thread, Mono's web client finishes a server call on its own threads instead of
+                // posting it to this one, which is blocked waiting for that call.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new MainForm());
