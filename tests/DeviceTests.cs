@@ -182,21 +182,21 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData(8)]
-		[InlineData(11)]
-		public void PresetsComeBackAsSent(int boardId)
+		[InlineData(8, "Compressor.C-Type")]
+		[InlineData(11, "Compressor.L-Type")]
+		public void PresetsComeBackAsSent(int boardId, string compressor)
 		{
 			AuraDeviceD device = Plug(boardId);
 			ParameterMap map = new ParameterMap();
 			string[] names = { "Common.Blend", "Common.RelPhase", "Common.Level", "Aura-tone.Bass", "Aura-tone.Mid", "Aura-tone.Treble", "Pickup-tone.Bass", "Pickup-tone.Mid", "Pickup-tone.Treble" };
 			for (int i = 0; i < names.Length; i++)
 				map.AddParameter(new SimpleParameter(names[i], 10 + i, 1));
-			map.AddParameter(new SimpleParameter("Compressor.C-Type", 3, 1));
+			map.AddParameter(new SimpleParameter(compressor, 4, 1));
 			map.AddParameter(new SimpleParameter("AFB.Notch Freq", 0x012345, 4));
 			Run(device, AuraCommand.SendPresets, new PresetInstance("Warm", map, device.presetSchema) { Position = 1 });
 
 			ParameterMap got = ((PresetInstance)Run(device, AuraCommand.GetPresets, 1)).Parameters;
-			foreach (string name in new[] { "Common.Blend", "Common.RelPhase", "Aura-tone.Treble", "Pickup-tone.Treble", "Compressor.C-Type", "AFB.Notch Freq" })
+			foreach (string name in new[] { "Common.Blend", "Common.RelPhase", "Aura-tone.Treble", "Pickup-tone.Treble", compressor, "AFB.Notch Freq" })
 				Assert.Equal(map.Lookup(name).GetUInt(), got.Lookup(name).GetUInt());
 			Assert.Equal(boardId == 11, got.Lookup("Common.Level") != null);
 		}

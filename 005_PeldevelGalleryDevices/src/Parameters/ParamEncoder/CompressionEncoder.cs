@@ -20,11 +20,11 @@ namespace Peldevel.Gallery.Devices.Parameters.ParamEncoder
 		}
 		public SimpleParameter Decode(int val)
 		{
-			// Decoded values above 9 are classed as L-Type, but the value is not reduced by 9
-			// here.
+			// Decoded values above 9 are classed as L-Type, and the 9 that getByte added is taken
+			// off again.
 			if (val > 9)
 			{
-				return new SimpleParameter("Compressor.L-Type", val, 1);
+				return new SimpleParameter("Compressor.L-Type", val - 9, 1);
 			}
 			else
 			{
