@@ -14,8 +14,8 @@ namespace Tests
     [Collection("MainForm")]
     public class WizardTests
     {
-        static readonly string[] Combos = { "cbWizardType", "cbWizardStyle", "cbWizardMake", "cbWizardModel",
-            "cbWizardTopWood", "cbWizardBackWood", "cbWizardMicMake", "cbWizardMicModel" };
+        static readonly string[] Combos = { "cmbWizardType", "cmbWizardStyle", "cmbWizardMake", "cmbWizardModel",
+            "cmbWizardTopWood", "cmbWizardBackWood", "cmbWizardMicMake", "cmbWizardMicModel" };
 
         static string[] Items(ComboBox combo)
         {

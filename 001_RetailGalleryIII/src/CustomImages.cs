@@ -120,7 +120,7 @@ namespace RetailGalleryIII
 
                 string query = "UPDATE tbl_UserImage " +
                 "SET userID = ?, imageID = ? " +
-                "WHERE UserImage_ID = ?";
+                "WHERE UserImageID = ?";
 
                 command = new OleDbCommand(query, connect);
                 command.Parameters.AddWithValue("", image.userID);

@@ -31,8 +31,6 @@ namespace RetailGalleryIII
         {
             this.components = new System.ComponentModel.Container();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
-            this.tsmiFile = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmiExit = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiImageSets = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiNewImageSet = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiCreateImageSet = new System.Windows.Forms.ToolStripMenuItem();
@@ -92,7 +90,6 @@ namespace RetailGalleryIII
             // menuStrip
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmiFile,
             this.tsmiImageSets,
             this.tsmiOptions,
             this.tsmiImageWizard,
@@ -100,19 +97,6 @@ namespace RetailGalleryIII
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(884, 24);
-            // 
-            // tsmiFile
-            // 
-            this.tsmiFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmiExit});
-            this.tsmiFile.Name = "tsmiFile";
-            this.tsmiFile.Text = "&File";
-            // 
-            // tsmiExit
-            // 
-            this.tsmiExit.Name = "tsmiExit";
-            this.tsmiExit.Text = "E&xit";
-            this.tsmiExit.Click += new System.EventHandler(this.tsmiExit_Click);
             // 
             // tsmiImageSets
             // 
@@ -401,8 +385,6 @@ namespace RetailGalleryIII
         #endregion
 
         private System.Windows.Forms.MenuStrip menuStrip;
-        private System.Windows.Forms.ToolStripMenuItem tsmiFile;
-        private System.Windows.Forms.ToolStripMenuItem tsmiExit;
         private System.Windows.Forms.ToolStripMenuItem tsmiImageSets;
         private System.Windows.Forms.ToolStripMenuItem tsmiNewImageSet;
         private System.Windows.Forms.ToolStripMenuItem tsmiCreateImageSet;

@@ -117,10 +117,7 @@ namespace RetailGalleryIII
                 return;
             }
 
-            System.Data.DataTable libraryTable = new FilterQuery().DefaultGridInfo();
-            dgvLibrary.DataSource = libraryTable;
-            if (libraryTable != null && dgvLibrary.Columns.Contains("ImageTypeID"))
-                dgvLibrary.Columns["ImageTypeID"].Visible = false;
+            loadLibrary(0);
             MessageBoxEx.Show(this, count + " new or changed images fetched.", "Fetch Images");
         }
     }

@@ -15,14 +15,14 @@ namespace RetailGalleryIII
     public partial class MainForm
     {
         private Panel pnlWizard;
-        private ComboBox cbWizardType;
-        private ComboBox cbWizardStyle;
-        private ComboBox cbWizardMake;
-        private ComboBox cbWizardModel;
-        private ComboBox cbWizardTopWood;
-        private ComboBox cbWizardBackWood;
-        private ComboBox cbWizardMicMake;
-        private ComboBox cbWizardMicModel;
+        private ComboBox cmbWizardType;
+        private ComboBox cmbWizardStyle;
+        private ComboBox cmbWizardMake;
+        private ComboBox cmbWizardModel;
+        private ComboBox cmbWizardTopWood;
+        private ComboBox cmbWizardBackWood;
+        private ComboBox cmbWizardMicMake;
+        private ComboBox cmbWizardMicModel;
         private Button btnWizardBack;
         private Button btnWizardClose;
         private DataGridView dgvWizard;
@@ -49,7 +49,7 @@ namespace RetailGalleryIII
                 combos[i] = new ComboBox();
                 combos[i].DropDownStyle = ComboBoxStyle.DropDownList;
                 combos[i].Width = 160;
-                combos[i].SelectedIndexChanged += new EventHandler(cbWizard_SelectedIndexChanged);
+                combos[i].SelectedIndexChanged += new EventHandler(cmbWizard_SelectedIndexChanged);
                 Label label = new Label();
                 label.Text = captions[i];
                 label.AutoSize = true;
@@ -57,14 +57,14 @@ namespace RetailGalleryIII
                 tlpWizard.Controls.Add(label, (i % 2) * 2, i / 2);
                 tlpWizard.Controls.Add(combos[i], (i % 2) * 2 + 1, i / 2);
             }
-            cbWizardType = combos[0];
-            cbWizardStyle = combos[1];
-            cbWizardMake = combos[2];
-            cbWizardModel = combos[3];
-            cbWizardTopWood = combos[4];
-            cbWizardBackWood = combos[5];
-            cbWizardMicMake = combos[6];
-            cbWizardMicModel = combos[7];
+            cmbWizardType = combos[0];
+            cmbWizardStyle = combos[1];
+            cmbWizardMake = combos[2];
+            cmbWizardModel = combos[3];
+            cmbWizardTopWood = combos[4];
+            cmbWizardBackWood = combos[5];
+            cmbWizardMicMake = combos[6];
+            cmbWizardMicModel = combos[7];
 
             btnWizardBack = new Button();
             btnWizardBack.Text = "< Back";
@@ -138,7 +138,7 @@ namespace RetailGalleryIII
             return choice;
         }
 
-        private void cbWizard_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmbWizard_SelectedIndexChanged(object sender, EventArgs e)
         {
             ComboBox combo = sender as ComboBox;
             if (isWizardFilling || combo.SelectedIndex < 0)
@@ -146,64 +146,64 @@ namespace RetailGalleryIII
 
             ImageWizardQuery query = new ImageWizardQuery();
 
-            if (combo == cbWizardType)
+            if (combo == cmbWizardType)
             {
                 wizardLists._typeSelectedIndex = combo.SelectedIndex;
                 wizardLists._styleList = query.getStylesInfo(combo.SelectedItem.ToString(), ref wizardLists._gridTable);
                 wizardLists._styleSelectedIndex = -1;
             }
-            else if (combo == cbWizardStyle)
+            else if (combo == cmbWizardStyle)
             {
                 wizardLists._styleSelectedIndex = combo.SelectedIndex;
-                query.getStylesGridInfo(wizardChoice(cbWizardType), combo.SelectedItem.ToString(), ref wizardLists._gridTable);
-                ArrayList stage1 = query.getStage1_InstrumentIDInfo(wizardChoice(cbWizardType), wizardChoice(cbWizardStyle));
+                query.getStylesGridInfo(wizardChoice(cmbWizardType), combo.SelectedItem.ToString(), ref wizardLists._gridTable);
+                ArrayList stage1 = query.getStage1_InstrumentIDInfo(wizardChoice(cmbWizardType), wizardChoice(cmbWizardStyle));
                 nextWizardStage();
                 wizardLists._stage1List = stage1;
                 wizardLists._makeList = query.getAllMakeComboInfo(stage1);
                 wizardLists._makeSelectedIndex = -1;
             }
-            else if (combo == cbWizardMake)
+            else if (combo == cmbWizardMake)
             {
                 wizardLists._makeSelectedIndex = combo.SelectedIndex;
-                wizardLists._modelList = query.getModelGridComboInfo(wizardLists._stage1List, wizardChoice(cbWizardMake), ref wizardLists._gridTable);
+                wizardLists._modelList = query.getModelGridComboInfo(wizardLists._stage1List, wizardChoice(cmbWizardMake), ref wizardLists._gridTable);
                 wizardLists._modelSelectedIndex = -1;
             }
-            else if (combo == cbWizardModel)
+            else if (combo == cmbWizardModel)
             {
                 wizardLists._modelSelectedIndex = combo.SelectedIndex;
-                query.getMakeModelGridInfo(wizardLists._stage1List, wizardChoice(cbWizardMake), wizardChoice(cbWizardModel), ref wizardLists._gridTable);
-                ArrayList stage2 = query.getStage2_InstrumentIDInfo(wizardLists._stage1List, wizardChoice(cbWizardMake), wizardChoice(cbWizardModel));
+                query.getMakeModelGridInfo(wizardLists._stage1List, wizardChoice(cmbWizardMake), wizardChoice(cmbWizardModel), ref wizardLists._gridTable);
+                ArrayList stage2 = query.getStage2_InstrumentIDInfo(wizardLists._stage1List, wizardChoice(cmbWizardMake), wizardChoice(cmbWizardModel));
                 nextWizardStage();
                 wizardLists._stage2List = stage2;
                 wizardLists._topwoodList = query.getAllTopWoodComboInfo(stage2);
                 wizardLists._topwoodSelectedIndex = -1;
             }
-            else if (combo == cbWizardTopWood)
+            else if (combo == cmbWizardTopWood)
             {
                 wizardLists._topwoodSelectedIndex = combo.SelectedIndex;
-                wizardLists._backwoodList = query.getBackWoodGridComboInfo(wizardLists._stage2List, wizardChoice(cbWizardTopWood), ref wizardLists._gridTable);
+                wizardLists._backwoodList = query.getBackWoodGridComboInfo(wizardLists._stage2List, wizardChoice(cmbWizardTopWood), ref wizardLists._gridTable);
                 wizardLists._backwoodSelectedIndex = -1;
             }
-            else if (combo == cbWizardBackWood)
+            else if (combo == cmbWizardBackWood)
             {
                 wizardLists._backwoodSelectedIndex = combo.SelectedIndex;
-                query.getTopNBackWoodGridInfo(wizardLists._stage2List, wizardChoice(cbWizardTopWood), wizardChoice(cbWizardBackWood), ref wizardLists._gridTable);
-                ArrayList stage3 = query.getStage3_InstrumentIDInfo(wizardLists._stage2List, wizardChoice(cbWizardTopWood), wizardChoice(cbWizardBackWood));
+                query.getTopNBackWoodGridInfo(wizardLists._stage2List, wizardChoice(cmbWizardTopWood), wizardChoice(cmbWizardBackWood), ref wizardLists._gridTable);
+                ArrayList stage3 = query.getStage3_InstrumentIDInfo(wizardLists._stage2List, wizardChoice(cmbWizardTopWood), wizardChoice(cmbWizardBackWood));
                 nextWizardStage();
                 wizardLists._stage3List = stage3;
                 wizardLists._micmakeList = query.getAllMicMakeComboInfo(stage3);
                 wizardLists._micmakeSelectedIndex = -1;
             }
-            else if (combo == cbWizardMicMake)
+            else if (combo == cmbWizardMicMake)
             {
                 wizardLists._micmakeSelectedIndex = combo.SelectedIndex;
-                wizardLists._micmodelList = query.getMicModelGridComboInfo(wizardLists._stage3List, wizardChoice(cbWizardMicMake), ref wizardLists._gridTable);
+                wizardLists._micmodelList = query.getMicModelGridComboInfo(wizardLists._stage3List, wizardChoice(cmbWizardMicMake), ref wizardLists._gridTable);
                 wizardLists._micmodelSelectedIndex = -1;
             }
-            else if (combo == cbWizardMicModel)
+            else if (combo == cmbWizardMicModel)
             {
                 wizardLists._micmodelSelectedIndex = combo.SelectedIndex;
-                query.getMicModelGridInfo(wizardLists._stage3List, wizardChoice(cbWizardMicMake), wizardChoice(cbWizardMicModel), ref wizardLists._gridTable);
+                query.getMicModelGridInfo(wizardLists._stage3List, wizardChoice(cmbWizardMicMake), wizardChoice(cmbWizardMicModel), ref wizardLists._gridTable);
             }
 
             showWizardLists();
@@ -214,14 +214,14 @@ namespace RetailGalleryIII
         {
             isWizardFilling = true;
             int stage = wizardLists._stage;
-            fillWizardCombo(cbWizardType, wizardLists._typeList, wizardLists._typeSelectedIndex, stage == 1);
-            fillWizardCombo(cbWizardStyle, wizardLists._styleList, wizardLists._styleSelectedIndex, stage == 1);
-            fillWizardCombo(cbWizardMake, wizardLists._makeList, wizardLists._makeSelectedIndex, stage == 2);
-            fillWizardCombo(cbWizardModel, wizardLists._modelList, wizardLists._modelSelectedIndex, stage == 2);
-            fillWizardCombo(cbWizardTopWood, wizardLists._topwoodList, wizardLists._topwoodSelectedIndex, stage == 3);
-            fillWizardCombo(cbWizardBackWood, wizardLists._backwoodList, wizardLists._backwoodSelectedIndex, stage == 3);
-            fillWizardCombo(cbWizardMicMake, wizardLists._micmakeList, wizardLists._micmakeSelectedIndex, stage == 4);
-            fillWizardCombo(cbWizardMicModel, wizardLists._micmodelList, wizardLists._micmodelSelectedIndex, stage == 4);
+            fillWizardCombo(cmbWizardType, wizardLists._typeList, wizardLists._typeSelectedIndex, stage == 1);
+            fillWizardCombo(cmbWizardStyle, wizardLists._styleList, wizardLists._styleSelectedIndex, stage == 1);
+            fillWizardCombo(cmbWizardMake, wizardLists._makeList, wizardLists._makeSelectedIndex, stage == 2);
+            fillWizardCombo(cmbWizardModel, wizardLists._modelList, wizardLists._modelSelectedIndex, stage == 2);
+            fillWizardCombo(cmbWizardTopWood, wizardLists._topwoodList, wizardLists._topwoodSelectedIndex, stage == 3);
+            fillWizardCombo(cmbWizardBackWood, wizardLists._backwoodList, wizardLists._backwoodSelectedIndex, stage == 3);
+            fillWizardCombo(cmbWizardMicMake, wizardLists._micmakeList, wizardLists._micmakeSelectedIndex, stage == 4);
+            fillWizardCombo(cmbWizardMicModel, wizardLists._micmodelList, wizardLists._micmodelSelectedIndex, stage == 4);
             dgvWizard.DataSource = wizardLists._gridTable;
             if (wizardLists._gridTable != null && dgvWizard.Columns.Contains("ImageTypeID"))
                 dgvWizard.Columns["ImageTypeID"].Visible = false;

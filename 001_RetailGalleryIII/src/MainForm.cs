@@ -518,7 +518,7 @@ namespace RetailGalleryIII
             }
             if (newName.Length > 50)
             {
-                CenterMessageBox.MessageBoxEx.Show(this, "Library set name can NOT be more than 15 characters", "Aura Image GalleryIII", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                CenterMessageBox.MessageBoxEx.Show(this, "Library set name can NOT be more than 50 characters", "Aura Image GalleryIII", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 utImages.ActiveNode.Text = "(" + lastSelectedDeviceName + ") " + utImages.ActiveNode.Tag.ToString();
                 utImages.ActiveNode.EndEdit(false);   
                 return;
@@ -1023,11 +1023,6 @@ namespace RetailGalleryIII
             option_ImageWriteWarn = option_ImageWriteWarn == 1 ? 0 : 1;
             new ConfigQuery().setImageWriteWarn(option_ImageWriteWarn);
             tsmiOverwriteWarning.CheckState = option_ImageWriteWarn == 1 ? CheckState.Checked : CheckState.Unchecked;
-        }
-
-        private void tsmiExit_Click(object sender, EventArgs e)
-        {
-            this.Close();
         }
 
         /// <summary>
