@@ -224,29 +224,47 @@ namespace Tests
             Assert.Equal(new[] { "demo", "demo" }, new[] { SignIn.UserName, MainForm.Password });
         }
 
-        [Fact]
-        public void FetchImagesStoresTheNewPublicAndCustomImagesAndShowsThem()
+        /// <summary>
+        /// Fetch Images from the Server menu of a window that is not shown (its library not yet loaded);
+        /// the library lists it leaves go to makes.
+        /// </summary>
+        List<string> Fetch(out string[] makes)
         {
-            SignedIn();
-            DataTable grid = null;
-            Func<List<string>> fetch = () => Run(() =>
+            string[] lists = null;
+            List<string> shown = Run(() =>
             {
                 using (MainForm form = new MainForm())
                 {
                     MainFormTests.Get<ToolStripMenuItem>(form, "tsmiFetchImages").PerformClick();
-                    grid = (DataTable)MainFormTests.Get<DataGridView>(form, "dgvLibrary").DataSource;
+                    lists = MainFormTests.Get<ListBox>(form, "lbFilterMake").Items.Cast<object>().Select(o => o.ToString()).ToArray();
                 }
             });
+            makes = lists;
+            return shown;
+        }
 
-            // The store holds public images 1 (2024) and 2 (2025) and the custom image 1001 of demo.
-            Assert.Equal(new[] { "Fetch Images: 3 new or changed images fetched." }, fetch());
-            Assert.Contains(grid.Rows.Cast<DataRow>(), r => Convert.ToInt32(r[0]) == 1001);
+        [Fact]
+        public void FetchImagesStoresNewAndChangedImagesAndShowsThem()
+        {
+            SignedIn();
+            string[] makes;
+            // The store holds public images 101 (2024) and 102 (2025), which the library lacks.
+            Assert.Equal(new[] { "Fetch Images: 2 new or changed images fetched." }, Fetch(out makes));
+            Assert.Equal("Dreadnought Spruce\nJumbo Maple", database.Sqlite("SELECT ImageName FROM tbl_Image WHERE ImageID IN (101, 102) ORDER BY ImageID;"));
             Assert.Equal(new DateTime(2025, 6, 1), new PublicImages().GetPublicImagesDate("demo"));
-            Assert.Equal(new DateTime(2025, 3, 1), new CustomImages().GetCustomImagesDate("demo"));
-            Assert.Contains(new FilterQuery().DefaultGridCustomInfo().Rows.Cast<DataRow>(), r => Convert.ToInt32(r[0]) == 1001);
+            // The library's lists are filled again with the fetched images in them.
+            Assert.Equal(new FilterQuery().AllMakeListInfo().Cast<string>(), makes);
 
-            // Only what changed since those dates comes again.
-            Assert.Equal(new[] { "Fetch Images: 0 new or changed images fetched." }, fetch());
+            // Changed on the server after it was recorded: the next fetch updates it, the one after finds nothing.
+            new GalleryServer.Store(store).Use(ds =>
+            {
+                DataRow row = ds.Tables["Images"].Select("ImageID = 102")[0];
+                row["ImageName"] = "Jumbo Maple II";
+                return row["DateLastModified"] = new DateTime(2025, 9, 1);
+            });
+            Assert.Equal(new[] { "Fetch Images: 1 new or changed images fetched." }, Fetch(out makes));
+            Assert.Equal("Jumbo Maple II", database.Sqlite("SELECT ImageName FROM tbl_Image WHERE ImageID = 102;"));
+            Assert.Equal(new[] { "Fetch Images: 0 new or changed images fetched." }, Fetch(out makes));
         }
 
         [Fact]
@@ -275,16 +293,25 @@ namespace Tests
             // The one credit is spent on it, and the order keeps the details.
             Assert.False(Within(() => update.G3_IsEnoughCustomImageCredit(1)));
             Assert.Contains("InsMake text", File.ReadAllText(Path.Combine(store, "store.xml")));
+
+            // The approved image comes with the next fetch (beside the two public images), and only once.
+            string[] makes;
+            Assert.Equal(new[] { "Fetch Images: 3 new or changed images fetched." }, Fetch(out makes));
+            Assert.Contains(new FilterQuery().DefaultGridCustomInfo().Rows.Cast<DataRow>(), r => Convert.ToInt32(r[0]) == 1001);
+            Assert.Equal(new[] { "Fetch Images: 0 new or changed images fetched." }, Fetch(out makes));
         }
 
         [Fact]
         public void PasswordRecoveryOpensThePageTheServerNames()
         {
+            // The address the server names is handed to the shell, which here has no browser to open it with.
+            string[] shellFailure = { "Error: Cannot find the specified file" };
+            Assert.Equal(shellFailure, Run(Utility.RecoverPassword));
+            // It is asked of the server: with none there, the failed call is what is reported.
+            clientAddress = "http://127.0.0.1:" + FreePort() + "/ApplicationSync_AJAX.svc";
             List<string> boxes = Run(Utility.RecoverPassword);
-            // Where no browser can be started the shell's own error shows; the address was good.
-            Assert.DoesNotContain(boxes, b => b.Contains("Cannot retrieve URL") || b.StartsWith("Connection Failure"));
-            string page = Client(imageServer).G3_RetrievePasswordRecoveryPage();
-            Assert.Contains("Password Recovery", new WebClient().DownloadString(page));
+            Assert.StartsWith("Error: ", Assert.Single(boxes));
+            Assert.NotEqual(shellFailure, boxes);
         }
 
         [Fact]

@@ -172,14 +172,13 @@ namespace GalleryServer.ImageServer
 			return string.IsNullOrEmpty(lastImageUpdateTime) ? DateTime.MinValue : DateTime.Parse(lastImageUpdateTime, CultureInfo.InvariantCulture);
 		}
 
-		// The store keeps no recording date apart from the last change, so an image reads as recorded then.
 		private static ImageInfo_G3 Image(DataRow row)
 		{
 			ImageInfo_G3 image = new ImageInfo_G3();
 			image.ImageID = (int)row["ImageID"];
 			image.ImageName = (string)row["ImageName"];
 			image.DateLastModified = (DateTime)row["DateLastModified"];
-			image.Rec_Date = image.DateLastModified;
+			image.Rec_Date = (DateTime)row["RecDate"];
 			image.ImageData64 = Convert.ToBase64String((byte[])row["ImageData"]);
 			return image;
 		}

@@ -1,5 +1,6 @@
 // Stands in for the image and update server's database: one plain XML file, store.xml, in the store
-// folder, created with a seeded user (demo / demo) and a few images, codes, news and messages when missing.
+// folder, created with a seeded user (demo / demo) and a few public images, news and messages when missing;
+// nothing bought (pedal codes, custom images) is seeded.
 // Every request loads it, and a request that changes anything writes it back.
 using System;
 using System.Collections.Generic;
@@ -23,11 +24,8 @@ namespace GalleryServer
 			Use(ds =>
 			{
 				ds.Tables["Users"].Rows.Add(1, "demo", "demo", "A123B45601", 1, "demo@localhost", "Demo", "User", "", 0);
-				ds.Tables["Images"].Rows.Add(1, "Dreadnought Spruce", new DateTime(2024, 1, 10), new byte[] { 1, 2, 3, 4 });
-				ds.Tables["Images"].Rows.Add(2, "Jumbo Maple", new DateTime(2025, 6, 1), new byte[] { 5, 6, 7, 8 });
-				ds.Tables["CustomImages"].Rows.Add(1001, 1, "Demo Parlor", new DateTime(2025, 3, 1), new byte[] { 9, 10, 11 });
-				ds.Tables["Codes"].Rows.Add("PC-1000-0001", "");
-				ds.Tables["Codes"].Rows.Add("PC-1000-0002", "");
+				ds.Tables["Images"].Rows.Add(101, "Dreadnought Spruce", new DateTime(2024, 1, 10), new DateTime(2024, 1, 10), new byte[] { 1, 2, 3, 4 });
+				ds.Tables["Images"].Rows.Add(102, "Jumbo Maple", new DateTime(2025, 6, 1), new DateTime(2025, 6, 1), new byte[] { 5, 6, 7, 8 });
 				ds.Tables["Profiles"].Rows.Add("Dreadnought");
 				ds.Tables["Profiles"].Rows.Add("Jumbo");
 				ds.Tables["News"].Rows.Add(1, new DateTime(2025, 5, 1), "Welcome", "New images are on the server.");
@@ -49,8 +47,8 @@ namespace GalleryServer
 			Table(ds, "Users", "UserID:int", "UserName", "Password", "SerialNum", "SecurityLevelID:int", "Email", "FirstName", "LastName", "Details", "Credit:int");
 			Table(ds, "Sessions", "SessionID", "UserID:int", "LastUsed:date", "Transfer", "Position:int");
 			Table(ds, "Codes", "Code", "SerialNum");
-			Table(ds, "Images", "ImageID:int", "ImageName", "DateLastModified:date", "ImageData:bytes");
-			Table(ds, "CustomImages", "ImageID:int", "UserID:int", "ImageName", "DateLastModified:date", "ImageData:bytes");
+			Table(ds, "Images", "ImageID:int", "ImageName", "RecDate:date", "DateLastModified:date", "ImageData:bytes");
+			Table(ds, "CustomImages", "ImageID:int", "UserID:int", "ImageName", "RecDate:date", "DateLastModified:date", "ImageData:bytes");
 			Table(ds, "Uploads", "UserName", "Rec:bytes", "Tune:bytes", "Profile", "Simulation:bytes");
 			Table(ds, "Orders", "UserID:int", "Date:date", "Details");
 			Table(ds, "Profiles", "ProfileName");
@@ -101,6 +99,12 @@ namespace GalleryServer
 		public static DataRow User(DataSet ds, string userName, string password)
 		{
 			return User(ds, r => (string)r["UserName"] == userName && (string)r["Password"] == password);
+		}
+
+		// Now to whole seconds, as the program sends the date of its last fetch.
+		public static DateTime Now
+		{
+			get { DateTime now = DateTime.Now; return now.AddTicks(-(now.Ticks % TimeSpan.TicksPerSecond)); }
 		}
 
 		public static int NextID(DataSet ds, string table, string column)

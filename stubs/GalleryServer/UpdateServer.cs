@@ -382,6 +382,7 @@ namespace GalleryServer
 		{
 			int userID = Convert.ToInt32(ht_ImageDetail["UserID"]);
 			string userName = Convert.ToString(ht_ImageDetail["UserName"]);
+			DateTime now = Store.Now;
 			return Use(ds =>
 			{
 				DataRow user = UserByID(ds, userID);
@@ -389,7 +390,7 @@ namespace GalleryServer
 				if(upload == null || !(upload["Simulation"] is byte[]) || (int)user["Credit"] <= 0)
 					return false;
 				user["Credit"] = (int)user["Credit"] - 1;
-				ds.Tables["CustomImages"].Rows.Add(Math.Max(1001, Store.NextID(ds, "CustomImages", "ImageID")), userID, upload["Profile"], DateTime.Now, upload["Simulation"]);
+				ds.Tables["CustomImages"].Rows.Add(Math.Max(1001, Store.NextID(ds, "CustomImages", "ImageID")), userID, upload["Profile"], now, now, upload["Simulation"]);
 				ds.Tables["Orders"].Rows.Add(userID, DateTime.Now, string.Join(";", ht_ImageDetail.Keys.Cast<object>().Select(k => k + "=" + ht_ImageDetail[k]).OrderBy(s => s)));
 				upload.Delete();
 				return true;
