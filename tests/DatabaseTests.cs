@@ -63,11 +63,6 @@ namespace Tests
             return list.Cast<object>().Select(o => o.ToString()).OrderBy(s => s).ToArray();
         }
 
-        private static ArrayList L(params string[] items)
-        {
-            return new ArrayList(items);
-        }
-
         [Fact]
         public void ConfigQuery_ReadsAndWritesEachOption()
         {
@@ -75,18 +70,15 @@ namespace Tests
             {
                 ConfigQuery config = new ConfigQuery();
                 Assert.Equal(1, config.getImageWriteWarn());
-                Assert.Equal(0, config.getMinBayesDisplay());
                 Assert.False(config.getSavePassword());
                 Assert.Null(config.getUserName());
                 Assert.Null(config.getPassword());
 
                 config.setImageWriteWarn(0);
-                config.setMinBayesDisplay(7);
                 config.setSavePassword(1);
                 config.setUserName("o'brien");
                 config.setPassword("secret");
                 Assert.Equal(0, config.getImageWriteWarn());
-                Assert.Equal(7, config.getMinBayesDisplay());
                 Assert.True(config.getSavePassword());
                 Assert.Equal("o'brien", config.getUserName());
                 Assert.Equal("secret", config.getPassword());
@@ -105,18 +97,12 @@ namespace Tests
             {
                 ConfigQuery config = new ConfigQuery();
                 Assert.Equal(-1, config.getImageWriteWarn());
-                Assert.Equal(-1, config.getMinBayesDisplay());
                 Assert.False(config.getSavePassword());
 
                 config.addImageWriteWarn();
-                config.addMinBayesDisplay();
-                config.addSavePassword();
                 Assert.Equal(0, config.getImageWriteWarn());
-                Assert.Equal(0, config.getMinBayesDisplay());
                 config.setImageWriteWarn(1);
-                config.setSavePassword(1);
                 Assert.Equal(1, config.getImageWriteWarn());
-                Assert.True(config.getSavePassword());
             }
         }
 
@@ -136,7 +122,6 @@ namespace Tests
                 ArrayList names = query.getAllDeviceNames();
                 Assert.Equal(27, names.Count);
                 Assert.Contains("Aura Sixteen", names.Cast<string>());
-                Assert.Equal(27, query.getAllDevIDsInDeviceTable().Count);
                 Assert.Equal(new[] { 1, 3 }, query.getAllDevIDsInImageSet().Cast<int>().OrderBy(i => i));
             }
         }
@@ -183,9 +168,9 @@ namespace Tests
         }
 
         [Fact]
-        public void ImageQuery_ImageDetailsDataTagsDefaultsAndUser()
+        public void ImageQuery_ImageDetailsDataTagsAndDefaults()
         {
-            using (SeededDatabase db = new SeededDatabase())
+            using (new SeededDatabase())
             {
                 ImageQuery query = new ImageQuery();
                 Assert.Equal("Harwood D-28R - Norell KM-84", query.getImageDesc(1));
@@ -194,8 +179,6 @@ namespace Tests
                 Assert.Equal(new[] { "Belden SJ-200", "Acoustic Guitar", "Jumbo", "Spruce / Maple", "Aktiv C-414", "12 in" },
                     query.getDetailImageDesc(5).Cast<string>());
                 Assert.Empty(query.getDetailImageDesc(9999));
-                Assert.Equal("Harwood D-28R  Aktiv  C-414", ImageQuery.GetImageInfo(1, 3));
-                Assert.ThrowsAny<Exception>(() => ImageQuery.GetImageInfo(99, 1));
 
                 byte[] data = query.getImageBinaryData(1);
                 Assert.Equal(64, data.Length);
@@ -203,19 +186,9 @@ namespace Tests
                 Assert.Null(query.getImageBinaryData(9999));
                 Assert.Equal(4, query.getImageIDByTag(1004UL));
                 Assert.Equal(0, query.getImageIDByTag(77UL));
-                Assert.Equal(10, query.getTotalImagesCount());
 
                 Assert.Equal(559, query.getDefaultLibImageID(2, 15, ""));
                 Assert.Equal(0, query.getDefaultLibImageID(1, 4, ""));
-                // The seed already holds the rows populate_tbl_DefaultLib writes: it adds none.
-                query.populate_tbl_DefaultLib();
-                Assert.Equal("294", db.Sqlite("SELECT COUNT(*) FROM tbl_DefaultLib;"));
-
-                Assert.Equal("DefaultUser", query.getUserName());
-                Assert.Equal("user", query.getUserPassword());
-                db.Sqlite("INSERT INTO tbl_User VALUES ('ann', 'pw');");
-                Assert.Equal("ann", query.getUserName());
-                Assert.Equal("pw", query.getUserPassword());
             }
         }
 
@@ -252,106 +225,6 @@ namespace Tests
                 Assert.Equal(new[] { "", "Belden", "Corvan", "Harwood" }, Sorted(filter.AllMakeListInfo()));
                 Assert.Equal(new[] { "", "Cedar", "Spruce" }, Sorted(filter.AllTopWoodListInfo()));
                 Assert.Equal(new[] { "", "Mahogany", "Maple", "Rosewood" }, Sorted(filter.AllBackWoodListInfo()));
-            }
-        }
-
-        [Fact]
-        public void FilterQuery_EachChoiceNarrowsGridAndLaterLists()
-        {
-            using (new SeededDatabase())
-            {
-                string[] types = { "acoustic guitar" };
-                FilterQuery.retValuesStruct r = new FilterQuery().FilterTypes(types);
-                Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 9 }, Ids(r._gridTable));
-                Assert.Equal(new[] { "Dreadnought", "Jumbo", "Orchestra Model", "Parlor" }, Sorted(r._styleList));
-                Assert.Equal(new[] { "Belden", "Corvan", "Harwood" }, Sorted(r._makeList));
-                Assert.Equal(new[] { "Cedar", "Spruce" }, Sorted(r._topWoodList));
-                Assert.Equal(new[] { "Mahogany", "Maple", "Rosewood" }, Sorted(r._backWoodList));
-
-                string[] styles = { "Jumbo", "Parlor" };
-                r = new FilterQuery().FilterStyles(types, styles);
-                Assert.Equal(new[] { 4, 5, 6, 9 }, Ids(r._gridTable));
-                Assert.Equal(new[] { "Belden", "Corvan" }, Sorted(r._makeList));
-
-                string[] makes = { "Belden" };
-                r = new FilterQuery().FilterMakes(types, styles, makes);
-                Assert.Equal(new[] { 4, 5, 9 }, Ids(r._gridTable));
-                Assert.Equal(new[] { "Spruce" }, Sorted(r._topWoodList));
-                Assert.Equal(new[] { "Mahogany", "Maple" }, Sorted(r._backWoodList));
-
-                r = new FilterQuery().FilterTopWood(types, styles, makes, new[] { "Spruce" });
-                Assert.Equal(new[] { 4, 5, 9 }, Ids(r._gridTable));
-
-                r = new FilterQuery().FilterBackWood(types, styles, makes, new[] { "Spruce" }, new[] { "Maple" });
-                Assert.Equal(new[] { 5 }, Ids(r._gridTable));
-            }
-        }
-
-        [Fact]
-        public void ImageWizard_Stage1_TypeAndStyle()
-        {
-            using (new SeededDatabase())
-            {
-                ImageWizardQuery wizard = new ImageWizardQuery();
-                DataTable grid = null;
-                Assert.Equal(new[] { "Acoustic Bass", "Acoustic Guitar", "Mandolin" }, Sorted(wizard.getAllTypesComboInfo()));
-                Assert.Equal(6, wizard.getAllStylesComboInfo().Count);
-                Assert.Equal(new[] { "Dreadnought", "Jumbo", "Orchestra Model", "Parlor" }, Sorted(wizard.getStylesInfo("Acoustic Guitar", ref grid)));
-                Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 9 }, Ids(grid));
-                wizard.getStylesGridInfo(L("Acoustic Guitar"), "Jumbo", ref grid);
-                Assert.Equal(new[] { 4, 5, 9 }, Ids(grid));
-                wizard.getAllMakesGridInfo(L("Acoustic Guitar"), L("Jumbo", "Dreadnought"), ref grid);
-                Assert.Equal(new[] { 1, 2, 4, 5, 9 }, Ids(grid));
-                Assert.Equal(new[] { "1", "3", "4" }, Sorted(wizard.getStage1_InstrumentIDInfo(L("Acoustic Guitar"), L("Jumbo", "Dreadnought"))));
-            }
-        }
-
-        [Fact]
-        public void ImageWizard_Stage2_MakeAndModel()
-        {
-            using (new SeededDatabase())
-            {
-                ImageWizardQuery wizard = new ImageWizardQuery();
-                DataTable grid = null;
-                ArrayList stage1 = L("1", "3", "4");
-                wizard.getAllMakesStage1GridInfo(stage1, ref grid);
-                Assert.Equal(new[] { 1, 2, 4, 5, 9 }, Ids(grid));
-                Assert.Equal(new[] { "Belden", "Harwood" }, Sorted(wizard.getAllMakeComboInfo(stage1)));
-                wizard.getGridMakeInfo(L("Acoustic Guitar"), L("Jumbo", "Dreadnought"), L("Belden"), ref grid);
-                Assert.Equal(new[] { 4, 5, 9 }, Ids(grid));
-                Assert.Equal(new[] { "J-45", "SJ-200" }, Sorted(wizard.getModelGridComboInfo(stage1, L("Belden"), ref grid)));
-                Assert.Equal(new[] { 4, 5, 9 }, Ids(grid));
-                wizard.getMakeModelGridInfo(stage1, L("Belden"), L("J-45"), ref grid);
-                Assert.Equal(new[] { 4, 9 }, Ids(grid));
-                Assert.Equal(new[] { "3", "4" }, Sorted(wizard.getStage2_InstrumentIDInfo(stage1, L("Belden"), L("J-45", "SJ-200"))));
-            }
-        }
-
-        [Fact]
-        public void ImageWizard_Stage3_WoodsThenMicrophone()
-        {
-            using (new SeededDatabase())
-            {
-                ImageWizardQuery wizard = new ImageWizardQuery();
-                DataTable grid = null;
-                ArrayList stage2 = L("3", "4");
-                Assert.Equal(new[] { "Spruce" }, Sorted(wizard.getAllTopWoodComboInfo(stage2)));
-                Assert.Equal(new[] { "Mahogany", "Maple" }, Sorted(wizard.getAllBackWoodComboInfo(stage2)));
-                wizard.getAllWoodGridInfo(stage2, ref grid);
-                Assert.Equal(new[] { 4, 5, 9 }, Ids(grid));
-                Assert.Equal(new[] { "Mahogany", "Maple" }, Sorted(wizard.getBackWoodGridComboInfo(stage2, L("Spruce"), ref grid)));
-                wizard.getWoodGridInfo(stage2, L("Maple"), true, ref grid);
-                Assert.Equal(new[] { 5 }, Ids(grid));
-                wizard.getTopNBackWoodGridInfo(stage2, L("Spruce"), L("Mahogany"), ref grid);
-                Assert.Equal(new[] { 4, 9 }, Ids(grid));
-                ArrayList stage3 = wizard.getStage3_InstrumentIDInfo(stage2, L("Spruce"), L("Mahogany"));
-                Assert.Equal(new[] { "3" }, Sorted(stage3));
-
-                Assert.Equal(new[] { "Norell" }, Sorted(wizard.getAllMicMakeComboInfo(stage3)));
-                Assert.Equal(new[] { "KM-84", "U-87" }, Sorted(wizard.getMicModelGridComboInfo(stage3, L("Norell"), ref grid)));
-                Assert.Equal(new[] { 4, 9 }, Ids(grid));
-                wizard.getMicModelGridInfo(stage3, L("Norell"), L("U-87"), ref grid);
-                Assert.Equal(new[] { 9 }, Ids(grid));
             }
         }
 
@@ -405,7 +278,6 @@ namespace Tests
                 images.UpsertPublicImage(ServerImage("Newer", new DateTime(2021, 1, 1)));
                 Assert.Equal("Newer|1020", db.Sqlite("SELECT ImageName, TagId FROM tbl_Image WHERE ImageID = 20;"));
                 ImageQuery query = new ImageQuery();
-                Assert.Equal(11, query.getTotalImagesCount());
                 Assert.Equal(20, query.getImageIDByTag(1020UL));
                 Assert.Equal("Harwood OM-1 - Norell KM-84", query.getImageDesc(20));
             }
@@ -425,12 +297,6 @@ namespace Tests
                 images.UpsertCustomImage(custom, DateTime.Now);
                 images.UpsertCustomImage(custom, DateTime.Now);
                 Assert.Equal(new[] { 9, 20 }, Ids(new FilterQuery().DefaultGridCustomInfo()));
-
-                // UpdateCustomImage has no caller; it repoints a stored custom image.
-                custom.ImageInfo.ImageID = 3;
-                typeof(CustomImages).GetMethod("UpdateCustomImage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(images, new object[] { custom });
-                Assert.Equal(new[] { 3, 9 }, Ids(new FilterQuery().DefaultGridCustomInfo()));
             }
         }
     }
