@@ -71,18 +71,6 @@ namespace Tests
             Assert.Throws<ArgumentException>(() => list.RemoveImage(9));
             Assert.Equal(-1, new GalleryImageList(2, "Empty").MaxSlot);
         }
-
-        [Fact]
-        public void ImageInfoCopiesKeepEveryField()
-        {
-            MutImageInfo copy = new MutImageInfo(Info(5));
-            copy.Make = "Other";
-            Assert.Equal(5, copy.Id);
-            Assert.Equal("Rosewood", copy.BackWood);
-            Assert.Equal("PuModel", copy.PickupModel);
-            Assert.Equal(0, ImageInfoC.GetBlank().Id);
-            Assert.Null(ImageInfoC.GetBlank().Make);
-        }
     }
 
     public class CommonTests

@@ -225,13 +225,15 @@ namespace Tests
         public void FactoryDefaultsRestoredOnUnit()
         {
             Plug(17, 1001, 1002, null, 1003);
+            // The AuraPro's factory default for slot 2 is library image 5 (tag 1005); the others are empty.
+            db.Sqlite("UPDATE tbl_DefaultLib SET ImageID = 5 WHERE DeviceID = 1 AND SlotNum = 2;");
             Run((form, tree) =>
             {
                 tree.ActiveNode = WaitForUnit(tree, true);
                 answers.Enqueue("Yes");
                 Call(form, "RestoreFactoryDefaults", tree, EventArgs.Empty);
-                Assert.Equal(new uint?[] { 0, 0, 0, 0 }, Tags(4));
-                Assert.All(Texts(tree.ActiveNode), t => Assert.EndsWith("> None", t));
+                Assert.Equal(new uint?[] { 0, 0, 1005, 0 }, Tags(4));
+                Assert.Equal(new[] { "Slot 1 > None", "Slot 2 > None", "Slot 3 > Belden SJ-200 - Aktiv C-414", "Slot 4 > None" }, Texts(tree.ActiveNode));
             });
             Assert.Equal(new[] { "Warning: You are about to write to device. Do you want to proceed?" }, dialogs);
         }

@@ -28,20 +28,27 @@ namespace Tests
             return string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells[0].Value)).OrderBy(i => i));
         }
 
+        // Chosen afresh, so that choosing the item already shown counts as a choice.
         static void Choose(ComboBox combo, string item)
         {
             Assert.True(combo.Enabled, combo.Name + " is not enabled");
+            combo.SelectedIndex = -1;
             combo.SelectedIndex = combo.Items.IndexOf(item);
             Assert.Equal(item, combo.SelectedItem);
         }
 
-        [Theory]
-        [InlineData(1, "", "Acoustic Bass|Acoustic Guitar|Mandolin", "Acoustic Guitar", "Dreadnought|Jumbo|Orchestra Model|Parlor", "1,2,3,4,5,6,9", "Jumbo", "4,5,9")]
-        [InlineData(2, "Acoustic Guitar|Jumbo", "Belden", "Belden", "J-45|SJ-200", "4,5,9", "SJ-200", "5")]
-        [InlineData(3, "Acoustic Guitar|Jumbo|Belden|J-45", "Spruce", "Spruce", "Mahogany", "4,9", "Mahogany", "4,9")]
-        [InlineData(4, "Acoustic Guitar|Jumbo|Belden|J-45|Spruce|Mahogany", "Norell", "Norell", "KM-84|U-87", "4,9", "KM-84", "4")]
-        public void EachStageNarrowsTheGridAndBackRestoresIt(int stage, string before, string firstList, string first, string secondList, string firstGrid, string second, string secondGrid)
+        [Fact]
+        public void EachStageNarrowsTheGridAndBackRestoresIt()
         {
+            // Each stage: its first list, the choice in it, the second list and the grid then, the
+            // choice in the second list and the grid then.
+            string[][] stages =
+            {
+                new[] { "Acoustic Bass|Acoustic Guitar|Mandolin", "Acoustic Guitar", "Dreadnought|Jumbo|Orchestra Model|Parlor", "1,2,3,4,5,6,9", "Jumbo", "4,5,9" },
+                new[] { "Belden", "Belden", "J-45|SJ-200", "4,5,9", "J-45", "4,9" },
+                new[] { "Spruce", "Spruce", "Mahogany", "4,9", "Mahogany", "4,9" },
+                new[] { "Norell", "Norell", "KM-84|U-87", "4,9", "KM-84", "4" },
+            };
             using (new SeededDatabase())
             {
                 MainFormTests.RunProgram(form =>
@@ -49,32 +56,35 @@ namespace Tests
                     MainFormTests.Get<ToolStripMenuItem>(form, "tsmiImageWizard").PerformClick();
                     ComboBox[] combos = Combos.Select(n => MainFormTests.Get<ComboBox>(form, n)).ToArray();
                     Assert.True(MainFormTests.Get<Panel>(form, "pnlWizard").Visible);
-                    string[] choices = before.Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
-                    for (int i = 0; i < choices.Length; i++)
-                        Choose(combos[i], choices[i]);
-                    ComboBox firstCombo = combos[2 * stage - 2], secondCombo = combos[2 * stage - 1];
+                    for (int stage = 1; stage <= stages.Length; stage++)
+                    {
+                        string[] s = stages[stage - 1];
+                        ComboBox firstCombo = combos[2 * stage - 2], secondCombo = combos[2 * stage - 1];
+                        Assert.Equal(s[0], string.Join("|", Items(firstCombo)));
+                        Assert.False(secondCombo.Enabled);
+                        Choose(firstCombo, s[1]);
+                        Assert.Equal(s[2], string.Join("|", Items(secondCombo)));
+                        Assert.Equal(s[3], Grid(form));
+                        Choose(secondCombo, s[4]);
+                        Assert.Equal(s[5], Grid(form));
+                        if (stage == stages.Length)
+                            return;
 
-                    Assert.Equal(firstList, string.Join("|", Items(firstCombo)));
-                    Assert.False(secondCombo.Enabled);
-                    Choose(firstCombo, first);
-                    Assert.Equal(secondList, string.Join("|", Items(secondCombo)));
-                    Assert.Equal(firstGrid, Grid(form));
-                    Choose(secondCombo, second);
-                    Assert.Equal(secondGrid, Grid(form));
-                    if (stage == 4)
-                        return;
-
-                    // The next stage's list is open, this stage's are kept; Back reopens them.
-                    Assert.False(firstCombo.Enabled || secondCombo.Enabled);
-                    Assert.True(combos[2 * stage].Enabled);
-                    MainFormTests.Get<Button>(form, "btnWizardBack").PerformClick();
-                    Assert.True(firstCombo.Enabled && secondCombo.Enabled);
-                    Assert.Equal(first, firstCombo.SelectedItem);
-                    Assert.Equal(second, secondCombo.SelectedItem);
-                    Assert.Equal(secondList, string.Join("|", Items(secondCombo)));
-                    Assert.Equal(secondGrid, Grid(form));
-                    Assert.Empty(combos[2 * stage].Items);
-                    Assert.False(combos[2 * stage].Enabled);
+                        // The next stage's list is open, this stage's are kept; Back reopens them as they were.
+                        Assert.False(firstCombo.Enabled || secondCombo.Enabled);
+                        Assert.True(combos[2 * stage].Enabled);
+                        MainFormTests.Get<Button>(form, "btnWizardBack").PerformClick();
+                        Assert.True(firstCombo.Enabled && secondCombo.Enabled);
+                        Assert.Equal(s[1], firstCombo.SelectedItem);
+                        Assert.Equal(s[4], secondCombo.SelectedItem);
+                        Assert.Equal(s[2], string.Join("|", Items(secondCombo)));
+                        Assert.Equal(s[5], Grid(form));
+                        Assert.Empty(combos[2 * stage].Items);
+                        Assert.False(combos[2 * stage].Enabled);
+                        // The same choices move on again.
+                        Choose(firstCombo, s[1]);
+                        Choose(secondCombo, s[4]);
+                    }
                 });
             }
         }
