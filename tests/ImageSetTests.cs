@@ -186,9 +186,11 @@ namespace Tests
 
                     Rename(form, Set(form, "(Aura Pro) Live"), "Live/2");
                     Assert.Equal("Live", Set(form, "(Aura Pro) Live").Tag);
+                    Rename(form, Set(form, "(Aura Pro) Live"), new string('x', 51));
+                    Assert.Equal("Live", Set(form, "(Aura Pro) Live").Tag);
                     Assert.Equal(new[] { "Live" }, new ImageQuery().getSetsName(1).Cast<string>());
                 }, Close);
-                Assert.Equal(new[] { "Invalid characters in set name." }, shown);
+                Assert.Equal(new[] { "Invalid characters in set name.", "Library set name can NOT be more than 50 characters" }, shown);
             }
         }
 
