@@ -90,6 +90,13 @@ namespace Tests
         }
 
         [Fact]
+        public void Hash_TellsPasswordsApartBeyondAscii()
+        {
+            Assert.Equal("5e884898da28047151d0e56f8dc6292773603d0d6aabbdd62a11ef721d1542d8", RetailGalleryIII.Classes.Hash.GetHash("password"));
+            Assert.NotEqual(RetailGalleryIII.Classes.Hash.GetHash("pässword"), RetailGalleryIII.Classes.Hash.GetHash("pössword"));
+        }
+
+        [Fact]
         public void ConfigQuery_MissingColumnsReadAsErrorThenAreAdded()
         {
             using (new SeededDatabase("ALTER TABLE tbl_Config DROP COLUMN ImageWriteWarn;" +

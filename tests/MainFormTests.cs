@@ -127,6 +127,8 @@ namespace Tests
                     Assert.True(Get<DataGridView>(form, "dgvLibrary").Rows.Count > 0);
                     // The tree lays itself out without the horizontal scrollbar its filter removes.
                     Assert.DoesNotContain(tree.UIElement.ChildElements, e => e is HorizontalScrollbarUIElement);
+                    // The vertical scrollbar keeps its width, beside the node area.
+                    Assert.Equal(SystemInformation.VerticalScrollBarWidth, tree.UIElement.ChildElements.OfType<VerticalScrollbarUIElement>().Single().Rect.Width);
                 });
             }
         }

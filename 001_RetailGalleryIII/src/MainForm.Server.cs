@@ -84,6 +84,8 @@ namespace RetailGalleryIII
             int count = 0;
             try
             {
+                if (_peldevelImageServer.State == CommunicationState.Faulted)
+                    _peldevelImageServer = new ApplicationSync_AJAXClient("BasicHttpBinding_ApplicationSync_AJAX");
                 PublicImages publicImages = new PublicImages();
                 DateTime lastDate = publicImages.GetPublicImagesDate(UserName);
                 PeldevelImageServer.ImageList images = _peldevelImageServer.G3_GetImagesByDateByUser(UserName, Password,

@@ -261,7 +261,7 @@ namespace RetailGalleryIII
 
             Infragistics.Win.UltraWinTree.UltraTreeNode oldActiveNode = utImages.ActiveNode;
             utImages.ActiveNode = utImages.GetNodeByKey(_NODE_DEVICE_LIST); //get the Device List Node Directory
-            utImages.ActiveNode = utImages.ActiveNode.NextVisibleNode; //get the device name 
+            utImages.ActiveNode = utImages.ActiveNode.Nodes[0]; //get the device name 
             utImages.ActiveNode.Selected = true;
             utImages_InternalDragDrop(oldActiveNode);
         }
@@ -696,7 +696,10 @@ namespace RetailGalleryIII
             if (e.Button == MouseButtons.Right)
             {
                 utImages_Clicked(this, e);
-                if (utImages.ActiveNode.RootNode.Text.Contains(MainForm._NODE_IMAGE_SET) && utImages.ActiveNode.Level == 0)
+                if (utImages.GetNodeFromPoint(new Point(e.X, e.Y)) == null)
+                    utImages.ContextMenu = null;
+
+                else if (utImages.ActiveNode.RootNode.Text.Contains(MainForm._NODE_IMAGE_SET) && utImages.ActiveNode.Level == 0)
                     utImages.ContextMenu = ContextMenu_ImageSetsFolder;
 
                 else if (utImages.ActiveNode.RootNode.Text.Contains(MainForm._NODE_IMAGE_SET) && utImages.ActiveNode.Level == 1)

@@ -31,9 +31,10 @@ namespace RetailGalleryIII
             }
             else if (parent is VerticalScrollbarUIElement)
             {
-                // The vertical scrollbar and client area are resized to the parent's full inner
-                // size, taking the room left by the removed elements.
-                parent.Rect = new System.Drawing.Rectangle(parent.Rect.X, parent.Rect.Y, parent.Parent.RectInsideBorders.Width, parent.Parent.RectInsideBorders.Height);
+                // The vertical scrollbar keeps its width and takes the parent's full inner height;
+                // the client area takes the parent's full inner size, the room left by the removed
+                // elements.
+                parent.Rect = new System.Drawing.Rectangle(parent.Rect.X, parent.Rect.Y, parent.Rect.Width, parent.Parent.RectInsideBorders.Height);
             }
             else if (parent is NodeClientAreaUIElement)
             {

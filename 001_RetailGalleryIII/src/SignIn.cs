@@ -103,6 +103,8 @@ namespace RetailGalleryIII
             AuthenticationResult result;
             try
             {
+                if (_peldevelImageServer.State == System.ServiceModel.CommunicationState.Faulted)
+                    _peldevelImageServer = new ApplicationSync_AJAXClient("BasicHttpBinding_ApplicationSync_AJAX");
                 result = _peldevelImageServer.G3_Authenticate(userName, password);
             }
             catch (Exception ex)

@@ -9,12 +9,10 @@ namespace RetailGalleryIII.Classes
         public static string GetHash(string password)
         {
             byte[] hashed;
-            ASCIIEncoding ascii = new ASCIIEncoding();
 
             using (SHA256 mySHA256 = SHA256.Create())
             {
                 hashed = mySHA256.ComputeHash(System.Text.Encoding.UTF8.GetBytes(password));
-                hashed = mySHA256.ComputeHash(ascii.GetBytes(password));
             }
 
             // SHA-256 yields 32 bytes, and two hex digits each gives exactly 64 characters.

@@ -23,7 +23,7 @@ namespace RetailGalleryIII.Classes
         {
             try
             {
-                MailMessage Message = new MailMessage(pFrom, pTo);
+                using MailMessage Message = new MailMessage(pFrom, pTo);
                 Message.Body = pBody;
                 Message.Subject = pSubject;
                 // Null and empty CC or BCC values are skipped, since adding an empty address to
@@ -37,7 +37,7 @@ namespace RetailGalleryIII.Classes
                     Message.Bcc.Add(pBCC);
                 }
                 Message.IsBodyHtml = true;
-                SmtpClient Client = new SmtpClient(pSMTP);
+                using SmtpClient Client = new SmtpClient(pSMTP);
                 try
                 {
                     Client.Send(Message);
@@ -83,7 +83,9 @@ namespace RetailGalleryIII.Classes
                     String _ErrorString = "Maximum buffer size (currently " + _MaxBufferSize.ToString() + ") exceeded";
                     
                     // Only this branch reports to the server, using whatever credentials the
-                    // caller passed.
+                    // caller passed. A client left faulted by an earlier failure is made anew.
+                    if (_peldevelImageServer.State == CommunicationState.Faulted)
+                        _peldevelImageServer = new ApplicationSync_AJAXClient("BasicHttpBinding_ApplicationSync_AJAX");
                     _peldevelImageServer.G3_LogClientError(pUserName, pPassword, _OSInfo, _ErrorString);
                     MessageBoxEx.Show("Maximum buffer size has been exceeded.", "Communication Failure");
                 }
@@ -121,6 +123,9 @@ namespace RetailGalleryIII.Classes
             try
             {
                 /* Retrieve Password Recovery URL */
+
+                if (_peldevelImageServer.State == CommunicationState.Faulted)
+                    _peldevelImageServer = new ApplicationSync_AJAXClient("BasicHttpBinding_ApplicationSync_AJAX");
 
 				string _PasswordRecoveryURLFromServer = _peldevelImageServer.G3_RetrievePasswordRecoveryPage();
 
