@@ -5,6 +5,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Messaging;
+using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Peldevel.Gallery.RemoteUpdate.Client;
 using Peldevel.Gallery.RemoteUpdate.Shared;
@@ -93,6 +97,68 @@ namespace Tests
             Assert.Equal(1, client.G3_IsUserUnique("demo"));
             Assert.Equal(-1, client.G3_GetUserID());
         });
+
+        // A reply is read with the key its call went out with, though meanwhile the server expired that
+        // session for another call, which then set up a new one.
+        [Fact]
+        public void EachCallReadsItsReplyWithItsOwnKey() => Run(() =>
+        {
+            Loopback loopback = new Loopback();
+            ClientEncryptionChannelSink sink = new ClientEncryptionChannelSink(loopback);
+            Task<string> first = Task.Run(() => Send(sink, "first"));
+            Assert.True(loopback.Held.Wait(30000));
+            GalleryServer.ServerEncryptionSink.Forget(loopback.Session);
+            Assert.Equal("second", Send(sink, "second"));
+            loopback.Release.Set();
+            Assert.Equal("first", first.Result);
+        });
+
+        static string Send(IClientChannelSink sink, string text)
+        {
+            ITransportHeaders headers;
+            Stream reply;
+            sink.ProcessMessage(null, new TransportHeaders(), new MemoryStream(Encoding.UTF8.GetBytes(text)), out headers, out reply);
+            return new StreamReader(reply).ReadToEnd();
+        }
+
+        // Below the client's encryption sink: hands each request to the server's, whose calls it answers
+        // with their own text, holding the call "first" until Release is set.
+        class Loopback : BaseChannelSinkWithProperties, IClientChannelSink, IServerChannelSink
+        {
+            public readonly ManualResetEventSlim Held = new ManualResetEventSlim(), Release = new ManualResetEventSlim();
+            public string Session;
+            readonly IServerChannelSink server;
+
+            public Loopback() { server = new GalleryServer.ServerEncryptionSink(this); }
+
+            public void ProcessMessage(IMessage msg, ITransportHeaders requestHeaders, Stream requestStream, out ITransportHeaders responseHeaders, out Stream responseStream)
+            {
+                server.ProcessMessage(null, msg, requestHeaders, requestStream, out msg, out responseHeaders, out responseStream);
+            }
+
+            public ServerProcessing ProcessMessage(IServerChannelSinkStack sinkStack, IMessage requestMsg, ITransportHeaders requestHeaders, Stream requestStream, out IMessage responseMsg, out ITransportHeaders responseHeaders, out Stream responseStream)
+            {
+                string text = new StreamReader(requestStream).ReadToEnd();
+                if (text == "first")
+                {
+                    Session = (string)requestHeaders["Crypto_SessionID"];
+                    Held.Set();
+                    Release.Wait();
+                }
+                responseMsg = null;
+                responseHeaders = new TransportHeaders();
+                responseStream = new MemoryStream(Encoding.UTF8.GetBytes(text));
+                return ServerProcessing.Complete;
+            }
+
+            public void AsyncProcessRequest(IClientChannelSinkStack sinkStack, IMessage msg, ITransportHeaders headers, Stream stream) { }
+            public void AsyncProcessResponse(IClientResponseChannelSinkStack sinkStack, object state, ITransportHeaders headers, Stream stream) { }
+            public void AsyncProcessResponse(IServerResponseChannelSinkStack sinkStack, object state, IMessage msg, ITransportHeaders headers, Stream stream) { }
+            public Stream GetRequestStream(IMessage msg, ITransportHeaders headers) { return null; }
+            public Stream GetResponseStream(IServerResponseChannelSinkStack sinkStack, object state, IMessage msg, ITransportHeaders headers) { return null; }
+            IClientChannelSink IClientChannelSink.NextChannelSink { get { return null; } }
+            IServerChannelSink IServerChannelSink.NextChannelSink { get { return null; } }
+        }
 
         [Fact]
         public void NewUserIsAddedRegisteredResetAndDeleted() => Run(() =>

@@ -77,7 +77,8 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 		/// <returns> True if encryption was successful.  False if we need to retry</returns>
 		private bool ProcessEncryptedMessage(IMessage msg, ITransportHeaders requestHeaders, Stream requestStream, out ITransportHeaders responseHeaders, out Stream responseStream)
 		{	
-			Guid existingKey = this._sessionID;
+			Guid existingKey;
+			DESCryptoServiceProvider provider;
 			//We've got an IMessage and a Stream, both of which were created by the client
 			//we should encrypt the message then send it down the chain
 			//encrypt, wrap in DecryptSink call, send
@@ -85,13 +86,16 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			lock(_syncRoot)
 			{
 				this.ensureSetup(msg);
+				//another thread may clear or replace these while this message is on its way
+				existingKey = this._sessionID;
+				provider = this._provider;
 			}
 			
 			//We are going to try, though, to encrypt that request stream down the hall...
-			requestStream = CryptoHelper.GetEncryptedStream(requestStream, this._provider);
+			requestStream = CryptoHelper.GetEncryptedStream(requestStream, provider);
 			
 			//Specifies that the message about to be sent is a method call
-			requestHeaders["Crypto_SessionID"] = this._sessionID.ToString();
+			requestHeaders["Crypto_SessionID"] = existingKey.ToString();
 			requestHeaders["Crypto_Transaction_Type"] = ((int)EncryptedTransaction.EncryptedInvocation).ToString();
 
 			_nextSink.ProcessMessage(msg, requestHeaders, requestStream, out responseHeaders, out responseStream);
@@ -103,14 +107,18 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			{
 				case EncryptedTransaction.EncryptedResponse:
 				{
-					Stream encryptedData = CryptoHelper.GetDecryptedStream(responseStream, this._provider);
+					Stream encryptedData = CryptoHelper.GetDecryptedStream(responseStream, provider);
 					responseStream.Close();
 					responseStream = encryptedData;
 					break;
 				}
 				case EncryptedTransaction.ExpireCredentials:
 				{
-					ClearSharedKey();
+					lock(_syncRoot)
+					{
+						if(existingKey.Equals(this._sessionID))
+							ClearSharedKey();
+					}
 					responseStream?.Close();
 					return false;
 				}
