@@ -166,7 +166,11 @@ namespace Tests
             RemoteUpdateClient client = new RemoteUpdateClient(gateKeeper, "demo", "demo");
             Assert.Equal(0, client.G3_IsUserUnique("ann"));
             Assert.Equal(0, client.G3_IsSerialNumUnique("A555B55501"));
-            client.G3_AddNewAuraUser("ann", "pw1", 1, "A555B55501");
+            client.SetLogin("demo", "wrong");
+            Assert.False(client.G3_AddNewAuraUser("ann", "pw1", 1, "A555B55501"));
+            client.SetLogin("demo", "demo");
+            Assert.Equal(0, client.G3_IsUserUnique("ann"));
+            Assert.True(client.G3_AddNewAuraUser("ann", "pw1", 1, "A555B55501"));
             Assert.Equal(1, client.G3_IsUserUnique("ann"));
             int id = client.G3_GetAuraUserID("ann", "pw1");
             Assert.Equal(2, id);

@@ -299,7 +299,7 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			return isUnique;
 		}
 
-		public void G3_AddNewAuraUser(string userName, string password, int securityLevelID, string serialNum)
+		public bool G3_AddNewAuraUser(string userName, string password, int securityLevelID, string serialNum)
 		{
 			try
 			{
@@ -308,8 +308,9 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			catch(Exception e)
 			{
 				Console.WriteLine("Error = " + e.Message);
+				return false;
 			}
-			return;
+			return true;
 		}
 
 		public int G3_GetAuraUserID(string userName, string password)
