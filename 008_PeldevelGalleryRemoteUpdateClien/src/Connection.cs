@@ -25,8 +25,8 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 		// in progress would degrade the bandwidth of existing transfers and possibly bring down the VPN.
 		static bool transferInProgress = false;
 
-		// Channel should only be registered once per client.
-		private bool channelRegistered = false;
+		// Channel should only be registered once per process.
+		private static bool channelRegistered = false;
 		/// <summary>
 		/// Creates an uninitialized RemoteUpdateClient. You must call Connect before you can make any calls on the returned client.
 		/// </summary>
@@ -140,6 +140,7 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			}
 			catch(Exception e)
 			{
+				return null;
 			}
 
 			return custInfo;
@@ -218,6 +219,7 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			}
 			catch(Exception ex)
 			{
+				transferInProgress = false;
 				return null;
 			}
 			return imageInfo;
@@ -234,6 +236,7 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			}
 			catch(Exception ex)
 			{
+				transferInProgress = false;
 				return null;
 			}
 			return imageData;
