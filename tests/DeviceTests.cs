@@ -252,6 +252,7 @@ namespace Tests
 		public void ImageSentOverMidiLandsInTheUnitsSlot()
 		{
 			Directory.CreateDirectory(dir);
+			Assert.Equal(new[] { "Aura MIDI 1" }, new Midi().getMidiDevices());
 			MidiPort port = new MidiPort(new Midi().getMidiDevices()[0]);
 			AuraPorts.ForceMidiConnect(port);
 			try

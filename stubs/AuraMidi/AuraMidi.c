@@ -2,7 +2,7 @@
  * the one the FTCOMM stand-in simulates: the folder named by AURA_UNIT_DIR (default
  * $XDG_CONFIG_HOME or ~/.config, then Peldevel/AuraUnit). While that folder exists one MIDI
  * device is listed; an image written to slot N lands in slotN.img there. Conversion copies the
- * file. Strings from the managed side are UTF-16; names handed back are 8-bit. The linker reads
+ * file. Strings both ways are UTF-16, as the DLL's wide strings on Windows. The linker reads
  * '@' in a symbol as a version, so the functions carry plain names and AuraMidi.dll.config maps
  * the decorated entry points of Module.cs onto them. */
 #include <stdio.h>
@@ -12,7 +12,7 @@
 
 typedef unsigned short wchar16;
 
-static const char devName[] = "Aura MIDI 1";
+static const wchar16 devName[] = u"Aura MIDI 1";
 
 /* UTF-16 file name to an 8-bit path (characters above 0x7F become '?'). */
 static void narrow(const wchar16 *in, char *out, size_t size)
@@ -71,9 +71,9 @@ int getNumDevs(void)
 	return present() ? 1 : 0;
 }
 
-const char *getDevName(int index)
+const wchar16 *getDevName(int index)
 {
-	return index == 0 && present() ? devName : "";
+	return index == 0 && present() ? devName : u"";
 }
 
 int convertFile(const wchar16 *in, const wchar16 *out, int flags)

@@ -12,7 +12,7 @@ namespace AuraMidi
 			for (i = 0; i < j; i++)
 			{
 				sbyte* ptr = Module.getDevName(i);
-				items[i] = new string(ptr);
+				items[i] = new string((char*)ptr);
 			}
 			return items;
 		}
