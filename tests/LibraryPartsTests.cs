@@ -71,6 +71,16 @@ namespace Tests
             Assert.Throws<ArgumentException>(() => list.RemoveImage(9));
             Assert.Equal(-1, new GalleryImageList(2, "Empty").MaxSlot);
         }
+
+        [Fact]
+        public void MoveTakesTheImageFromSlotFrom()
+        {
+            GalleryImageList list = new GalleryImageList(1, "Set");
+            list.SetImage(Info(10), 1);
+            list.SetImage(Info(11), 3);
+            list.MoveImage(2, 0);
+            Assert.Equal(new[] { 2, 3 }, list.GetUsedSlots());
+        }
     }
 
     public class CommonTests

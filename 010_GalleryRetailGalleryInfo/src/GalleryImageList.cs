@@ -31,14 +31,14 @@ namespace Gallery.Retail.GalleryInfo
 		}
 		
 		/// <summary>
-		/// Pads first so slotTo is a valid index. Remove drops the first entry equal to the moved
-		/// item, so with duplicates or nulls it can take out a different slot than slotFrom.
+		/// Pads first so slotTo is a valid index, then takes the item out of slotFrom and inserts it
+		/// at slotTo.
 		/// </summary>
 		public void MoveImage(int slotFrom, int slotTo)
 		{
 			extendList(slotTo);
 			IImageInfo copyObject = (IImageInfo)images[slotFrom];
-			images.Remove(copyObject);
+			images.RemoveAt(slotFrom);
 			images.Insert(slotTo, copyObject);
 		}
 		
