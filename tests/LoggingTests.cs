@@ -14,6 +14,14 @@ namespace Tests
 		{
 			return a + b;
 		}
+
+		[MethodLog(LoggingLevel.Normal, "finding [{name}]", "found [{return}]", "failed: {errorType} {errorMessage}")]
+		public string Find(string name)
+		{
+			if(name == "")
+				throw new ArgumentException("empty name");
+			return null;
+		}
 	}
 
 	[TraceLog]
@@ -85,6 +93,12 @@ namespace Tests
 				Assert.Contains("adding 2 and 3", log);
 				Assert.Contains("sum 5", log);
 				Assert.Contains("Method Add executed in", log);
+				log = Run(() => Assert.Null(adder.Find(null)));
+				Assert.Contains("finding []", log);
+				Assert.Contains("found []", log);
+				log = Run(() => Assert.Throws<ArgumentException>(() => adder.Find("")));
+				Assert.Contains("failed: System.ArgumentException empty name", log);
+				Assert.DoesNotContain("found", log);
 			}
 			finally
 			{

@@ -117,8 +117,8 @@ namespace Peldevel.Gallery.Logging
 			string name = m.ToString().Substring(1, m.ToString().Length - 2);
 			if(env.Contains(name))
 			{
-				// A null argument value throws NullReferenceException here.
-				ret = env[name].ToString();
+				// A null value (argument or return) gives an empty text.
+				ret = Convert.ToString(env[name]);
 			}
 			else
 			{

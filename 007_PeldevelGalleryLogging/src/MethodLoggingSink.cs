@@ -53,7 +53,7 @@ namespace Peldevel.Gallery.Logging
 					IMethodReturnMessage t = (IMethodReturnMessage)ret;
 					// Throws NullReferenceException if MessageLogger has not been set.
 					logger.writeLine("Method " + t.MethodName + " executed in " + (DateTime.Now - start).ToString());
-					Console.WriteLine(attribute.AfterString(t));
+					Console.WriteLine(t.Exception != null ? attribute.ErrorString(t) : attribute.AfterString(t));
 				}
 				return ret;
 			}
