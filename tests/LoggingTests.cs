@@ -106,6 +106,33 @@ namespace Tests
 			}
 		}
 
+		[Theory]
+		[InlineData("")]
+		[InlineData(" defaultDomain=\"Missing\"")]
+		public void LoggersWorkWithoutAListedDefaultDomain(string attribute)
+		{
+			string config = Path.GetTempFileName();
+			File.WriteAllText(config, "<configuration><configSections><section name=\"Logger\" type=\"Peldevel.Gallery.Logging.Configuration.LogSettings, PeldevelGalleryLogging\" /></configSections>"
+				+ "<Logger><LoggerSettings" + attribute + " xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><LogDomains><LogDomain name=\"Console\">"
+				+ "<StorageProvider xsi:type=\"ConsoleStorageProvider\" /><WriteLevel>Verbose</WriteLevel></LogDomain></LogDomains></LoggerSettings></Logger></configuration>");
+			AppDomain domain = AppDomain.CreateDomain("Logging", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+			try
+			{
+				domain.DoCallBack(NameLoggers);
+				Assert.Equal("Console Default", domain.GetData("names"));
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+				File.Delete(config);
+			}
+		}
+
+		static void NameLoggers()
+		{
+			AppDomain.CurrentDomain.SetData("names", new Logger("Console").DomainName + " " + new Logger("Other").DomainName);
+		}
+
 		[Fact]
 		public void TraceLogTracesEachCall()
 		{

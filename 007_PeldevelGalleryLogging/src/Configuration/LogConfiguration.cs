@@ -71,8 +71,11 @@ namespace Peldevel.Gallery.Logging.Configuration
 		
 		private static LogDomain getDefaultDomainFromSettings(LogSettings settings)
 		{
-			// A DefaultDomain that is missing from LogDomains gives null and then a
-			// NullReferenceException in buildLogDomain.
+			// A DefaultDomain that is not given or missing from LogDomains gives the built-in default.
+			if(settings.DefaultDomain == null || settings.LogDomains[settings.DefaultDomain] == null)
+			{
+				return getDefaultDomain();
+			}
 			return buildLogDomain( (LogDomainData)settings.LogDomains[settings.DefaultDomain] );
 		}
 
