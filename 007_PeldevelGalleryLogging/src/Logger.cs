@@ -94,13 +94,16 @@ namespace Peldevel.Gallery.Logging
 				return;
 			}
 
-			TextLogEntry logEntry = new TextLogEntry(text, _loggingCode);
-			LogManager.Instance.write(logEntry, _logDomain);
+			lock(_syncObject)
+			{
+				TextLogEntry logEntry = new TextLogEntry(text, _loggingCode);
+				LogManager.Instance.write(logEntry, _logDomain);
+			}
 		}
 
 		/// <summary>
-		/// The code is swapped only for this call and then restored, but without a lock, so
-		/// concurrent writes on one Logger can see the other's code.
+		/// The code is swapped only for this call and then restored, under the lock plain writes
+		/// take too, so a concurrent write on one Logger keeps its own code.
 		/// </summary>
 		public void write(string text, LoggingCode code)
 		{
@@ -110,10 +113,13 @@ namespace Peldevel.Gallery.Logging
 			}
 
 			TextLogEntry logEntry = new TextLogEntry(text, code);
-			LoggingCode originalCode = _loggingCode;
-			_loggingCode = code;
-			LogManager.Instance.write(logEntry, _logDomain);
-			_loggingCode = originalCode;
+			lock(_syncObject)
+			{
+				LoggingCode originalCode = _loggingCode;
+				_loggingCode = code;
+				LogManager.Instance.write(logEntry, _logDomain);
+				_loggingCode = originalCode;
+			}
 		}
 
 		public void write(byte[] data)
