@@ -23,7 +23,8 @@ namespace Common
 				// A missing DevHack value gives null to Compare, which does not equal "enabled",
 				// so the method returns false.
 				if(ls!=null)
-					return (string.Compare("enabled",((string)ls.GetValue("DevHack")),true) == 0);
+					using(ls)
+						return (string.Compare("enabled",((string)ls.GetValue("DevHack")),true) == 0);
 			}
 			catch(Exception)
 			{

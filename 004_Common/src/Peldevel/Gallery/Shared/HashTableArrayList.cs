@@ -42,8 +42,9 @@ namespace Peldevel.Gallery.Shared
 		}
 		public void Remove(object o)
 		{
-			// Removes a key and all its values but leaves size unchanged, so size can exceed the
-			// real key count.
+			// Removes a key and all its values; size drops only when the key was there.
+			if(_value.Contains(o))
+				this.size = this.size - 1;
 			_value.Remove(o);
 		}
 	}
