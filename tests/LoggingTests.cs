@@ -14,6 +14,14 @@ namespace Tests
 		{
 			return a + b;
 		}
+
+		[MethodLog(LoggingLevel.Normal, "finding [{name}]", "found [{return}]", "failed: {errorType} {errorMessage}")]
+		public string Find(string name)
+		{
+			if(name == "")
+				throw new ArgumentException("empty name");
+			return null;
+		}
 	}
 
 	[TraceLog]
@@ -85,11 +93,44 @@ namespace Tests
 				Assert.Contains("adding 2 and 3", log);
 				Assert.Contains("sum 5", log);
 				Assert.Contains("Method Add executed in", log);
+				log = Run(() => Assert.Null(adder.Find(null)));
+				Assert.Contains("finding []", log);
+				Assert.Contains("found []", log);
+				log = Run(() => Assert.Throws<ArgumentException>(() => adder.Find("")));
+				Assert.Contains("failed: System.ArgumentException empty name", log);
+				Assert.DoesNotContain("found", log);
 			}
 			finally
 			{
 				MethodLoggingSink.MessageLogger = previous;
 			}
+		}
+
+		[Theory]
+		[InlineData("")]
+		[InlineData(" defaultDomain=\"Missing\"")]
+		public void LoggersWorkWithoutAListedDefaultDomain(string attribute)
+		{
+			string config = Path.GetTempFileName();
+			File.WriteAllText(config, "<configuration><configSections><section name=\"Logger\" type=\"Peldevel.Gallery.Logging.Configuration.LogSettings, PeldevelGalleryLogging\" /></configSections>"
+				+ "<Logger><LoggerSettings" + attribute + " xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><LogDomains><LogDomain name=\"Console\">"
+				+ "<StorageProvider xsi:type=\"ConsoleStorageProvider\" /><WriteLevel>Verbose</WriteLevel></LogDomain></LogDomains></LoggerSettings></Logger></configuration>");
+			AppDomain domain = AppDomain.CreateDomain("Logging", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+			try
+			{
+				domain.DoCallBack(NameLoggers);
+				Assert.Equal("Console Default", domain.GetData("names"));
+			}
+			finally
+			{
+				AppDomain.Unload(domain);
+				File.Delete(config);
+			}
+		}
+
+		static void NameLoggers()
+		{
+			AppDomain.CurrentDomain.SetData("names", new Logger("Console").DomainName + " " + new Logger("Other").DomainName);
 		}
 
 		[Fact]
