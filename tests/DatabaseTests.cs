@@ -248,6 +248,18 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void CustomImageDetailsQuery_MakersOfImagesWithoutMicOrPickup()
+        {
+            // Image 1 recorded without a microphone, image 2 without a pickup.
+            using (new SeededDatabase("UPDATE tbl_Image SET Mic_ID = NULL WHERE ImageID = 1; UPDATE tbl_Image SET Pickup_ID = NULL WHERE ImageID = 2;"))
+            {
+                CustomImageDetailsQuery details = new CustomImageDetailsQuery();
+                Assert.Equal(new[] { "Aktiv", "Norell" }, Sorted(details.getAllMicMakeComboInfo()));
+                Assert.Equal(new[] { "Pickwell" }, Sorted(details.getAllPickupMakeComboInfo()));
+            }
+        }
+
         private static ImageInfo_G3 ServerImage(string name, DateTime modified)
         {
             return new ImageInfo_G3

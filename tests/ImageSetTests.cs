@@ -327,6 +327,12 @@ namespace Tests
                     Choose(type);
                     Assert.Equal(10, grid.Rows.Count);
                     Assert.Equal(6, style.Items.Count);
+
+                    // "" stands for images without an instrument: no instrument has that style.
+                    Choose(style, "");
+                    Assert.Empty(Ids(grid));
+                    Assert.True(grid.Columns.Contains("MakeModel"));
+                    Assert.Empty(make.Items);
                 });
             }
         }

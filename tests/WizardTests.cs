@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RetailGalleryIII;
@@ -26,6 +28,11 @@ namespace Tests
         {
             DataGridView grid = MainFormTests.Get<DataGridView>(form, "dgvWizard");
             return string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells[0].Value)).OrderBy(i => i));
+        }
+
+        static string Ids(DataTable grid)
+        {
+            return string.Join(",", grid.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).OrderBy(i => i));
         }
 
         // Chosen afresh, so that choosing the item already shown counts as a choice.
@@ -86,6 +93,22 @@ namespace Tests
                         Choose(secondCombo, s[4]);
                     }
                 });
+            }
+        }
+
+        [Fact]
+        public void MakeGridsAndMicMakersOfChosenInstruments()
+        {
+            // Image 7 (instrument 6) recorded without a microphone.
+            using (new SeededDatabase("UPDATE tbl_Image SET Mic_ID = NULL WHERE ImageID = 7;"))
+            {
+                ImageWizardQuery query = new ImageWizardQuery();
+                DataTable grid = null;
+                query.getAllMakesStage1GridInfo(new ArrayList { "3", "4" }, ref grid);
+                Assert.Equal("4,5,9", Ids(grid));
+                query.getAllMakesGridInfo(new ArrayList { "Acoustic Guitar" }, new ArrayList { "Jumbo", "Parlor" }, ref grid);
+                Assert.Equal("4,5,6,9", Ids(grid));
+                Assert.Equal(new[] { "Aktiv" }, query.getAllMicMakeComboInfo(new ArrayList { "6", "7" }).Cast<string>());
             }
         }
     }

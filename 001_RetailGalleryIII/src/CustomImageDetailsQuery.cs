@@ -147,7 +147,8 @@ namespace RetailGalleryIII
                 da.Fill(ds, "MyTable");
                 foreach (DataRow dr in ds.Tables["MyTable"].Rows)
                 {
-                    arrTemp.Add(dr[0].ToString());
+                    if (dr[0] != DBNull.Value)
+                        arrTemp.Add(dr[0].ToString());
                 }
 
                 // Builds a comma-separated list, e.g. ids 4, 7 and 4 give "4,7,4,". The trailing
@@ -164,7 +165,7 @@ namespace RetailGalleryIII
                     mics = mics.TrimEnd(',');
                 }
 
-                command = new OleDbCommand("SELECT tbl_Microphone.ManufacturerID FROM    tbl_Microphone WHERE tbl_Microphone.MicrophoneID IN (" + mics + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Microphone.ManufacturerID FROM    tbl_Microphone WHERE tbl_Microphone.MicrophoneID IN (" + (mics ?? "NULL") + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -191,7 +192,7 @@ namespace RetailGalleryIII
                 }
                 // Each maker is returned once per matching row in tbl_Manufacturer, whatever the
                 // number of images. The names are not sorted.
-                command = new OleDbCommand("SELECT tbl_Manufacturer.Name FROM    tbl_Manufacturer WHERE tbl_Manufacturer.ManufacturerID IN (" + manufacturer + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Manufacturer.Name FROM    tbl_Manufacturer WHERE tbl_Manufacturer.ManufacturerID IN (" + (manufacturer ?? "NULL") + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -302,7 +303,8 @@ namespace RetailGalleryIII
                 da.Fill(ds, "MyTable");
                 foreach (DataRow dr in ds.Tables["MyTable"].Rows)
                 {
-                    arrTemp.Add(dr[0].ToString());
+                    if (dr[0] != DBNull.Value)
+                        arrTemp.Add(dr[0].ToString());
                 }
 
                 // Gives the same kind of comma-separated id list as for the microphones, e.g.
@@ -319,7 +321,7 @@ namespace RetailGalleryIII
                     pics = pics.TrimEnd(',');
                 }
 
-                command = new OleDbCommand("SELECT tbl_Pickup.ManufacturerID FROM    tbl_Pickup WHERE tbl_Pickup.PickupID IN (" + pics + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Pickup.ManufacturerID FROM    tbl_Pickup WHERE tbl_Pickup.PickupID IN (" + (pics ?? "NULL") + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -344,7 +346,7 @@ namespace RetailGalleryIII
                 {
                     manufacturer = manufacturer.TrimEnd(',');
                 }
-                command = new OleDbCommand("SELECT tbl_Manufacturer.Name FROM    tbl_Manufacturer WHERE tbl_Manufacturer.ManufacturerID IN (" + manufacturer + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Manufacturer.Name FROM    tbl_Manufacturer WHERE tbl_Manufacturer.ManufacturerID IN (" + (manufacturer ?? "NULL") + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");

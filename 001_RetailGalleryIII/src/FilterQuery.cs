@@ -60,6 +60,15 @@ namespace RetailGalleryIII
             }
         }
 
+        /// <summary>
+        /// An IN list built as "a,b," without its last comma, or NULL (which matches nothing) when
+        /// nothing was added. Jet takes neither "IN (a,b,)" nor "IN ()".
+        /// </summary>
+        private static string InList(string list)
+        {
+            return list == null ? "NULL" : list.TrimEnd(',');
+        }
+
         //Default Values
 
         public DataTable DefaultGridCustomInfo()
@@ -400,7 +409,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID "+
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID " +
-                "where tbl_InstrumentType.Name IN (" + typesString + ")  ", connect);
+                "where tbl_InstrumentType.Name IN (" + InList(typesString) + ")  ", connect);
                 AddParameters(command, types);
 
                 da = new OleDbDataAdapter(command);
@@ -438,7 +447,7 @@ namespace RetailGalleryIII
                 "tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN " +
                 "tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN " +
                 "tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID " +
-                "WHERE tbl_Image.Instrument_ID IN (" + typesString + ")  ", connect);
+                "WHERE tbl_Image.Instrument_ID IN (" + InList(typesString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -454,7 +463,7 @@ namespace RetailGalleryIII
                 // that lead to rows.
                 command = new OleDbCommand("SELECT DISTINCT tbl_InstrumentStyle.style AS Style " +
                 "FROM    tbl_InstrumentStyle LEFT OUTER JOIN " +
-                "tbl_Instrument ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID where tbl_Instrument.InstrumentID IN (" + typesString + ")  ", connect);
+                "tbl_Instrument ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID where tbl_Instrument.InstrumentID IN (" + InList(typesString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -471,7 +480,7 @@ namespace RetailGalleryIII
                 // Makers still available, joined on the instrument's own ManufacturerID.
                 command = new OleDbCommand("SELECT DISTINCT tbl_Manufacturer.Name AS Make "+
                 "FROM    tbl_Manufacturer LEFT OUTER JOIN " +
-                "tbl_Instrument ON  tbl_Instrument.ManufacturerID = tbl_Manufacturer.ManufacturerID where tbl_Instrument.InstrumentID IN (" + typesString + ")  ", connect);
+                "tbl_Instrument ON  tbl_Instrument.ManufacturerID = tbl_Manufacturer.ManufacturerID where tbl_Instrument.InstrumentID IN (" + InList(typesString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -489,7 +498,7 @@ namespace RetailGalleryIII
                 // tbl_Wood table, once on TopWoodID and once on BackWoodID.
                 command = new OleDbCommand("SELECT DISTINCT tbl_Wood.wood AS TopWood " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
-                "tbl_Wood ON  tbl_Instrument.TopWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + typesString + ")  ", connect);
+                "tbl_Wood ON  tbl_Instrument.TopWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + InList(typesString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -504,7 +513,7 @@ namespace RetailGalleryIII
 
                 command = new OleDbCommand("SELECT DISTINCT tbl_Wood.wood AS BackWood " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
-                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + typesString + ")  ", connect);
+                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + InList(typesString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -564,7 +573,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID " +
-                "where tbl_InstrumentType.Name IN (" + typesString + ")  ", connect);
+                "where tbl_InstrumentType.Name IN (" + InList(typesString) + ")  ", connect);
                 AddParameters(command, types);
 
                 da = new OleDbDataAdapter(command);
@@ -593,7 +602,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID " +
-                "where tbl_InstrumentStyle.style IN (" + stylesString + ")  ", connect);
+                "where tbl_InstrumentStyle.style IN (" + InList(stylesString) + ")  ", connect);
                 AddParameters(command, styles);
 
                 da = new OleDbDataAdapter(command);
@@ -628,8 +637,8 @@ namespace RetailGalleryIII
                 "tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN " +
                 "tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN " +
                 "tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID " +
-                "WHERE tbl_Image.Instrument_ID IN (" + typesString + ")  " +
-                "AND tbl_Image.Instrument_ID IN (" + stylesString + ")", connect);
+                "WHERE tbl_Image.Instrument_ID IN (" + InList(typesString) + ")  " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(stylesString) + ")", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -642,7 +651,7 @@ namespace RetailGalleryIII
                 // Makers among instruments in both lists.
                 command = new OleDbCommand("SELECT DISTINCT tbl_Manufacturer.Name AS Make " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
-                "tbl_Manufacturer ON  tbl_Instrument.ManufacturerID = tbl_Manufacturer.ManufacturerID WHERE tbl_Instrument.InstrumentID IN (" + typesString + ") AND tbl_Instrument.InstrumentID IN (" + stylesString + ")", connect);
+                "tbl_Manufacturer ON  tbl_Instrument.ManufacturerID = tbl_Manufacturer.ManufacturerID WHERE tbl_Instrument.InstrumentID IN (" + InList(typesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(stylesString) + ")", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -669,7 +678,7 @@ namespace RetailGalleryIII
                 // Top woods, then back woods, among instruments in both lists.
                 command = new OleDbCommand("SELECT DISTINCT tbl_Wood.wood AS TopWood " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
-                "tbl_Wood ON  tbl_Instrument.TopWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + typesString + ") AND tbl_Instrument.InstrumentID IN (" + stylesString + ")", connect);
+                "tbl_Wood ON  tbl_Instrument.TopWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + InList(typesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(stylesString) + ")", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -693,7 +702,7 @@ namespace RetailGalleryIII
 
                 command = new OleDbCommand("SELECT DISTINCT tbl_Wood.wood AS BackWood " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
-                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + typesString + ") AND tbl_Instrument.InstrumentID IN (" + stylesString + ")", connect);
+                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + InList(typesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(stylesString) + ")", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -760,7 +769,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID " +
-                "where tbl_InstrumentType.Name IN (" + typesString + ")  ", connect);
+                "where tbl_InstrumentType.Name IN (" + InList(typesString) + ")  ", connect);
                 AddParameters(command, types);
 
                 da = new OleDbDataAdapter(command);
@@ -787,7 +796,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID " +
-                "where tbl_InstrumentStyle.style IN (" + stylesString + ")  ", connect);
+                "where tbl_InstrumentStyle.style IN (" + InList(stylesString) + ")  ", connect);
                 AddParameters(command, styles);
 
                 da = new OleDbDataAdapter(command);
@@ -815,7 +824,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_Manufacturer ON  tbl_Instrument.ManufacturerID = tbl_Manufacturer.ManufacturerID " +
-                "where tbl_Manufacturer.Name IN (" + makesString + ")  ", connect);
+                "where tbl_Manufacturer.Name IN (" + InList(makesString) + ")  ", connect);
                 AddParameters(command, makes);
 
                 da = new OleDbDataAdapter(command);
@@ -851,9 +860,9 @@ namespace RetailGalleryIII
                 "tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN " +
                 "tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN " +
                 "tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID " +
-                "WHERE tbl_Image.Instrument_ID IN (" + typesString + ")  " +
-                "AND tbl_Image.Instrument_ID IN (" + stylesString + ") " +
-                "AND tbl_Image.Instrument_ID IN (" + makesString + ")  ", connect);
+                "WHERE tbl_Image.Instrument_ID IN (" + InList(typesString) + ")  " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(stylesString) + ") " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(makesString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -866,7 +875,7 @@ namespace RetailGalleryIII
                 // Top woods, then back woods, among instruments that meet all three selections.
                 command = new OleDbCommand("SELECT DISTINCT tbl_Wood.wood AS TopWood " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
-                "tbl_Wood ON  tbl_Instrument.TopWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + typesString + ") AND tbl_Instrument.InstrumentID IN (" + stylesString + ") AND tbl_Instrument.InstrumentID IN (" + makesString + ")", connect);
+                "tbl_Wood ON  tbl_Instrument.TopWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + InList(typesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(stylesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(makesString) + ")", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -881,7 +890,7 @@ namespace RetailGalleryIII
 
                 command = new OleDbCommand("SELECT DISTINCT tbl_Wood.wood AS BackWood " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
-                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + typesString + ") AND tbl_Instrument.InstrumentID IN (" + stylesString + ") AND tbl_Instrument.InstrumentID IN (" + makesString + ")", connect);
+                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + InList(typesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(stylesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(makesString) + ")", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -958,7 +967,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID " +
-                "where tbl_InstrumentType.Name IN (" + typesString + ")  ", connect);
+                "where tbl_InstrumentType.Name IN (" + InList(typesString) + ")  ", connect);
                 AddParameters(command, types);
 
                 da = new OleDbDataAdapter(command);
@@ -984,7 +993,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID " +
-                "where tbl_InstrumentStyle.style IN (" + stylesString + ")  ", connect);
+                "where tbl_InstrumentStyle.style IN (" + InList(stylesString) + ")  ", connect);
                 AddParameters(command, styles);
 
                 da = new OleDbDataAdapter(command);
@@ -1010,7 +1019,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_Manufacturer ON  tbl_Instrument.ManufacturerID = tbl_Manufacturer.ManufacturerID " +
-                "where tbl_Manufacturer.Name IN (" + makesString + ")  ", connect);
+                "where tbl_Manufacturer.Name IN (" + InList(makesString) + ")  ", connect);
                 AddParameters(command, makes);
 
                 da = new OleDbDataAdapter(command);
@@ -1037,7 +1046,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_Wood ON  tbl_Instrument.TopWoodID = tbl_Wood.woodID " +
-                "where tbl_Wood.wood IN (" + topWoodString + ")  ", connect);
+                "where tbl_Wood.wood IN (" + InList(topWoodString) + ")  ", connect);
                 AddParameters(command, topWood);
 
                 da = new OleDbDataAdapter(command);
@@ -1064,7 +1073,7 @@ namespace RetailGalleryIII
                 // selection. The type, style and maker ID lists are not applied to this query.
                 command = new OleDbCommand("SELECT DISTINCT tbl_Wood.wood AS BackWood " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
-                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + topWoodString + ")  ", connect);
+                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + InList(topWoodString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -1088,10 +1097,10 @@ namespace RetailGalleryIII
                 "tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN " +
                 "tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN " +
                 "tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID " +
-                "WHERE tbl_Image.Instrument_ID IN (" + typesString + ")  " +
-                "AND tbl_Image.Instrument_ID IN (" + stylesString + ") " +
-                "AND tbl_Image.Instrument_ID IN (" + makesString + ")  " +
-                "AND tbl_Image.Instrument_ID IN (" + topWoodString + ")  ", connect);
+                "WHERE tbl_Image.Instrument_ID IN (" + InList(typesString) + ")  " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(stylesString) + ") " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(makesString) + ")  " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(topWoodString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 
@@ -1170,7 +1179,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID " +
-                "where tbl_InstrumentType.Name IN (" + typesString + ")  ", connect);
+                "where tbl_InstrumentType.Name IN (" + InList(typesString) + ")  ", connect);
                 AddParameters(command, types);
 
                 da = new OleDbDataAdapter(command);
@@ -1196,7 +1205,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID " +
-                "where tbl_InstrumentStyle.style IN (" + stylesString + ")  ", connect);
+                "where tbl_InstrumentStyle.style IN (" + InList(stylesString) + ")  ", connect);
                 AddParameters(command, styles);
 
                 da = new OleDbDataAdapter(command);
@@ -1222,7 +1231,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                     "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_Manufacturer ON  tbl_Instrument.ManufacturerID = tbl_Manufacturer.ManufacturerID " +
-                "where tbl_Manufacturer.Name IN (" + makesString + ")  ", connect);
+                "where tbl_Manufacturer.Name IN (" + InList(makesString) + ")  ", connect);
                 AddParameters(command, makes);
 
                 da = new OleDbDataAdapter(command);
@@ -1250,7 +1259,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_Wood ON  tbl_Instrument.TopWoodID = tbl_Wood.woodID " +
-                "where tbl_Wood.wood IN (" + topWoodString + ")  ", connect);
+                "where tbl_Wood.wood IN (" + InList(topWoodString) + ")  ", connect);
                 AddParameters(command, topWood);
 
                 da = new OleDbDataAdapter(command);
@@ -1277,7 +1286,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
                 "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID " +
-                "where tbl_Wood.wood IN (" + backWoodString + ")  ", connect);
+                "where tbl_Wood.wood IN (" + InList(backWoodString) + ")  ", connect);
                 AddParameters(command, backWood);
 
                 da = new OleDbDataAdapter(command);
@@ -1312,11 +1321,11 @@ namespace RetailGalleryIII
                 "tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN " +
                 "tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN " +
                 "tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID " +
-                "WHERE tbl_Image.Instrument_ID IN (" + typesString + ")  " +
-                "AND tbl_Image.Instrument_ID IN (" + stylesString + ") " +
-                "AND tbl_Image.Instrument_ID IN (" + makesString + ")  " +
-                "AND tbl_Image.Instrument_ID IN (" + topWoodString + ")  " +
-                "AND tbl_Image.Instrument_ID IN (" + backWoodString + ")  ", connect);
+                "WHERE tbl_Image.Instrument_ID IN (" + InList(typesString) + ")  " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(stylesString) + ") " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(makesString) + ")  " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(topWoodString) + ")  " +
+                "AND tbl_Image.Instrument_ID IN (" + InList(backWoodString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 

@@ -19,6 +19,13 @@ namespace RetailGalleryIII
         {
             return value == null ? null : value.Replace("'", "''");
         }
+
+        // An IN list built as "a,b," without its last comma, or NULL (which matches nothing) when
+        // nothing was added: Jet takes neither "IN (a,b,)" nor "IN ()".
+        private static string InList(string list)
+        {
+            return list == null ? "NULL" : list.TrimEnd(',');
+        }
        
         //-----------// 
         public ArrayList getAllTypesComboInfo()
@@ -114,7 +121,7 @@ namespace RetailGalleryIII
                 }
 
                 //Grid Info
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strType + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strType) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -122,7 +129,7 @@ namespace RetailGalleryIII
                 _gridTable = ds.Tables["MyTable"];
 
                 // get style info 
-                command = new OleDbCommand("SELECT DISTINCT tbl_InstrumentStyle.style AS Style FROM    tbl_InstrumentStyle LEFT OUTER JOIN tbl_Instrument ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID WHERE tbl_Instrument.InstrumentID IN (" + strType + ")  ", connect);
+                command = new OleDbCommand("SELECT DISTINCT tbl_InstrumentStyle.style AS Style FROM    tbl_InstrumentStyle LEFT OUTER JOIN tbl_Instrument ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID WHERE tbl_Instrument.InstrumentID IN (" + InList(strType) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -167,7 +174,7 @@ namespace RetailGalleryIII
             try
             {
                 connect.Open();
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name IN (" + strType + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name IN (" + InList(strType) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -198,7 +205,7 @@ namespace RetailGalleryIII
                     strStypes += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strType + ")  AND tbl_Image.Instrument_ID IN (" + strStypes + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strType) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strStypes) + ")  ", connect);
 
 
                 da = new OleDbDataAdapter(command);
@@ -237,7 +244,7 @@ namespace RetailGalleryIII
 
                 //grid table
                 command = new OleDbCommand(
-                    "SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strstage1 + ")"
+                    "SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strstage1) + ")"
                     , connect);
 
 
@@ -283,7 +290,7 @@ namespace RetailGalleryIII
             try
             {
                 connect.Open();
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name IN (" + strType + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name IN (" + InList(strType) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -297,7 +304,7 @@ namespace RetailGalleryIII
                     strType += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID WHERE tbl_InstrumentStyle.style IN (" + strStypes + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID WHERE tbl_InstrumentStyle.style IN (" + InList(strStypes) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -311,7 +318,7 @@ namespace RetailGalleryIII
                     strStypes += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strType + ")  AND tbl_Image.Instrument_ID IN (" + strStypes + ")"
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strType) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strStypes) + ")"
                     , connect);
 
                 da = new OleDbDataAdapter(command);
@@ -349,7 +356,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //get Makelist
-                command = new OleDbCommand("SELECT tbl_Instrument.ManufacturerID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strstage1 + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.ManufacturerID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage1) + ")  ", connect);
                 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -365,7 +372,7 @@ namespace RetailGalleryIII
                     }
                     //Guitar combo info
                     command = new OleDbCommand(
-                        "SELECT tbl_Manufacturer.Name FROM    tbl_Manufacturer WHERE tbl_Manufacturer.ManufacturerID IN (" + makelist + ")  ", connect);
+                        "SELECT tbl_Manufacturer.Name FROM    tbl_Manufacturer WHERE tbl_Manufacturer.ManufacturerID IN (" + InList(makelist) + ")  ", connect);
 
                     da = new OleDbDataAdapter(command);
                     ds = new DataSet();
@@ -423,7 +430,7 @@ namespace RetailGalleryIII
             try
             {
                 connect.Open();
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name IN (" + strType + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name IN (" + InList(strType) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -437,7 +444,7 @@ namespace RetailGalleryIII
                     strType += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID WHERE tbl_InstrumentStyle.style IN (" + strStyle + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID WHERE tbl_InstrumentStyle.style IN (" + InList(strStyle) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -451,7 +458,7 @@ namespace RetailGalleryIII
                     strStyle += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_Manufacturer ON  tbl_Instrument.ManufacturerID = tbl_Manufacturer.ManufacturerID WHERE tbl_Manufacturer.Name IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_Manufacturer ON  tbl_Instrument.ManufacturerID = tbl_Manufacturer.ManufacturerID WHERE tbl_Manufacturer.Name IN (" + InList(strMake) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -465,7 +472,7 @@ namespace RetailGalleryIII
                     strMake += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strType + ")  AND tbl_Image.Instrument_ID IN (" + strStyle + ") AND tbl_Image.Instrument_ID IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strType) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strStyle) + ") AND tbl_Image.Instrument_ID IN (" + InList(strMake) + ")  ", connect);
 
 
                 da = new OleDbDataAdapter(command);
@@ -515,7 +522,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //Manufacturer ID
-                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + InList(strMake) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -530,7 +537,7 @@ namespace RetailGalleryIII
                 }
               
                 //Make IDs
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.ManufacturerID IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.ManufacturerID IN (" + InList(strMake) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -544,7 +551,7 @@ namespace RetailGalleryIII
                 }
 
                 //Grid Info
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strMake + ")  AND tbl_Image.Instrument_ID IN (" + strstage1 + ")",
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strMake) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strstage1) + ")",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -553,7 +560,7 @@ namespace RetailGalleryIII
                 _gridTable = ds.Tables["MyTable"];
 
                 //Combo Field
-                command = new OleDbCommand("SELECT tbl_Instrument.Model FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strMake + ")  AND tbl_Instrument.InstrumentID IN (" + strstage1 + ")",
+                command = new OleDbCommand("SELECT tbl_Instrument.Model FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strMake) + ")  AND tbl_Instrument.InstrumentID IN (" + InList(strstage1) + ")",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -614,7 +621,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //Manufacturer ID
-                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + InList(strMake) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -629,7 +636,7 @@ namespace RetailGalleryIII
                 }
 
                 //Make IDs
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.ManufacturerID IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.ManufacturerID IN (" + InList(strMake) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -643,7 +650,7 @@ namespace RetailGalleryIII
                 }
 
                 //Model  IDs
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.Model IN (" + strModel + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.Model IN (" + InList(strModel) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -657,7 +664,7 @@ namespace RetailGalleryIII
                 }
 
                 //Grid Info
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strstage1 + ")  AND tbl_Image.Instrument_ID IN (" + strMake + ")  AND tbl_Image.Instrument_ID IN (" + strModel + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strstage1) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strMake) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strModel) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -715,7 +722,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //Top WoodID
-                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + strTopWood + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + InList(strTopWood) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -730,7 +737,7 @@ namespace RetailGalleryIII
                 }
 
                 //Back Wood ID
-                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + strBackWood + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + InList(strBackWood) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -744,7 +751,7 @@ namespace RetailGalleryIII
                 }
 
                 //Instrument IDs
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.TopWoodID IN (" + strTopWood + ")  AND tbl_Instrument.BackWoodID IN (" + strBackWood + ")  AND tbl_Instrument.InstrumentID IN (" + strstage2 + ")"
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.TopWoodID IN (" + InList(strTopWood) + ")  AND tbl_Instrument.BackWoodID IN (" + InList(strBackWood) + ")  AND tbl_Instrument.InstrumentID IN (" + InList(strstage2) + ")"
                     , connect);
                
                 da = new OleDbDataAdapter(command);
@@ -760,7 +767,7 @@ namespace RetailGalleryIII
                 }
 
                 //Grid Info
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strInstruID + ")  ",
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strInstruID) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -811,7 +818,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //Top WoodID
-                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + strTopWood + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + InList(strTopWood) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -826,7 +833,7 @@ namespace RetailGalleryIII
                 }
 
                 //Instrument IDs
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strstage2 + ")  AND tbl_Instrument.TopWoodID IN (" + strTopWood + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage2) + ")  AND tbl_Instrument.TopWoodID IN (" + InList(strTopWood) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -842,7 +849,7 @@ namespace RetailGalleryIII
                 }
 
                 //Grid Info
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strInstruID + ")  AND tbl_Image.Instrument_ID IN (" + strstage2 + ")"
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strInstruID) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strstage2) + ")"
                     , connect);
 
                 da = new OleDbDataAdapter(command);
@@ -851,7 +858,7 @@ namespace RetailGalleryIII
                 _gridTable = ds.Tables["MyTable"];
                 
                 //Combo List
-                command = new OleDbCommand("SELECT tbl_Instrument.BackWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strInstruID + ")  "
+                command = new OleDbCommand("SELECT tbl_Instrument.BackWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strInstruID) + ")  "
                     , connect);
 
                 da = new OleDbDataAdapter(command);
@@ -867,7 +874,7 @@ namespace RetailGalleryIII
                 }
 
                 //Combo Field
-                command = new OleDbCommand("SELECT tbl_Wood.wood FROM    tbl_Wood WHERE tbl_Wood.woodID IN (" + strInstruID + ")  ",
+                command = new OleDbCommand("SELECT tbl_Wood.wood FROM    tbl_Wood WHERE tbl_Wood.woodID IN (" + InList(strInstruID) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -916,7 +923,7 @@ namespace RetailGalleryIII
             try
             {
                 connect.Open();
-                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + strWood + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + InList(strWood) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -932,12 +939,12 @@ namespace RetailGalleryIII
 
                 if (!woodType)
                 {
-                    command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strstage2 + ")  AND tbl_Instrument.TopWoodID IN (" + strWood + ")  ",
+                    command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage2) + ")  AND tbl_Instrument.TopWoodID IN (" + InList(strWood) + ")  ",
                         connect);
                 }
                 else
                 {
-                    command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strstage2 + ")  AND tbl_Instrument.BackWoodID IN (" + strWood + ")  ",
+                    command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage2) + ")  AND tbl_Instrument.BackWoodID IN (" + InList(strWood) + ")  ",
                         connect);
                 }
 
@@ -954,7 +961,7 @@ namespace RetailGalleryIII
                 }
 
                 //Grid Info
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strWood + ")  AND tbl_Image.Instrument_ID IN (" + strstage2 + ")"
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strWood) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strstage2) + ")"
                     , connect);
 
                 da = new OleDbDataAdapter(command);
@@ -991,7 +998,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //get topWoodlist
-                command = new OleDbCommand("SELECT tbl_Instrument.TopWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strstage1 + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.TopWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage1) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1007,7 +1014,7 @@ namespace RetailGalleryIII
                         strTopWoodlist += ",";
                     }
                     //Guitar combo info
-                    command = new OleDbCommand("SELECT tbl_Wood.wood FROM    tbl_Wood WHERE tbl_Wood.woodID IN (" + strTopWoodlist + ")  ",
+                    command = new OleDbCommand("SELECT tbl_Wood.wood FROM    tbl_Wood WHERE tbl_Wood.woodID IN (" + InList(strTopWoodlist) + ")  ",
                         connect);
 
                     da = new OleDbDataAdapter(command);
@@ -1049,7 +1056,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //get backWoodlist
-                command = new OleDbCommand("SELECT tbl_Instrument.BackWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strstage1 + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.BackWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage1) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1065,7 +1072,7 @@ namespace RetailGalleryIII
                         strTopWoodlist += ",";
                     }
                     //Guitar combo info
-                    command = new OleDbCommand("SELECT tbl_Wood.wood FROM    tbl_Wood WHERE tbl_Wood.woodID IN (" + strTopWoodlist + ")  ",
+                    command = new OleDbCommand("SELECT tbl_Wood.wood FROM    tbl_Wood WHERE tbl_Wood.woodID IN (" + InList(strTopWoodlist) + ")  ",
                         connect);
 
                     da = new OleDbDataAdapter(command);
@@ -1107,7 +1114,7 @@ namespace RetailGalleryIII
 
                 //grid table
                 command = new OleDbCommand(
-                    "SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + strstage2 + ")",
+                    "SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Instrument_ID IN (" + InList(strstage2) + ")",
                     connect);
 
 
@@ -1146,14 +1153,15 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //get Makelist
-                command = new OleDbCommand("SELECT tbl_Image.Mic_ID FROM    tbl_Image WHERE tbl_Image.Instrument_ID IN (" + strstage3 + ")  ",
+                command = new OleDbCommand("SELECT tbl_Image.Mic_ID FROM    tbl_Image WHERE tbl_Image.Instrument_ID IN (" + InList(strstage3) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
                 foreach (DataRow row in ds.Tables["MyTable"].Rows)
-                    arlMicIDs.Add(row[0].ToString());
+                    if (row[0] != DBNull.Value)
+                        arlMicIDs.Add(row[0].ToString());
                 {
                     string strMakelist = null;
                     foreach (string str in arlMicIDs)
@@ -1163,7 +1171,7 @@ namespace RetailGalleryIII
                     }
 
                     //Microphone Manufacturer
-                    command = new OleDbCommand("SELECT tbl_Microphone.ManufacturerID FROM    tbl_Microphone WHERE tbl_Microphone.MicrophoneID IN (" + strMakelist + ")  ",
+                    command = new OleDbCommand("SELECT tbl_Microphone.ManufacturerID FROM    tbl_Microphone WHERE tbl_Microphone.MicrophoneID IN (" + InList(strMakelist) + ")  ",
                         connect);
 
                     da = new OleDbDataAdapter(command);
@@ -1182,7 +1190,7 @@ namespace RetailGalleryIII
                             strMakelist += ",";
                         }
                         //Mic combo info
-                        command = new OleDbCommand("SELECT tbl_Manufacturer.Name FROM    tbl_Manufacturer WHERE tbl_Manufacturer.ManufacturerID IN (" + strMakelist + ")  ",
+                        command = new OleDbCommand("SELECT tbl_Manufacturer.Name FROM    tbl_Manufacturer WHERE tbl_Manufacturer.ManufacturerID IN (" + InList(strMakelist) + ")  ",
                             connect);
 
                         da = new OleDbDataAdapter(command);
@@ -1237,7 +1245,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //Manufacturer ID
-                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + InList(strMake) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -1252,7 +1260,7 @@ namespace RetailGalleryIII
                 }
 
                 //Make IDs
-                command = new OleDbCommand("SELECT tbl_Microphone.MicrophoneID FROM    tbl_Microphone WHERE tbl_Microphone.ManufacturerID IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Microphone.MicrophoneID FROM    tbl_Microphone WHERE tbl_Microphone.ManufacturerID IN (" + InList(strMake) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -1266,7 +1274,7 @@ namespace RetailGalleryIII
                 }
 
                 //Grid Info
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Mic_ID IN (" + strMake + ")  AND tbl_Image.Instrument_ID IN (" + strstage3 + ")",
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Mic_ID IN (" + InList(strMake) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strstage3) + ")",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1275,7 +1283,7 @@ namespace RetailGalleryIII
                 _gridTable = ds.Tables["MyTable"];
 
                 //Combo Field
-                command = new OleDbCommand("SELECT DISTINCT tbl_Microphone.Model FROM  tbl_Microphone LEFT OUTER JOIN tbl_Image ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID WHERE tbl_Image.Mic_ID IN (" + strMake + ")  AND tbl_Image.Instrument_ID IN (" + strstage3 + ")",
+                command = new OleDbCommand("SELECT DISTINCT tbl_Microphone.Model FROM  tbl_Microphone LEFT OUTER JOIN tbl_Image ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID WHERE tbl_Image.Mic_ID IN (" + InList(strMake) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strstage3) + ")",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1336,7 +1344,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //Manufacturer ID
-                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + InList(strMake) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -1351,7 +1359,7 @@ namespace RetailGalleryIII
                 }
 
                 //Make IDs
-                command = new OleDbCommand("SELECT tbl_Microphone.MicrophoneID FROM    tbl_Microphone WHERE tbl_Microphone.ManufacturerID IN (" + strMake + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Microphone.MicrophoneID FROM    tbl_Microphone WHERE tbl_Microphone.ManufacturerID IN (" + InList(strMake) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -1365,7 +1373,7 @@ namespace RetailGalleryIII
                 }
 
                 //Model  IDs
-                command = new OleDbCommand("SELECT tbl_Microphone.MicrophoneID FROM    tbl_Microphone WHERE tbl_Microphone.Model IN (" + strModel + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Microphone.MicrophoneID FROM    tbl_Microphone WHERE tbl_Microphone.Model IN (" + InList(strModel) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -1379,7 +1387,7 @@ namespace RetailGalleryIII
                 }
 
                 //Grid Info
-                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Mic_ID IN (" + strMake + ")  AND tbl_Image.Mic_ID IN (" + strModel + ")  AND tbl_Image.Instrument_ID IN (" + strstage3 + ")",
+                command = new OleDbCommand("SELECT tbl_Image.ImageID, tbl_Image.ImageTypeID, tbl_InstrumentType.Name AS Type, tbl_Instrument.InstrumentName AS MakeModel,tbl_InstrumentStyle.style AS Style, woodTop.wood + ' / ' + woodBack.wood AS Wood,tbl_Manufacturer.Name + ' ' + tbl_Microphone.Model AS Mic FROM   ((((((tbl_Image LEFT OUTER JOIN tbl_Instrument ON tbl_Instrument.InstrumentID = tbl_Image.Instrument_ID) LEFT OUTER JOIN tbl_InstrumentType ON tbl_InstrumentType.InstrumentTypeID = tbl_Instrument.Instrument_TypeID) LEFT OUTER JOIN tbl_InstrumentStyle ON tbl_InstrumentStyle.StyleID = tbl_Instrument.StyleID) LEFT OUTER JOIN tbl_Wood AS woodTop ON tbl_Instrument.TopWoodID = woodTop.woodID) LEFT OUTER JOIN tbl_Wood AS woodBack ON tbl_Instrument.BackWoodID = woodBack.woodID) LEFT OUTER JOIN tbl_Microphone ON tbl_Image.Mic_ID =  tbl_Microphone.MicrophoneID) LEFT OUTER JOIN tbl_Manufacturer ON tbl_Microphone.ManufacturerID =  tbl_Manufacturer.ManufacturerID WHERE tbl_Image.Mic_ID IN (" + InList(strMake) + ")  AND tbl_Image.Mic_ID IN (" + InList(strModel) + ")  AND tbl_Image.Instrument_ID IN (" + InList(strstage3) + ")",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1426,7 +1434,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //Instrument IDs
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name IN (" + strType + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentType ON  tbl_Instrument.Instrument_TypeID = tbl_InstrumentType.InstrumentTypeID WHERE tbl_InstrumentType.Name IN (" + InList(strType) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1442,7 +1450,7 @@ namespace RetailGalleryIII
                     strType += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID WHERE tbl_InstrumentStyle.style IN (" + strStypes + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument LEFT OUTER JOIN tbl_InstrumentStyle ON  tbl_Instrument.StyleID = tbl_InstrumentStyle.StyleID WHERE tbl_InstrumentStyle.style IN (" + InList(strStypes) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1458,7 +1466,7 @@ namespace RetailGalleryIII
                     strStypes += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strType + ")  AND tbl_Instrument.InstrumentID IN (" + strStypes + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strType) + ")  AND tbl_Instrument.InstrumentID IN (" + InList(strStypes) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1516,7 +1524,7 @@ namespace RetailGalleryIII
             try
             {
                 connect.Open();
-                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + strMake + ")  ",
+                command = new OleDbCommand("SELECT tbl_Manufacturer.ManufacturerID FROM    tbl_Manufacturer WHERE tbl_Manufacturer.Name IN (" + InList(strMake) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1532,7 +1540,7 @@ namespace RetailGalleryIII
                     strMake += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.ManufacturerID IN (" + strMake + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.ManufacturerID IN (" + InList(strMake) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1548,7 +1556,7 @@ namespace RetailGalleryIII
                     strMake += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.Model IN (" + strModel + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.Model IN (" + InList(strModel) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
@@ -1564,7 +1572,7 @@ namespace RetailGalleryIII
                     strModel += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strstage1 + ")  AND tbl_Instrument.InstrumentID IN (" + strMake + ")  AND tbl_Instrument.InstrumentID IN (" + strModel + ")  "
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage1) + ")  AND tbl_Instrument.InstrumentID IN (" + InList(strMake) + ")  AND tbl_Instrument.InstrumentID IN (" + InList(strModel) + ")  "
                     , connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -1620,7 +1628,7 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 //wood ids
-                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + strTopWood + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + InList(strTopWood) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -1635,7 +1643,7 @@ namespace RetailGalleryIII
                 }
 
                 //instrument ids
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.TopWoodID IN (" + strTopWood + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.TopWoodID IN (" + InList(strTopWood) + ")  ",
                     connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -1653,7 +1661,7 @@ namespace RetailGalleryIII
                 }
 
                 //Back ids
-                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + strBackWood + ")  ", connect);
+                command = new OleDbCommand("SELECT tbl_Wood.woodID FROM    tbl_Wood WHERE tbl_Wood.wood IN (" + InList(strBackWood) + ")  ", connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
@@ -1668,7 +1676,7 @@ namespace RetailGalleryIII
                 }
 
                 //instrument ids
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.BackWoodID IN (" + strBackWood + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.BackWoodID IN (" + InList(strBackWood) + ")  ",
                     connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
@@ -1685,7 +1693,7 @@ namespace RetailGalleryIII
                     strBackWood += ",";
                 }
 
-                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + strstage2 + ")  AND tbl_Instrument.InstrumentID IN (" + strTopWood + ")  AND tbl_Instrument.InstrumentID IN (" + strBackWood + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.InstrumentID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage2) + ")  AND tbl_Instrument.InstrumentID IN (" + InList(strTopWood) + ")  AND tbl_Instrument.InstrumentID IN (" + InList(strBackWood) + ")  ",
                     connect);
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();

@@ -90,9 +90,10 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
-        /// Jet SQL to SQLite, outside quoted text: "+" joins text ("||", so NULL stays NULL), a
-        /// comma before a closing parenthesis is dropped (Jet takes "IN (1,2,)"), the "?" marks
-        /// are counted, and SELECT [DISTINCT] TOP n becomes LIMIT n.
+        /// Jet SQL to SQLite, outside quoted text: "+" joins text ("||", so NULL stays NULL), the
+        /// "?" marks are counted, and SELECT [DISTINCT] TOP n becomes LIMIT n. Like Jet, an empty
+        /// "IN ()" list is refused (SQLite would take it); a trailing comma in a list SQLite
+        /// refuses as Jet does.
         /// </summary>
         internal static string Translate(string sql, out int marks)
         {
@@ -122,17 +123,9 @@ namespace System.Data.OleDb
                     sb.Append("||");
                     continue;
                 }
-                else if (c == ',')
+                else if (c == ')' && Regex.IsMatch(sb.ToString(), @"\bIN\s*\(\s*$", RegexOptions.IgnoreCase))
                 {
-                    int j = i + 1;
-                    while (j < sql.Length && char.IsWhiteSpace(sql[j]))
-                    {
-                        j++;
-                    }
-                    if (j < sql.Length && sql[j] == ')')
-                    {
-                        continue;
-                    }
+                    throw new InvalidOperationException("Syntax error in query expression: an empty IN list.");
                 }
                 sb.Append(c);
             }
