@@ -298,7 +298,7 @@ namespace Tests
         [Fact]
         public void CustomImages_FetchDatesAndUpsert()
         {
-            using (new SeededDatabase())
+            using (SeededDatabase db = new SeededDatabase())
             {
                 CustomImages images = new CustomImages();
                 images.UpdateCustomImagesDate("ann", new DateTime(2022, 1, 2));
@@ -309,6 +309,10 @@ namespace Tests
                 images.UpsertCustomImage(custom, DateTime.Now);
                 images.UpsertCustomImage(custom, DateTime.Now);
                 Assert.Equal(new[] { 9, 20 }, Ids(new FilterQuery().DefaultGridCustomInfo()));
+                // An image already stored takes the changed user.
+                custom.userID = 2;
+                images.UpsertCustomImage(custom, DateTime.Now);
+                Assert.Equal("5|2|20", db.Sqlite("SELECT * FROM tbl_UserImage WHERE UserImage_ID = 5;"));
             }
         }
     }

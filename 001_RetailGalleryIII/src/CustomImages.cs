@@ -29,7 +29,9 @@ namespace RetailGalleryIII
                 command.CommandType = System.Data.CommandType.StoredProcedure;
                 command.CommandText = "GetCustomImagesDate";
 
-                return (DateTime)command.ExecuteScalar();
+                // No stored date counts as the first date of a user who has not fetched yet.
+                object date = command.ExecuteScalar();
+                return date is DateTime ? (DateTime)date : new DateTime(1900, 1, 1);
             }
             catch (Exception ex)
             {
@@ -80,6 +82,10 @@ namespace RetailGalleryIII
             {
                 InsertCustomImage(image);
             }
+            else
+            {
+                UpdateCustomImage(image);
+            }
         }
 
         private bool ExistsCustomImage(int pUserImageID)
@@ -120,7 +126,7 @@ namespace RetailGalleryIII
 
                 string query = "UPDATE tbl_UserImage " +
                 "SET userID = ?, imageID = ? " +
-                "WHERE UserImageID = ?";
+                "WHERE UserImage_ID = ?";
 
                 command = new OleDbCommand(query, connect);
                 command.Parameters.AddWithValue("", image.userID);
