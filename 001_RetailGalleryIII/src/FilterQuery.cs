@@ -1069,11 +1069,10 @@ namespace RetailGalleryIII
                     topWoodString += ",";
                 }
 
-                // These back wood options come only from instruments that match the top wood
-                // selection. The type, style and maker ID lists are not applied to this query.
+                // Back wood options among instruments that meet all four selections.
                 command = new OleDbCommand("SELECT DISTINCT tbl_Wood.wood AS BackWood " +
                 "FROM    tbl_Instrument LEFT OUTER JOIN " +
-                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + InList(topWoodString) + ")  ", connect);
+                "tbl_Wood ON  tbl_Instrument.BackWoodID = tbl_Wood.woodID WHERE tbl_Instrument.InstrumentID IN (" + InList(typesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(stylesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(makesString) + ") AND tbl_Instrument.InstrumentID IN (" + InList(topWoodString) + ")  ", connect);
 
                 da = new OleDbDataAdapter(command);
 

@@ -637,8 +637,8 @@ namespace RetailGalleryIII
                                            "SET ImageSetName = ? " +
                                            "WHERE  tbl_ImageSet.Id = " + setID.ToString(), connect);
                 // A null name is stored as an empty string rather than passed as a null parameter
-                // value.
-                command.Parameters.AddWithValue("@ImageSetName", newImageSetName ?? string.Empty);
+                // value. The name is trimmed, as in the other set queries.
+                command.Parameters.AddWithValue("@ImageSetName", (newImageSetName ?? string.Empty).Trim());
                 command.ExecuteNonQuery();
 
             }
