@@ -255,6 +255,18 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void CustomImageDetailsQuery_MakersOfImagesWithoutMicOrPickup()
+        {
+            // Image 1 recorded without a microphone, image 2 without a pickup.
+            using (new SeededDatabase("UPDATE tbl_Image SET Mic_ID = NULL WHERE ImageID = 1; UPDATE tbl_Image SET Pickup_ID = NULL WHERE ImageID = 2;"))
+            {
+                CustomImageDetailsQuery details = new CustomImageDetailsQuery();
+                Assert.Equal(new[] { "Aktiv", "Norell" }, Sorted(details.getAllMicMakeComboInfo()));
+                Assert.Equal(new[] { "Pickwell" }, Sorted(details.getAllPickupMakeComboInfo()));
+            }
+        }
+
         private static ImageInfo_G3 ServerImage(string name, DateTime modified)
         {
             return new ImageInfo_G3
@@ -293,7 +305,7 @@ namespace Tests
         [Fact]
         public void CustomImages_FetchDatesAndUpsert()
         {
-            using (new SeededDatabase())
+            using (SeededDatabase db = new SeededDatabase())
             {
                 CustomImages images = new CustomImages();
                 images.UpdateCustomImagesDate("ann", new DateTime(2022, 1, 2));
@@ -304,6 +316,10 @@ namespace Tests
                 images.UpsertCustomImage(custom, DateTime.Now);
                 images.UpsertCustomImage(custom, DateTime.Now);
                 Assert.Equal(new[] { 9, 20 }, Ids(new FilterQuery().DefaultGridCustomInfo()));
+                // An image already stored takes the changed user.
+                custom.userID = 2;
+                images.UpsertCustomImage(custom, DateTime.Now);
+                Assert.Equal("5|2|20", db.Sqlite("SELECT * FROM tbl_UserImage WHERE UserImage_ID = 5;"));
             }
         }
     }
