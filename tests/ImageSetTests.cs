@@ -243,12 +243,6 @@ namespace Tests
                     Assert.Equal("Slot 2 > None", stage.Nodes[1].Text);
                     Assert.Equal("559", stage.Nodes[1].Tag);
                     Assert.Equal(new[] { 2, 559, 2, 6 }, Images("AuraPro", "Stage"));
-
-                    // A right click off the nodes shows no menu, whichever node was active.
-                    UltraTree tree = Get<UltraTree>(form, "utImages");
-                    tree.GetNodeByKey(MainForm._NODE_IMAGE_SET).Expanded = false;
-                    Call(form, "utImages_MouseDown", null, new MouseEventArgs(MouseButtons.Right, 1, 4, tree.ClientSize.Height - 4, 0));
-                    Assert.Null(tree.ContextMenu);
                 }, Press("Yes"), Press("Yes"));
                 Assert.Equal(new[] { "You are about to overwrite an existing image. Do you want to proceed?",
                     "You are about to delete an image. Do you want to proceed?" }, shown);

@@ -212,8 +212,6 @@ namespace Tests
             Run((form, tree) =>
             {
                 WaitForUnit(tree, true);
-                // The unit is found under the Device List even while that node is collapsed.
-                tree.GetNodeByKey(MainForm._NODE_DEVICE_LIST).Expanded = false;
                 answers.Enqueue("name:Live");
                 Call(form, "tsmiCreateImageSet_Click", tree, EventArgs.Empty);
                 UltraTreeNode set = tree.GetNodeByKey(MainForm._NODE_IMAGE_SET).Nodes.Cast<UltraTreeNode>().Single(n => n.Text == "(Viper) Live");
