@@ -202,6 +202,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PresetGroupOfMoreThan127BytesComesBack()
+		{
+			PresetSchema schema = new PresetSchema("FVPR");
+			ParameterMap map = new ParameterMap();
+			for (int i = 0; i < 40; i++)
+			{
+				schema.Add(0, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Group.P" + i, 4));
+				map.AddParameter(new SimpleParameter("Group.P" + i, 1000 + i, 4));
+			}
+			ParameterMap got = new PresetInstance("Long", map, schema).Parameters;
+			Assert.Equal(1039u, got.Lookup("Group.P39").GetUInt());
+		}
+
+		[Fact]
 		public void SelfTestAndQuickTestReportTheUnitsFaults()
 		{
 			AuraDeviceD device = Plug(1, "SelfTestFaults=0x00010000", "IsWriteable=0x7F");

@@ -72,7 +72,7 @@ namespace Peldevel.Gallery.Devices.Parameters
 				// Each group is a signed id byte, a length byte, then the parameter bytes in
 				// schema order.
 				int sid = readByte(pos, data);
-				int glen = readByte(pos + 1, data);
+				int glen = data[pos + 1];
 				ArrayList paramGroup = _schema.Get().Lookup(sid);
 				int paramLenLeft = glen;
 				int numParams = 0;
