@@ -70,8 +70,9 @@ namespace Tests
 		{
 			public Port connected, disconnected;
 			public AuraDeviceD received;
+			public Action onConnect;
 			public readonly ManualResetEvent receivedEvent = new ManualResetEvent(false), disconnectedEvent = new ManualResetEvent(false);
-			public void auraConnect(Port p) { connected = p; }
+			public void auraConnect(Port p) { connected = p; onConnect?.Invoke(); }
 			public void auraReceive(AuraDeviceD device) { received = device; receivedEvent.Set(); }
 			public void auraConnectFailed(Port p) { }
 			public void auraDisconnect(Port p) { disconnected = p; disconnectedEvent.Set(); }
@@ -102,6 +103,30 @@ namespace Tests
 			{
 				handler.Active = false;
 				handler.unregisterTarget(target);
+			}
+		}
+
+		[Fact]
+		public void ATargetRegisteredDuringAScanLeavesTheOthersTold()
+		{
+			Plug(8);
+			AuraConnectionHandler handler = AuraConnectionHandler.GetInstance();
+			Target[] targets = Enumerable.Range(0, 100).Select(i => new Target()).ToArray();
+			Target late = new Target();
+			targets[0].onConnect = () => handler.registerTarget(late);
+			foreach (Target target in targets)
+				handler.registerTarget(target);
+			handler.Active = true;
+			try
+			{
+				handler.checkPorts();
+				Assert.All(targets, target => Assert.True(target.receivedEvent.WaitOne(15000)));
+			}
+			finally
+			{
+				handler.Active = false;
+				foreach (Target target in targets.Concat(new[] { late }))
+					handler.unregisterTarget(target);
 			}
 		}
 

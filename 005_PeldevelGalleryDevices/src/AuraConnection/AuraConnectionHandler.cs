@@ -103,16 +103,24 @@ namespace Peldevel.Gallery.Devices.AuraConnection
 		}
 		
 		///////////////////////////////////////////////////////////////
+		// Targets change under the scan's lock, so a scan never sees the list change while it
+		// tells them.
 		public void unregisterTarget(IAcceptAuraConnection t)
 		{
-			if (targets.Contains(t))
-				targets.Remove(t);
+			lock (LockObject)
+			{
+				if (targets.Contains(t))
+					targets.Remove(t);
+			}
 		}
 		
 		public void registerTarget(IAcceptAuraConnection t)
 		{
-			if (!targets.Contains(t))
-				targets.Add(t);
+			lock (LockObject)
+			{
+				if (!targets.Contains(t))
+					targets.Add(t);
+			}
 		}
 		///////////////////////////////////////////////////////////////
 		// Called when an application other than the Gallery makes a connection on one of the Gallery's ports
