@@ -206,6 +206,12 @@ namespace Tests
 			Assert.Throws<AuraDeviceException>(() => Run(device, AuraCommand.GetImage, 0));
 		}
 
+		[Fact]
+		public void UnitAnsweringAtNeitherBaudRateIsRefused()
+		{
+			Assert.Throws<AuraDeviceException>(() => Plug(8, "BaudRate=9600"));
+		}
+
 		[Theory]
 		[InlineData(8, "Compressor.C-Type")]
 		[InlineData(11, "Compressor.L-Type")]

@@ -253,6 +253,9 @@ using System.Collections.Generic;
         // The command result is unboxed straight to uint, so any other boxed type throws
         // InvalidCastException. The catch below does not handle that exception.
         boardId = (uint)genericUsbAura.createCommand(AuraCommand.GetBoardId).execute();
+        // The wrapper gives 0xffff when the unit did not answer.
+        if (boardId == 0xffff)
+          error = true;
       }
       catch (AuraDeviceException)
       {
@@ -278,7 +281,8 @@ using System.Collections.Generic;
       catch (Exception)
       {
         // Catches failures not handled by getBoardId, including a bad unbox or a constructor
-        // failure. error stays false on this path, so the caller retries but does not throw.
+        // failure. The caller retries, and throws if the last probe failed too.
+        error = true;
         boardId = 0xffff;
       }    
     }
