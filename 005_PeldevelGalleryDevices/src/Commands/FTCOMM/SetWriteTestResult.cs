@@ -17,14 +17,14 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 				commandResult = deviceWrapper.SetWriteTestResult();
 				return commandResult;
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
-				// If data is null, building this message throws NullReferenceException instead of
-				// AuraDeviceException.
+				// data is usually null here, as the command takes no argument; the wrapper's error
+				// is kept.
 				throw new AuraDeviceException("Bad argument "
-					+ data.ToString()
+					+ data
 					+ " to " + GetType().ToString()
-					+ " Argument type: " + data.GetType());
+					+ " Argument type: " + data?.GetType()) { innerException = e };
 			}
 		}
 	}
