@@ -37,8 +37,8 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 				{
 					Console.WriteLine("error = " + e.Source);
 					// Any failure is reported as an error opening the port, including failures
-					// inside FTCOMMWork. The original exception is not kept.
-					throw new AuraDeviceException("Error opening port " + device.Port.Name);
+					// inside FTCOMMWork. The original exception is kept as its inner exception.
+					throw new AuraDeviceException("Error opening port " + device.Port.Name) { innerException = e };
 
 				}
 				finally
