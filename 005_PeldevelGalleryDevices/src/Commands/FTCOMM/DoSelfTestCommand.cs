@@ -11,12 +11,12 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 		protected override object FTCOMMWork() {
 			deviceWrapper.DoSelfTest();
 			deviceWrapper.GetStatus();
-			// Polls every 500 ms with no timeout. A device that never reports ready blocks this
-			// call indefinitely.
+			// Polls every 500 ms with no timeout, until the device is ready or stops answering.
 			while (!deviceWrapper.m_IsReady)
 			{
 				System.Threading.Thread.Sleep(500);
-				deviceWrapper.GetStatus();
+				if (!deviceWrapper.GetStatus())
+					throw new AuraDeviceException("No status from the device during its self test");
 			}
 			deviceWrapper.GetSelfTestResult();
 			//Wait for a while:
