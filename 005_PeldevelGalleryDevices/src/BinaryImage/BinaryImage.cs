@@ -76,7 +76,7 @@ namespace Peldevel.Gallery.Devices.BinaryImage
 					byte[] _displayName = new byte[24];					
 					// The display name is the first 21 bytes of the data followed by three zero
 					// bytes, so it is always 24 bytes long. Data shorter than 21 bytes throws, and
-					// the exception is only written to the console, which leaves the chunks null.
+					// the exception is passed on as a device exception.
 					Array.Copy(_data, 0, _displayName, 0, 21);
 					
 					_displayName[21] = _displayName[22] = _displayName[23] = 0;
@@ -87,6 +87,7 @@ namespace Peldevel.Gallery.Devices.BinaryImage
 			catch (Exception ex)
 			{
 				System.Console.WriteLine("Error = " + ex.Message);
+				throw new AuraDeviceException(ex);
 			}
 			
 		}
