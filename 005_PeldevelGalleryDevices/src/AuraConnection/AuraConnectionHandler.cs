@@ -265,6 +265,8 @@ namespace Peldevel.Gallery.Devices.AuraConnection
 		
 		public void Dispose()
 		{
+			if (pollTimer != null)
+				pollTimer.Dispose();
 			if (w != null)
 				w.Dispose();
 		}
