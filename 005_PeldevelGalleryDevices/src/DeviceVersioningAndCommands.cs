@@ -607,9 +607,8 @@ using System.Collections.Generic;
         }
         catch (Exception)
         {
-          // Any enumeration failure gives an empty list, not a partial one. Even the forced MIDI
-          // ports are dropped.
-          return new System.Collections.ArrayList();
+          // Any enumeration failure gives the forced MIDI ports alone, without any USB port.
+          return new System.Collections.ArrayList(connectedMidiPorts);
         }
       }
     }
