@@ -70,8 +70,9 @@ namespace Tests
 		{
 			public Port connected, disconnected;
 			public AuraDeviceD received;
+			public Action onConnect;
 			public readonly ManualResetEvent receivedEvent = new ManualResetEvent(false), disconnectedEvent = new ManualResetEvent(false);
-			public void auraConnect(Port p) { connected = p; }
+			public void auraConnect(Port p) { connected = p; onConnect?.Invoke(); }
 			public void auraReceive(AuraDeviceD device) { received = device; receivedEvent.Set(); }
 			public void auraConnectFailed(Port p) { }
 			public void auraDisconnect(Port p) { disconnected = p; disconnectedEvent.Set(); }
@@ -102,6 +103,30 @@ namespace Tests
 			{
 				handler.Active = false;
 				handler.unregisterTarget(target);
+			}
+		}
+
+		[Fact]
+		public void ATargetRegisteredDuringAScanLeavesTheOthersTold()
+		{
+			Plug(8);
+			AuraConnectionHandler handler = AuraConnectionHandler.GetInstance();
+			Target[] targets = Enumerable.Range(0, 100).Select(i => new Target()).ToArray();
+			Target late = new Target();
+			targets[0].onConnect = () => handler.registerTarget(late);
+			foreach (Target target in targets)
+				handler.registerTarget(target);
+			handler.Active = true;
+			try
+			{
+				handler.checkPorts();
+				Assert.All(targets, target => Assert.True(target.receivedEvent.WaitOne(15000)));
+			}
+			finally
+			{
+				handler.Active = false;
+				foreach (Target target in targets.Concat(new[] { late }))
+					handler.unregisterTarget(target);
 			}
 		}
 
@@ -181,6 +206,12 @@ namespace Tests
 			Assert.Throws<AuraDeviceException>(() => Run(device, AuraCommand.GetImage, 0));
 		}
 
+		[Fact]
+		public void UnitAnsweringAtNeitherBaudRateIsRefused()
+		{
+			Assert.Throws<AuraDeviceException>(() => Plug(8, "BaudRate=9600"));
+		}
+
 		[Theory]
 		[InlineData(8, "Compressor.C-Type")]
 		[InlineData(11, "Compressor.L-Type")]
@@ -199,6 +230,20 @@ namespace Tests
 			foreach (string name in new[] { "Common.Blend", "Common.RelPhase", "Aura-tone.Treble", "Pickup-tone.Treble", compressor, "AFB.Notch Freq" })
 				Assert.Equal(map.Lookup(name).GetUInt(), got.Lookup(name).GetUInt());
 			Assert.Equal(boardId == 11, got.Lookup("Common.Level") != null);
+		}
+
+		[Fact]
+		public void PresetGroupOfMoreThan127BytesComesBack()
+		{
+			PresetSchema schema = new PresetSchema("FVPR");
+			ParameterMap map = new ParameterMap();
+			for (int i = 0; i < 40; i++)
+			{
+				schema.Add(0, new Peldevel.Gallery.Devices.Parameters.ParameterDef("Group.P" + i, 4));
+				map.AddParameter(new SimpleParameter("Group.P" + i, 1000 + i, 4));
+			}
+			ParameterMap got = new PresetInstance("Long", map, schema).Parameters;
+			Assert.Equal(1039u, got.Lookup("Group.P39").GetUInt());
 		}
 
 		[Fact]
