@@ -36,12 +36,12 @@ namespace RetailGalleryIII
             {
                 connect.Open();
                 command = new OleDbCommand();
-                OleDbParameter p1 = command.Parameters.Add("@InstrumentID", OleDbType.Integer);
-                p1.Direction = ParameterDirection.Input;
-                p1.Value = InstrumentID;
-                OleDbParameter p2 = command.Parameters.Add("@MicrophoneID", OleDbType.Integer);
-                p2.Direction = ParameterDirection.Input;
-                p2.Value = MicrophoneID;
+                OleDbParameter instrumentParam = command.Parameters.Add("@InstrumentID", OleDbType.Integer);
+                instrumentParam.Direction = ParameterDirection.Input;
+                instrumentParam.Value = InstrumentID;
+                OleDbParameter microphoneParam = command.Parameters.Add("@MicrophoneID", OleDbType.Integer);
+                microphoneParam.Direction = ParameterDirection.Input;
+                microphoneParam.Value = MicrophoneID;
                 command.Connection = connect;
                 command.CommandType = CommandType.StoredProcedure;
                 command.CommandText = "GetImageInfo";
@@ -74,7 +74,7 @@ namespace RetailGalleryIII
         /// </summary>
         public bool isImageSetNameExists(string imageSetName, int deviceID)
         {
-            bool flag = false;
+            bool exists = false;
             ArrayList result = new ArrayList();
             connect = new OleDbConnection(_DBconnectionString);
             try
@@ -100,7 +100,7 @@ namespace RetailGalleryIII
                 }
                 if (result.Count > 0)
                 {
-                    flag = true;
+                    exists = true;
                 }
 
             }
@@ -112,7 +112,7 @@ namespace RetailGalleryIII
             {
                 connect.Close();
             }
-            return flag;
+            return exists;
         }
 
         public int getDeviceID(string deviceName)
@@ -531,7 +531,7 @@ namespace RetailGalleryIII
         {
             // A new set starts with a single row whose ImageID is this value, the same image id
             // that populate_tbl_DefaultLib writes into every default slot.
-            int bellyBase = 559;
+            int defaultImageID = 559;
             connect = new OleDbConnection(_DBconnectionString);
             try
             {
@@ -543,7 +543,7 @@ namespace RetailGalleryIII
                 command = new OleDbCommand("INSERT INTO tbl_ImageSet " +
                                                "(DeviceID , ImageSetName , ImageID) " +
                                                " VALUES ( " + deviceID.ToString() + " , " +
-                                               "?, " + bellyBase.ToString() + " )", connect);
+                                               "?, " + defaultImageID.ToString() + " )", connect);
                 command.Parameters.AddWithValue("@ImageSetName", imageSetName.Trim());
                 command.ExecuteNonQuery();
 
@@ -804,7 +804,7 @@ namespace RetailGalleryIII
         /// </summary>
         public int getTotalImagesCount()
         {
-            int capacity = 0;
+            int count = 0;
 
             connect = new OleDbConnection(_DBconnectionString);
             try
@@ -813,7 +813,7 @@ namespace RetailGalleryIII
 
                 command = new OleDbCommand("SELECT COUNT (*) FROM  tbl_Image ", connect);
 
-                capacity = (int)command.ExecuteScalar();
+                count = (int)command.ExecuteScalar();
 
             }
             catch (Exception ex)
@@ -825,7 +825,7 @@ namespace RetailGalleryIII
                 connect.Close();
             }
 
-            return capacity;
+            return count;
         }
 
         public void populate_tbl_DefaultLib()
