@@ -953,7 +953,7 @@ namespace RetailGalleryIII
 
             // One "?," per chosen top wood.
             string topWoodString = null;
-            foreach (string make in topWood)
+            foreach (string wood in topWood)
             {
                 topWoodString += "?,";
             }
@@ -1159,14 +1159,14 @@ namespace RetailGalleryIII
             }
 
             string topWoodString = null;
-            foreach (string make in topWood)
+            foreach (string wood in topWood)
             {
                 topWoodString += "?,";
             }
 
             // One "?," per chosen back wood.
             string backWoodString = null;
-            foreach (string make in backWood)
+            foreach (string wood in backWood)
             {
                 backWoodString += "?,";
             }
