@@ -340,7 +340,7 @@ namespace RetailGalleryIII
         //-----------// 
         public ArrayList getAllMakeComboInfo(ArrayList stage1)
         {
-            ArrayList arlGunitarIDs = new ArrayList();
+            ArrayList arlMakeIDs = new ArrayList();
             ArrayList arlGuitarMakeCombo = new ArrayList();
             connect = new OleDbConnection(_DBconnectionString);
 
@@ -362,10 +362,10 @@ namespace RetailGalleryIII
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
                 foreach (DataRow row in ds.Tables["MyTable"].Rows)
-                    arlGunitarIDs.Add(row[0].ToString());
+                    arlMakeIDs.Add(row[0].ToString());
                 {
                     string makelist = null;
-                    foreach (string str in arlGunitarIDs)
+                    foreach (string str in arlMakeIDs)
                     {
                         makelist += str;
                         makelist += ",";
@@ -982,33 +982,33 @@ namespace RetailGalleryIII
         //-----------// 
         public ArrayList getAllTopWoodComboInfo(ArrayList stage2)
         {
-            ArrayList arlGunitarIDs = new ArrayList();
+            ArrayList arlTopWoodIDs = new ArrayList();
             ArrayList arlGuitarTopWoodCombo = new ArrayList();
             connect = new OleDbConnection(_DBconnectionString);
 
-            string strstage1 = null;
+            string strstage2 = null;
 
             foreach (string str in stage2)
             {
-                strstage1 += str.ToString();
-                strstage1 += ",";
+                strstage2 += str.ToString();
+                strstage2 += ",";
             }
           
             try
             {
                 connect.Open();
                 //get topWoodlist
-                command = new OleDbCommand("SELECT tbl_Instrument.TopWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage1) + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.TopWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage2) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
                 foreach (DataRow row in ds.Tables["MyTable"].Rows)
-                    arlGunitarIDs.Add(row[0].ToString());
+                    arlTopWoodIDs.Add(row[0].ToString());
                 {
                     string strTopWoodlist = null;
-                    foreach (string str in arlGunitarIDs)
+                    foreach (string str in arlTopWoodIDs)
                     {
                         strTopWoodlist += str;
                         strTopWoodlist += ",";
@@ -1040,39 +1040,39 @@ namespace RetailGalleryIII
         //-----------// 
         public ArrayList getAllBackWoodComboInfo(ArrayList stage2)
         {
-            ArrayList arlGunitarIDs = new ArrayList();
+            ArrayList arlBackWoodIDs = new ArrayList();
             ArrayList arlGuitarBackWoodCombo = new ArrayList();
             connect = new OleDbConnection(_DBconnectionString);
 
-            string strstage1 = null;
+            string strstage2 = null;
 
             foreach (string str in stage2)
             {
-                strstage1 += str.ToString();
-                strstage1 += ",";
+                strstage2 += str.ToString();
+                strstage2 += ",";
             }
             
             try
             {
                 connect.Open();
                 //get backWoodlist
-                command = new OleDbCommand("SELECT tbl_Instrument.BackWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage1) + ")  ",
+                command = new OleDbCommand("SELECT tbl_Instrument.BackWoodID FROM    tbl_Instrument WHERE tbl_Instrument.InstrumentID IN (" + InList(strstage2) + ")  ",
                     connect);
 
                 da = new OleDbDataAdapter(command);
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
                 foreach (DataRow row in ds.Tables["MyTable"].Rows)
-                    arlGunitarIDs.Add(row[0].ToString());
+                    arlBackWoodIDs.Add(row[0].ToString());
                 {
-                    string strTopWoodlist = null;
-                    foreach (string str in arlGunitarIDs)
+                    string strBackWoodlist = null;
+                    foreach (string str in arlBackWoodIDs)
                     {
-                        strTopWoodlist += str;
-                        strTopWoodlist += ",";
+                        strBackWoodlist += str;
+                        strBackWoodlist += ",";
                     }
                     //Guitar combo info
-                    command = new OleDbCommand("SELECT tbl_Wood.wood FROM    tbl_Wood WHERE tbl_Wood.woodID IN (" + InList(strTopWoodlist) + ")  ",
+                    command = new OleDbCommand("SELECT tbl_Wood.wood FROM    tbl_Wood WHERE tbl_Wood.woodID IN (" + InList(strBackWoodlist) + ")  ",
                         connect);
 
                     da = new OleDbDataAdapter(command);
@@ -1411,7 +1411,7 @@ namespace RetailGalleryIII
         {
             ArrayList arlType = new ArrayList();
             ArrayList arlStyle = new ArrayList();
-            ArrayList arlRawOne = new ArrayList();
+            ArrayList arlStage1 = new ArrayList();
             connect = new OleDbConnection(_DBconnectionString);
 
             string strType = null;
@@ -1473,7 +1473,7 @@ namespace RetailGalleryIII
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
                 foreach (DataRow row in ds.Tables["MyTable"].Rows)
-                    arlRawOne.Add(row[0].ToString());
+                    arlStage1.Add(row[0].ToString());
                 
             }
             catch (Exception e)
@@ -1485,7 +1485,7 @@ namespace RetailGalleryIII
                 connect.Close();
             }
 
-            return arlRawOne;
+            return arlStage1;
 
         }
         //-----------// 
@@ -1493,8 +1493,8 @@ namespace RetailGalleryIII
         {
             ArrayList arlMake = new ArrayList();
             ArrayList arlModel = new ArrayList();
-            ArrayList raw2 = new ArrayList();
-            ArrayList raw3 = new ArrayList();
+            ArrayList arlMakeInstrumentIDs = new ArrayList();
+            ArrayList arlStage2 = new ArrayList();
             connect = new OleDbConnection(_DBconnectionString);
 
             string strMake = null;
@@ -1547,10 +1547,10 @@ namespace RetailGalleryIII
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
                 foreach (DataRow row in ds.Tables["MyTable"].Rows)
-                    raw2.Add(row[0].ToString());
+                    arlMakeInstrumentIDs.Add(row[0].ToString());
                 strMake = null;
 
-                foreach (string str in raw2)
+                foreach (string str in arlMakeInstrumentIDs)
                 {
                     strMake += str;
                     strMake += ",";
@@ -1578,7 +1578,7 @@ namespace RetailGalleryIII
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
                 foreach (DataRow row in ds.Tables["MyTable"].Rows)
-                    raw3.Add(row[0].ToString());
+                    arlStage2.Add(row[0].ToString());
                 
             }
             catch (Exception e)
@@ -1590,14 +1590,14 @@ namespace RetailGalleryIII
                 connect.Close();
             }
 
-            return raw3;
+            return arlStage2;
         }
         //-----------// 
         public ArrayList getStage3_InstrumentIDInfo(ArrayList stage2, ArrayList topWood, ArrayList backWood)
         {
             ArrayList arlTop = new ArrayList();
             ArrayList arlBack = new ArrayList();
-            ArrayList raw2 = new ArrayList();
+            ArrayList arlStage3 = new ArrayList();
             connect = new OleDbConnection(_DBconnectionString);
 
             string strTopWood = null;
@@ -1699,7 +1699,7 @@ namespace RetailGalleryIII
                 ds = new DataSet();
                 da.Fill(ds, "MyTable");
                 foreach (DataRow row in ds.Tables["MyTable"].Rows)
-                    raw2.Add(row[0].ToString());
+                    arlStage3.Add(row[0].ToString());
                 
             }
             catch (Exception e)
@@ -1711,7 +1711,7 @@ namespace RetailGalleryIII
                 connect.Close();
             }
 
-            return raw2;
+            return arlStage3;
         }
         
     }
