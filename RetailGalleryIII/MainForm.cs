@@ -46,28 +46,28 @@ namespace RetailGalleryIII
                     Application.DoEvents();
 
                     int setId = imageQuery.getSetId(deviceId, newImageSetForm.newImageSetName);
-                    Infragistics.Win.UltraWinTree.UltraTreeNode node1;
+                    Infragistics.Win.UltraWinTree.UltraTreeNode setNode;
 
-                    node1 = new Infragistics.Win.UltraWinTree.UltraTreeNode(newImageSetForm.newImageSetName);
+                    setNode = new Infragistics.Win.UltraWinTree.UltraTreeNode(newImageSetForm.newImageSetName);
 
                     if (newImageSetForm.selectedDeviceName == "Onboard3")
-                        node1.Text = "(Onboard Aura) "+newImageSetForm.newImageSetName;
+                        setNode.Text = "(Onboard Aura) "+newImageSetForm.newImageSetName;
                     else if (newImageSetForm.selectedDeviceName == "Aura Spectrum")
-                        node1.Text = "(Spectrum DI) "+newImageSetForm.newImageSetName;
+                        setNode.Text = "(Spectrum DI) "+newImageSetForm.newImageSetName;
                     else if (newImageSetForm.selectedDeviceName == "AuraPro")
-                        node1.Text = "(Aura Pro) "+newImageSetForm.newImageSetName;
+                        setNode.Text = "(Aura Pro) "+newImageSetForm.newImageSetName;
                     else if (newImageSetForm.selectedDeviceName == "Chili")
-                        node1.Text = "(Aura Sixteen) " + newImageSetForm.newImageSetName;
+                        setNode.Text = "(Aura Sixteen) " + newImageSetForm.newImageSetName;
                     else
-                        node1.Text = "(" + newImageSetForm.selectedDeviceName + ") " + newImageSetForm.newImageSetName;
+                        setNode.Text = "(" + newImageSetForm.selectedDeviceName + ") " + newImageSetForm.newImageSetName;
 
-                    node1.Tag = newImageSetForm.newImageSetName;
-                    node1.Key = setId.ToString();
+                    setNode.Tag = newImageSetForm.newImageSetName;
+                    setNode.Key = setId.ToString();
 
-                    node1.Override.NodeAppearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
-                    node1.Override.ShowExpansionIndicator = Infragistics.Win.UltraWinTree.ShowExpansionIndicator.Never;
-                    node1.Override.NodeAppearance.ForeColor = Color.White;
-                    rootNode.Nodes.AddRange(new Infragistics.Win.UltraWinTree.UltraTreeNode[] { node1 });
+                    setNode.Override.NodeAppearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
+                    setNode.Override.ShowExpansionIndicator = Infragistics.Win.UltraWinTree.ShowExpansionIndicator.Never;
+                    setNode.Override.NodeAppearance.ForeColor = Color.White;
+                    rootNode.Nodes.AddRange(new Infragistics.Win.UltraWinTree.UltraTreeNode[] { setNode });
                     Application.DoEvents();
 
                     int colHeadSetId = setId;
@@ -78,32 +78,32 @@ namespace RetailGalleryIII
                         int imageId = imageQuery.getImageId(setId + setCounter);
                         setCounter = setCounter + 1;
 
-                        Infragistics.Win.UltraWinTree.UltraTreeNode node11;
+                        Infragistics.Win.UltraWinTree.UltraTreeNode slotNode;
 
                         if (imageId == defaultImageID)
                         {
-                            node11 = new Infragistics.Win.UltraWinTree.UltraTreeNode("Slot " + setCounter.ToString() + " > None");
+                            slotNode = new Infragistics.Win.UltraWinTree.UltraTreeNode("Slot " + setCounter.ToString() + " > None");
                         }
                         else if (imageId == unknownImageID)
                         {
-                            node11 = new Infragistics.Win.UltraWinTree.UltraTreeNode("Slot " + setCounter.ToString() + " > Unknown");
+                            slotNode = new Infragistics.Win.UltraWinTree.UltraTreeNode("Slot " + setCounter.ToString() + " > Unknown");
                         }
                         else
                         {
-                            node11 = new Infragistics.Win.UltraWinTree.UltraTreeNode("Slot " + setCounter.ToString() + " > " + imageQuery.getImageDesc(imageId).ToString());
+                            slotNode = new Infragistics.Win.UltraWinTree.UltraTreeNode("Slot " + setCounter.ToString() + " > " + imageQuery.getImageDesc(imageId).ToString());
                         }
 
                         setCounter = setCounter - 1;
-                        node11.Tag = imageId.ToString();
-                        node11.Key = setId.ToString() + "_" + setCounter.ToString();
+                        slotNode.Tag = imageId.ToString();
+                        slotNode.Key = setId.ToString() + "_" + setCounter.ToString();
                         setCounter = setCounter + 1;
                         colHeadSetId = colHeadSetId + 1;
-                        node1.Nodes.AddRange(new Infragistics.Win.UltraWinTree.UltraTreeNode[] { node11 });
+                        setNode.Nodes.AddRange(new Infragistics.Win.UltraWinTree.UltraTreeNode[] { slotNode });
                         Application.DoEvents();
                     }
 
-                    if (node1 != null)
-                        activeListNode = node1;
+                    if (setNode != null)
+                        activeListNode = setNode;
 
                     rootNode.ResetLeftImages();
                     if (rootNode.HasNodes)
@@ -769,26 +769,26 @@ namespace RetailGalleryIII
                 }
             }
 
-            Infragistics.Win.UltraWinTree.UltraTreeUIElement uiele = (sender as Infragistics.Win.UltraWinTree.UltraTree).UIElement;
-            Infragistics.Win.UIElement tree = uiele != null ? uiele.ElementFromPoint(e.Location) : null;
+            Infragistics.Win.UltraWinTree.UltraTreeUIElement treeElement = (sender as Infragistics.Win.UltraWinTree.UltraTree).UIElement;
+            Infragistics.Win.UIElement element = treeElement != null ? treeElement.ElementFromPoint(e.Location) : null;
 
-            bool b = false;
-            Infragistics.Win.UltraWinTree.UltraTreeNode ndex = tree != null ? tree.GetContext(typeof(Infragistics.Win.UltraWinTree.UltraTreeNode)) as Infragistics.Win.UltraWinTree.UltraTreeNode : null;
-            if (ndex != null)
+            bool isOnExpansionIndicator = false;
+            Infragistics.Win.UltraWinTree.UltraTreeNode clickedNode = element != null ? element.GetContext(typeof(Infragistics.Win.UltraWinTree.UltraTreeNode)) as Infragistics.Win.UltraWinTree.UltraTreeNode : null;
+            if (clickedNode != null)
             {
-                while (tree != null)
+                while (element != null)
                 {
-                    if (tree is Infragistics.Win.UltraWinTree.ExpansionIndicatorUIElement)
+                    if (element is Infragistics.Win.UltraWinTree.ExpansionIndicatorUIElement)
                     {
-                        b = true;
+                        isOnExpansionIndicator = true;
                         break;
                     }
 
-                    tree = tree.Parent;
+                    element = element.Parent;
                 }
 
-                if (!b)
-                    ndex.Expanded = !ndex.Expanded;
+                if (!isOnExpansionIndicator)
+                    clickedNode.Expanded = !clickedNode.Expanded;
             }
         }
 
@@ -982,21 +982,21 @@ namespace RetailGalleryIII
                 foreach (string setName in imageQuery.getSetsName(deviceId))
                 {
                     int setId = imageQuery.getSetId(deviceId, setName);
-                    Infragistics.Win.UltraWinTree.UltraTreeNode node1 = new Infragistics.Win.UltraWinTree.UltraTreeNode("(" + label + ") " + setName);
-                    node1.Tag = setName;
-                    node1.Key = setId.ToString();
-                    node1.Override.NodeAppearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
-                    node1.Override.ShowExpansionIndicator = Infragistics.Win.UltraWinTree.ShowExpansionIndicator.Never;
-                    node1.Override.NodeAppearance.ForeColor = Color.White;
-                    rootNode.Nodes.Add(node1);
+                    Infragistics.Win.UltraWinTree.UltraTreeNode setNode = new Infragistics.Win.UltraWinTree.UltraTreeNode("(" + label + ") " + setName);
+                    setNode.Tag = setName;
+                    setNode.Key = setId.ToString();
+                    setNode.Override.NodeAppearance.FontData.Bold = Infragistics.Win.DefaultableBoolean.True;
+                    setNode.Override.ShowExpansionIndicator = Infragistics.Win.UltraWinTree.ShowExpansionIndicator.Never;
+                    setNode.Override.NodeAppearance.ForeColor = Color.White;
+                    rootNode.Nodes.Add(setNode);
 
                     for (int slot = 0; slot < deviceSlotsNum; slot++)
                     {
                         int imageId = imageQuery.getImageId(setId + slot);
-                        Infragistics.Win.UltraWinTree.UltraTreeNode node11 = new Infragistics.Win.UltraWinTree.UltraTreeNode(slotText(slot, imageId, imageQuery));
-                        node11.Tag = imageId.ToString();
-                        node11.Key = setId.ToString() + "_" + slot.ToString();
-                        node1.Nodes.Add(node11);
+                        Infragistics.Win.UltraWinTree.UltraTreeNode slotNode = new Infragistics.Win.UltraWinTree.UltraTreeNode(slotText(slot, imageId, imageQuery));
+                        slotNode.Tag = imageId.ToString();
+                        slotNode.Key = setId.ToString() + "_" + slot.ToString();
+                        setNode.Nodes.Add(slotNode);
                     }
                 }
             }
