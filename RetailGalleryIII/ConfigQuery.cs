@@ -262,13 +262,13 @@ namespace RetailGalleryIII {
             return password;
         }
 
-        public void setPassword(String optValue) {
+        public void setPassword(String password) {
             connect = new OleDbConnection(DBConnection._DBconnectionString);
             try {
                 connect.Open();
                 command = new OleDbCommand("UPDATE tbl_Config SET userPassword = ? WHERE  tbl_Config.ConfigID = 1",
                        connect);
-                command.Parameters.AddWithValue("", optValue ?? "");
+                command.Parameters.AddWithValue("", password ?? "");
                 command.ExecuteNonQuery();
             } catch (Exception ex) {
                 System.Console.WriteLine("Error: " + ex.Message);
