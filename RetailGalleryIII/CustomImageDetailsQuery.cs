@@ -132,7 +132,7 @@ namespace RetailGalleryIII
         public ArrayList getAllMicMakeComboInfo()
         {
             ArrayList arrTemp = new ArrayList();
-            ArrayList arrTemp2 = new ArrayList();
+            ArrayList arrMakes = new ArrayList();
             int type = 1;
             connect = new OleDbConnection(DataProxy.DBConnection._DBconnectionString);
             try
@@ -200,7 +200,7 @@ namespace RetailGalleryIII
 
                 foreach (DataRow dr in ds.Tables["MyTable"].Rows)
                 {
-                    arrTemp2.Add(dr[0].ToString());
+                    arrMakes.Add(dr[0].ToString());
                 }
 
             }
@@ -212,7 +212,7 @@ namespace RetailGalleryIII
             {
                 connect.Close();
             }
-            return arrTemp2;
+            return arrMakes;
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace RetailGalleryIII
         public ArrayList getAllPickupMakeComboInfo()
         {
             ArrayList arrTemp = new ArrayList();
-            ArrayList arrTemp2 = new ArrayList();
+            ArrayList arrMakes = new ArrayList();
             int type = 1;
             connect = new OleDbConnection(DataProxy.DBConnection._DBconnectionString);
             try
@@ -354,7 +354,7 @@ namespace RetailGalleryIII
 
                 foreach (DataRow dr in ds.Tables["MyTable"].Rows)
                 {
-                    arrTemp2.Add(dr[0].ToString());
+                    arrMakes.Add(dr[0].ToString());
                 }
 
             }
@@ -366,7 +366,7 @@ namespace RetailGalleryIII
             {
                 connect.Close();
             }
-            return arrTemp2;
+            return arrMakes;
         }
 
         /// <summary>
