@@ -45,11 +45,11 @@ namespace RetailGalleryIII
             }
 
             // also enable only one instance of the old aura full screen gallery app
-            bool createdNew2 = false;
+            bool createdNewOldGallery = false;
             // The old gallery's mutex is taken here too, so the old version cannot start while
             // this one runs.
-            Mutex mutex2 = new Mutex(true, "AuraGalleryII_Mutex", out createdNew2);
-            if (!createdNew2)
+            Mutex oldGalleryMutex = new Mutex(true, "AuraGalleryII_Mutex", out createdNewOldGallery);
+            if (!createdNewOldGallery)
             {
                 MessageBox.Show("An older version of this application is already running.", "Aura Image Gallery III");
                 return;
@@ -75,7 +75,7 @@ namespace RetailGalleryIII
             finally
             {
                 mutex.ReleaseMutex();
-                mutex2.ReleaseMutex();
+                oldGalleryMutex.ReleaseMutex();
             }
         }
     }
