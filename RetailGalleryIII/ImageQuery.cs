@@ -933,10 +933,10 @@ namespace RetailGalleryIII
         }
 
         /// <summary>
-        /// devType is not used in the query. Only the device and slot pick the row, and 0 is
+        /// revisionNumber is not used in the query. Only the device and slot pick the row, and 0 is
         /// returned when nothing matches.
         /// </summary>
-        public int getDefaultLibImageID(int devID, int slotNum, string devType)
+        public int getDefaultLibImageID(int devID, int slotNum, string revisionNumber)
         {
             int result = 0;
             connect = new OleDbConnection(_DBconnectionString);
