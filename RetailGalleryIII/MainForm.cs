@@ -328,8 +328,8 @@ namespace RetailGalleryIII
 
                 col = row + column;
 
-                ImageQuery uq = new ImageQuery();
-                uq.updateImageID(col, newImageID);
+                ImageQuery imageQuery = new ImageQuery();
+                imageQuery.updateImageID(col, newImageID);
                 utImages.ActiveNode.Tag = newImageID.ToString();
 
                 column = column + 1;
@@ -345,7 +345,7 @@ namespace RetailGalleryIII
                 }
                 else
                 {
-                    utImages.ActiveNode.Text = "Slot " + column.ToString() + " > " + uq.getImageDesc(newImageID).ToString();
+                    utImages.ActiveNode.Text = "Slot " + column.ToString() + " > " + imageQuery.getImageDesc(newImageID).ToString();
                 }
         }
 
@@ -540,22 +540,22 @@ namespace RetailGalleryIII
             else if (deviceType == "Aura Pro")
                 deviceType = "AuraPro";
 
-            ImageQuery uq = new ImageQuery();
-            int deviceId = uq.getDeviceID(deviceType);
-            if (uq.isImageSetNameExists(newName, deviceId))
+            ImageQuery imageQuery = new ImageQuery();
+            int deviceId = imageQuery.getDeviceID(deviceType);
+            if (imageQuery.isImageSetNameExists(newName, deviceId))
             {
                 CenterMessageBox.MessageBoxEx.Show(this, "This set name already exists, please choose another name", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 utImages.ActiveNode.Text = "(" + lastSelectedDeviceName + ") " + utImages.ActiveNode.Tag.ToString();
                 utImages.ActiveNode.EndEdit(false);
                 return;
             }
-            int deviceSlotsNum = uq.getDeviceSlotsNum(deviceId);
+            int deviceSlotsNum = imageQuery.getDeviceSlotsNum(deviceId);
 
             int setId = Convert.ToInt32(utImages.ActiveNode.Key);
 
             for (int slotCount = 0; slotCount < deviceSlotsNum; slotCount++)
             {
-                uq.renameImageSet(setId + slotCount, newName);
+                imageQuery.renameImageSet(setId + slotCount, newName);
             }
 
             utImages.ActiveNode.Text = "(" + lastSelectedDeviceName + ") " + newName;
@@ -627,15 +627,15 @@ namespace RetailGalleryIII
                 utImages.ActiveNode.Parent.ResetLeftImages();
                 utImages.ActiveNode.Parent.LeftImages.Add(2);
             }
-            ImageQuery uq = new ImageQuery();
-            int deviceId = uq.getDeviceID(deviceType);
-            int deviceSlotsNum = uq.getDeviceSlotsNum(deviceId);
+            ImageQuery imageQuery = new ImageQuery();
+            int deviceId = imageQuery.getDeviceID(deviceType);
+            int deviceSlotsNum = imageQuery.getDeviceSlotsNum(deviceId);
 
             int setId = Convert.ToInt32(utImages.ActiveNode.Key);
 
             for (int slotCount = 0; slotCount < deviceSlotsNum; slotCount++)
             {
-                uq.deleteImageSet(setId + slotCount);
+                imageQuery.deleteImageSet(setId + slotCount);
             }
 
             utImages.ActiveNode.Remove();
