@@ -9,18 +9,18 @@ internal class Module
 {
 	[DllImport("AuraMidi.dll", CallingConvention=CallingConvention.Cdecl, CharSet=CharSet.Unicode, EntryPoint="?writeMidi@@YAHPA_WH1@Z", ExactSpelling=false, PreserveSig=true, SetLastError=false)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int writeMidi(sbyte* p0, int p1, int p2);
+	public static extern unsafe int writeMidi(sbyte* file, int position, int port);
 
 	[DllImport("AuraMidi.dll", CallingConvention=CallingConvention.Cdecl, CharSet=CharSet.Unicode, EntryPoint="?convertFile@@YAHPA_W0H@Z", ExactSpelling=false, PreserveSig=true, SetLastError=false)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe int convertFile(sbyte* p0, sbyte* p1, int p2);
+	public static extern unsafe int convertFile(sbyte* inFile, sbyte* outFile, int flags);
 
 	/// <summary>
 	/// The caller copies the returned pointer into a managed string and does not free it.
 	/// </summary>
 	[DllImport("AuraMidi.dll", CallingConvention=CallingConvention.Cdecl, CharSet=CharSet.Unicode, EntryPoint="?getDevName@@YAPA_WH@Z", ExactSpelling=false, PreserveSig=true, SetLastError=false)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern unsafe sbyte* getDevName(int p0);
+	public static extern unsafe sbyte* getDevName(int index);
 
 	[DllImport("AuraMidi.dll", CallingConvention=CallingConvention.Cdecl, CharSet=CharSet.Unicode, EntryPoint="?getNumDevs@@YAHXZ", ExactSpelling=false, PreserveSig=true, SetLastError=false)]
 	[SuppressUnmanagedCodeSecurity]
