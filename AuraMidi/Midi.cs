@@ -7,9 +7,9 @@ namespace AuraMidi
 			int i;
 			// The count is read once, so names are fetched only for devices present at that
 			// moment.
-			int j = Module.getNumDevs();
-			string[] items = new string[j];
-			for (i = 0; i < j; i++)
+			int count = Module.getNumDevs();
+			string[] items = new string[count];
+			for (i = 0; i < count; i++)
 			{
 				sbyte* ptr = Module.getDevName(i);
 				items[i] = new string((char*)ptr);
