@@ -40,12 +40,12 @@ namespace Peldevel.Gallery.Shared
 			// Returns null for an unknown key.
 			return (ArrayList)_value[key];
 		}
-		public void Remove(object o)
+		public void Remove(object key)
 		{
 			// Removes a key and all its values; size drops only when the key was there.
-			if(_value.Contains(o))
+			if(_value.Contains(key))
 				this.size = this.size - 1;
-			_value.Remove(o);
+			_value.Remove(key);
 		}
 	}
 }
