@@ -863,8 +863,8 @@ namespace FTCOMM_Wrapper
         public bool GetGlobalParameters()
         {
             bool bRetVal=ftComm.GetGlobalParameters();
-            // Copies the reference ftComm holds, or the value if GlobalParams is a struct. It is
-            // taken regardless of bRetVal.
+            // GlobalParams is a struct, so this copies ftComm's value. It is taken regardless of
+            // bRetVal.
             m_GetGlobalParams = ftComm.m_GetGlobalParams;
             return bRetVal;
         }
