@@ -882,6 +882,7 @@ namespace FTCOMM_Wrapper
             return (ftComm.SetGlobalParameters());
         }
 
+        //added for VT
         public bool FtWrapperSetGlobalParametersVT()
         {
             // The VT parameter set goes through its own FTCOMM field and command, separate from
