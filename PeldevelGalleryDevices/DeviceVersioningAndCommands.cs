@@ -583,7 +583,7 @@ using System.Collections.Generic;
   public abstract class AuraPorts
   {
     // used to get at Win32 sub-system
-    private static FTCOMM_Wrapper.Wrapper w = WrapperFactory.GetWrapper();
+    private static FTCOMM_Wrapper.Wrapper wrapper = WrapperFactory.GetWrapper();
 
     private static System.Collections.ArrayList connectedMidiPorts = new System.Collections.ArrayList();
     private static System.Object lockObject = new System.Object();
@@ -598,7 +598,7 @@ using System.Collections.Generic;
         
         try
         {
-          string[] ports = w.EnumPort();
+          string[] ports = wrapper.EnumPort();
           foreach (string portName in ports)
           {
             portList.Add(new AuraConnection.UsbPort(portName));

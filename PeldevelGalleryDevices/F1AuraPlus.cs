@@ -36,10 +36,10 @@ namespace Peldevel.Gallery.Devices
 			
 			// Querying the device inside the constructor means a communication failure here aborts
 			// creating the object.
-			ulong temp = (ulong)createCommand(AuraCommand.GetVersion).execute();
+			ulong version = (ulong)createCommand(AuraCommand.GetVersion).execute();
 			// Strictly greater than; firmware at exactly 0x8000001 or lower has no CRC command
 			// registered.
-			if (temp > 0x8000001)
+			if (version > 0x8000001)
 				addCommand(AuraCommand.GetFirmWareCRC, typeof(Peldevel.Gallery.Devices.Commands.FTCOMM.GetFirmwareCRC));
 			addCommand(AuraCommand.SendFirmware, typeof(Peldevel.Gallery.Devices.Commands.FTCOMM.SendFirmwareCommandEx));
 		}

@@ -37,9 +37,9 @@ namespace Peldevel.Gallery.Devices
 			
 			// The version read happens after all other commands are registered, so a communication
 			// failure here still aborts construction of the object.
-			ulong temp=(ulong)createCommand(AuraCommand.GetVersion).execute();
+			ulong version=(ulong)createCommand(AuraCommand.GetVersion).execute();
 			// Only firmware versions strictly above 0x8000001 get the CRC command.
-			if (temp > 0x8000001)
+			if (version > 0x8000001)
 				addCommand(AuraCommand.GetFirmWareCRC, typeof(Peldevel.Gallery.Devices.Commands.FTCOMM.GetFirmwareCRC));
 		}
 		#endregion

@@ -36,10 +36,10 @@ namespace Peldevel.Gallery.Devices
 			// This talks to the device during construction, so building the object fails if
 			// GetVersion cannot run. GetVersion is not added here, so it must already be
 			// registered before this line.
-			ulong temp = (ulong)createCommand(AuraCommand.GetVersion).execute();
+			ulong version = (ulong)createCommand(AuraCommand.GetVersion).execute();
 			// The firmware CRC command is only registered when the reported version is strictly
 			// above 0x8000001; a version equal to it gets no CRC.
-			if (temp > 0x8000001)
+			if (version > 0x8000001)
 				addCommand(AuraCommand.GetFirmWareCRC, typeof(Peldevel.Gallery.Devices.Commands.FTCOMM.GetFirmwareCRC));
 			addCommand(AuraCommand.SendFirmware, typeof(Peldevel.Gallery.Devices.Commands.FTCOMM.SendFirmwareCommandEx));
 		}

@@ -5,7 +5,7 @@ namespace Peldevel.Gallery.Devices
 	class WrapperFactory
 	{
 		private WrapperFactory() { }
-		private static Wrapper w = null;
+		private static Wrapper wrapper = null;
 		private static object LockObject = new object();
 
 		/// <summary>
@@ -15,8 +15,8 @@ namespace Peldevel.Gallery.Devices
 		{
 			lock (LockObject)
 			{
-				if (w == null) w = new Wrapper();
-				return w;
+				if (wrapper == null) wrapper = new Wrapper();
+				return wrapper;
 			}
 
 		}

@@ -23,7 +23,7 @@ namespace Peldevel.Gallery.Devices.AuraConnection
 		private static AuraConnectionHandler instance = null;
 		private static Object LockObject = new object();
 		private bool active;
-		ManagementEventWatcher w;
+		ManagementEventWatcher watcher;
 		
 		public bool Active
 		{
@@ -71,9 +71,9 @@ namespace Peldevel.Gallery.Devices.AuraConnection
 				WqlEventQuery query = new WqlEventQuery("__InstanceOperationEvent",
 				                                        new TimeSpan(0, 0, 0, 1),
 				                                        "TargetInstance ISA 'Win32_PnPEntity' AND TargetInstance.DeviceID LIKE 'USB%' AND TargetInstance.Service = 'FTDIBUS'");
-				w = new ManagementEventWatcher(scope, query);
-				w.EventArrived += new EventArrivedEventHandler(newUsb);
-				w.Start();
+				watcher = new ManagementEventWatcher(scope, query);
+				watcher.EventArrived += new EventArrivedEventHandler(newUsb);
+				watcher.Start();
 				
 				// set up the poll timer
 				pollTimer = new System.Timers.Timer(pollInterval);
@@ -93,7 +93,7 @@ namespace Peldevel.Gallery.Devices.AuraConnection
 			
 			try
 			{
-				w.Stop();
+				watcher.Stop();
 			}
 			catch (Exception ex)
 			{
@@ -267,8 +267,8 @@ namespace Peldevel.Gallery.Devices.AuraConnection
 		{
 			if (pollTimer != null)
 				pollTimer.Dispose();
-			if (w != null)
-				w.Dispose();
+			if (watcher != null)
+				watcher.Dispose();
 		}
 	}
 }

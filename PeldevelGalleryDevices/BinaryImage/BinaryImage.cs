@@ -51,22 +51,22 @@ namespace Peldevel.Gallery.Devices.BinaryImage
 			ImageStructChunk imgWrapper = new ImageStructChunk();
 			imgWrapper.fill(data);
 			
-			byte[] tempData1 = imgWrapper.Data;    
-			byte[] tempData2 = new byte[data.Length];
+			byte[] wrappedData = imgWrapper.Data;    
+			byte[] remainingData = new byte[data.Length];
 			
 			idChunk = new ImageIdChunk();
-			idChunk.fill(tempData1);
+			idChunk.fill(wrappedData);
 			// Each chunk is parsed from the front of the buffer, and the remaining bytes are then
 			// shifted to the start so the next chunk can be read from offset 0. The tail of
-			// tempData2 keeps stale bytes after each shift.
-			Array.Copy(tempData1, idChunk.BinaryValue.Length, tempData2, 0, tempData1.Length - idChunk.BinaryValue.Length);
+			// remainingData keeps stale bytes after each shift.
+			Array.Copy(wrappedData, idChunk.BinaryValue.Length, remainingData, 0, wrappedData.Length - idChunk.BinaryValue.Length);
 					
 			displayChunk = new DisplayNameChunk();
-			displayChunk.fill(tempData2);
-			Array.Copy(tempData2, displayChunk.BinaryValue.Length, tempData2, 0, tempData2.Length - displayChunk.BinaryValue.Length);
+			displayChunk.fill(remainingData);
+			Array.Copy(remainingData, displayChunk.BinaryValue.Length, remainingData, 0, remainingData.Length - displayChunk.BinaryValue.Length);
 			
 			dataChunk = new FilterDataChunk();
-			dataChunk.fill(tempData2);
+			dataChunk.fill(remainingData);
 		}
 		
 		public CaperBinaryImage(UInt16 _imageId, byte[] _data)

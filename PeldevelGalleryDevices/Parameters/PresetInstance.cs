@@ -203,7 +203,7 @@ namespace Peldevel.Gallery.Devices.Parameters
 		/// Returns the byte size of the first parameter definition with this name, or 0 if no
 		/// definition has that name.
 		/// </summary>
-		public int getNumBytes(string preset)
+		public int getNumBytes(string parameterName)
 		{
 			int key = 0;
 			key = 0;
@@ -212,7 +212,7 @@ namespace Peldevel.Gallery.Devices.Parameters
 				System.Collections.ArrayList al = schema.Lookup(key++);
 				for (int k = 0; k < al.Count; k++)
 				{
-					if (((ParameterDef)al[k]).name.Equals(preset))
+					if (((ParameterDef)al[k]).name.Equals(parameterName))
 						return ((ParameterDef)al[k]).size;
 				}
 			}

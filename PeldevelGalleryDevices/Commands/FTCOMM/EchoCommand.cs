@@ -67,10 +67,10 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 					#endregion
 				}
 			}
-			catch(Exception t)
+			catch(Exception e)
 			{
 				// Any failure, including a bad cast of data, is wrapped as an AuraDeviceException.
-				throw new AuraDeviceException(t);
+				throw new AuraDeviceException(e);
 			}
 			return readData;
 		}

@@ -35,14 +35,14 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 				limits = new ImageSpan(0,Convert.ToUInt16(device.MaxImages - 1));
 			}
 			log("calculating checksum["+limits._start+","+limits._end+"]");
-			uint m_toaui_Checksum = deviceWrapper.ImageChecksum(limits._start,limits._end);
+			uint checksum = deviceWrapper.ImageChecksum(limits._start,limits._end);
 			// The wrapper reports failure through a sentinel value, so an image set whose checksum
 			// equals that sentinel also raises an exception.
-			if (m_toaui_Checksum == Wrapper.CHECKSUM_ERROR)
+			if (checksum == Wrapper.CHECKSUM_ERROR)
 			{
 				throw new AuraDeviceException(" Checksum failed. ");
 			}
-			return m_toaui_Checksum;
+			return checksum;
 		}
 	}
 }
