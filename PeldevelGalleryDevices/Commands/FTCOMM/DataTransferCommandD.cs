@@ -25,7 +25,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			for (int i = 0; i < dataSize; )
 			{
 				//Get available length of transferring data:
-				int length = (dataSize - i) < 264 ? (dataSize - i) : 264;
+				int length = (dataSize - i) < Wrapper.pageSize ? (dataSize - i) : Wrapper.pageSize;
 				byte[] imageBuffer = new byte[length];
 				deviceWrapper.GetByte(ref imageBuffer, length);
 
@@ -50,7 +50,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			while (i < transferLength)
 			{
 				//Get available length of transferring data:
-				int length = (transferLength - i) < 264 ? (transferLength - i) : 264;
+				int length = (transferLength - i) < Wrapper.pageSize ? (transferLength - i) : Wrapper.pageSize;
 				byte[] buffers = new byte[length];
 				int n = 0;
 				for (int j = i; j < i + length; j++)

@@ -18,7 +18,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			#region Calculate packet:
 
 			//Each maximum length:
-			int dataSizeCount = 264;
+			int dataSizeCount = Wrapper.pageSize;
 			int dataLength = bdata.Length;
 
 			//Packet count: (divides 264 bytes each maximum)

@@ -39,7 +39,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			int dataSize = fw.Data.Length;
 			// Sizes above 65472 bytes are rejected before FirmwareInit, so the unit is never told
 			// to expect an oversized image.
-			if (dataSize > 65472) throw new AuraDeviceException();
+			if (dataSize > FTCOMM_Wrapper.Wrapper.maxFirmwareSize) throw new AuraDeviceException();
 			// Order matters: init announces the version, size and checksum, then the data goes
 			// out, then term closes the transfer. The checksum is truncated to 16 bits.
 			deviceWrapper.FirmwareInit(fw.Version, dataSize, (short)getChecksum(fw.Data));
@@ -59,7 +59,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 		{
 			Firmware fw = (Firmware)data;
 			int dataSize = fw.Data.Length;
-			if (dataSize > 65472) throw new AuraDeviceException("dataSize > Wrapper.maxFirmwareSize");
+			if (dataSize > FTCOMM_Wrapper.Wrapper.maxFirmwareSize) throw new AuraDeviceException("dataSize > Wrapper.maxFirmwareSize");
 			deviceWrapper.FirmwareInit(fw.Version, dataSize, (short)getChecksum(fw.Data));
 			// send the data
 			sendData(fw.Data);
@@ -294,7 +294,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			deviceWrapper.Version();
 			ulong version = deviceWrapper.m_Version;
 			bool result = false;
-			if (version > 134217727)
+			if (version > ProtectedVersionCommands)
 			{
 				result = deviceWrapper.SetFactoryEx();
 			}
@@ -341,7 +341,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			{
 				deviceWrapper.Version();
 				deviceWrapper.m_IsWriteableSet = Convert.ToByte((IConvertible)data);
-				if (deviceWrapper.m_Version > 0x7FFFFFF)
+				if (deviceWrapper.m_Version > ProtectedVersionCommands)
 				{
 					commandResult = deviceWrapper.SetIsWriteableEx();
 				}
@@ -371,7 +371,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			{
 				deviceWrapper.Version();
 				deviceWrapper.m_LegacyIDSet = (ulong)data;
-				if (deviceWrapper.m_Version > 0x7FFFFFF)
+				if (deviceWrapper.m_Version > ProtectedVersionCommands)
 				{
 					commandResult = deviceWrapper.SetLegacyIDEx();
 				}
@@ -424,7 +424,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 				// the unit first so they are written back unchanged.
 				deviceWrapper.m_IsWriteableSet = (byte)(deviceWrapper.m_IsWriteableGot & 254 | val);
 				deviceWrapper.Version();
-				if (deviceWrapper.m_Version > 134217727)
+				if (deviceWrapper.m_Version > ProtectedVersionCommands)
 				{
 					result = deviceWrapper.SetIsWriteableEx();
 				}
@@ -509,7 +509,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			// before anything is written.
 			deviceWrapper.m_SerialNoSet = ((UInt32)((int)data) << 24) | (retSerial & 0xFFFFFF);
 			deviceWrapper.Version();
-			if (deviceWrapper.m_Version > 134217727)
+			if (deviceWrapper.m_Version > ProtectedVersionCommands)
 			{
 				commandResult = deviceWrapper.SetSerialNoEx();
 			}
@@ -532,7 +532,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			{
 				deviceWrapper.m_ProductTypeSet = (UInt32)(data);
 				deviceWrapper.Version();
-				if (deviceWrapper.m_Version > 0x7FFFFFF)
+				if (deviceWrapper.m_Version > ProtectedVersionCommands)
 				{
 					commandResult = deviceWrapper.SetProductTypeEx();
 				}
@@ -583,7 +583,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			{
 				deviceWrapper.Version();
 				deviceWrapper.m_SerialNoSet = (UInt32)data;
-				if (deviceWrapper.m_Version > 0x7FFFFFF)
+				if (deviceWrapper.m_Version > ProtectedVersionCommands)
 				{
 					result1 = deviceWrapper.SetSerialNoEx();
 				}
