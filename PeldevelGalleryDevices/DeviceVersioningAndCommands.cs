@@ -718,7 +718,7 @@ using System.Collections.Generic;
         // AuraDeviceException.
         data = new byte[size];
 
-        Array.Copy((Array)chunkData, 8, (Array)data, 0, size);
+        Array.Copy(chunkData, 8, data, 0, size);
       }
       catch (Exception e)
       {
@@ -736,9 +736,9 @@ using System.Collections.Generic;
         byte[] buf = new byte[data.Length + 8];
 
         // Assumes Header yields at least 4 ASCII bytes. Only the first 4 are written.
-        Array.Copy((Array)stringToBytes(Header), 0, (Array)buf, 0 , 4);
-        Array.Copy((Array)Int32ToBytes(data.Length), 0, (Array)buf, 4, 4);
-        Array.Copy((Array)data, 0, (Array)buf, 8, data.Length);
+        Array.Copy(stringToBytes(Header), 0, buf, 0 , 4);
+        Array.Copy(Int32ToBytes(data.Length), 0, buf, 4, 4);
+        Array.Copy(data, 0, buf, 8, data.Length);
                    
         return buf;
       }
@@ -778,7 +778,7 @@ using System.Collections.Generic;
       // extract four bytes and return an int (uint)
       byte[] buf = new byte[4];
 
-      Array.Copy((Array)bytes, offset, (Array)buf, 0, 4);
+      Array.Copy(bytes, offset, buf, 0, 4);
 
       // reverse the bytes since host order is little endian
       Array.Reverse(buf); 

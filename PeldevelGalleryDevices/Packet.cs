@@ -40,7 +40,7 @@ namespace Peldevel.Gallery.Devices
 			byte[] returnData = new byte[data.Length + headerSize];
 			//Add our 3 leading byte zeros
 			for (int i = 0; i < headerSize; i++)
-				returnData[i] = (byte)(0);
+				returnData[i] = 0;
 			//Add the rest of the data, which would begin at offset 3
 			for (int i = headerSize; i < returnData.Length; i++)
 				returnData[i] = data[i - headerSize];

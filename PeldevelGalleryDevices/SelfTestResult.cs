@@ -112,7 +112,7 @@ namespace Peldevel.Gallery.Devices
                 // Bytes 3 to 6 are read big-endian; the upper 16 bits are switch failures and the
                 // lower 16 bits are audio failures. For example, 00 01 00 00 fails the switches
                 // but passes audio.
-                int testResult = ((int)buffer[3] << 24) + ((int)buffer[4] << 16) + ((int)buffer[5] << 8) + (int)buffer[6];
+                int testResult = (buffer[3] << 24) + (buffer[4] << 16) + (buffer[5] << 8) + buffer[6];
                 // The result of this call is discarded and has no effect.
                 System.BitConverter.ToInt32(new Byte[] { buffer[3], buffer[4], buffer[5], buffer[6] }, 0);
                 switchesPassed = ((testResult & 0xFFFF0000) == 0);

@@ -86,14 +86,14 @@ namespace Peldevel.Gallery.Devices.Parameters
 					Array.Reverse(temparr);
 					int tempint = BitConverter.ToInt32(temparr, 0);
 					if (((ParameterDef)paramGroup[numParams]).coder == null)
-						retMap.AddParameter((ParameterD)new SimpleParameter(
+						retMap.AddParameter(new SimpleParameter(
 								((ParameterDef)paramGroup[numParams]).name,
 								tempint,
 								((ParameterDef)paramGroup[numParams]).size));
 					else
 						retMap.AddParameter(
 							((ParameterDef)paramGroup[numParams]).coder.Decode(tempint).Name,
-							(ParameterD)((ParameterDef)paramGroup[numParams]).coder.Decode(tempint));
+							((ParameterDef)paramGroup[numParams]).coder.Decode(tempint));
 					paramLenLeft -= ((ParameterDef)paramGroup[numParams]).size;
 					numParams++;
 				}

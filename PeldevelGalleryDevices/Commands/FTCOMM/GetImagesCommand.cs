@@ -16,10 +16,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			{
 
 				//Get available max size:
-				BinaryImage.BinaryImageD[] outputBuffers;
-				BinaryImage.BinaryImageD[] throwawayBuffer = new BinaryImage.CaperBinaryImage[device.MaxImages];
-        
-				outputBuffers = throwawayBuffer;
+				BinaryImage.BinaryImageD[] outputBuffers = new BinaryImage.CaperBinaryImage[device.MaxImages];
 
         log("getting "+outputBuffers.Length+" images");
 

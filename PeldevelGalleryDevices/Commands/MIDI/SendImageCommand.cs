@@ -13,7 +13,7 @@ namespace Peldevel.Gallery.Devices.Commands.MIDI
 		private int portIndex;
 		public SendImageCommand(MidiAura _device)
 		{
-			device = (MidiAura)_device;
+			device = _device;
 			portIndex = 0;
 			// Finds the position of this device's port in the MIDI device list. If no port
 			// matches, the index ends up equal to the number of devices.
