@@ -231,8 +231,8 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 		{ }
 		protected override object FTCOMMWork()
 		{
-			bool result1 = false;
-			bool result2 = false;
+			bool serialWritten = false;
+			bool productTypeWritten = false;
 			if (data == null) throw new AuraDeviceException("Null argument to " + this.GetType().ToString());
 			try
 			{
@@ -249,17 +249,17 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 				// and older units take the plain form.
 				if (version > ProtectedVersionCommands)
 				{
-					result1 = deviceWrapper.SetSerialNoEx();
-					result2 = deviceWrapper.SetProductTypeEx();
+					serialWritten = deviceWrapper.SetSerialNoEx();
+					productTypeWritten = deviceWrapper.SetProductTypeEx();
 				}
 				else
 				{
-					result1 = deviceWrapper.SetSerialNo();
-					result2 = deviceWrapper.SetProductType();
+					serialWritten = deviceWrapper.SetSerialNo();
+					productTypeWritten = deviceWrapper.SetProductType();
 				}
 				// Both writes are always attempted, and the command reports success only when the
 				// serial number and the product type were both accepted.
-				return (result1) & (result2);
+				return (serialWritten) & (productTypeWritten);
 			}
 			catch (InvalidCastException) { throw new AuraDeviceException("Bad argument " + data.ToString() + " to " + this.GetType().ToString()); }
 		}
@@ -576,7 +576,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 		{ }
 		protected override object FTCOMMWork()
 		{
-			bool result1 = false;
+			bool result = false;
 			if (data == null) throw new AuraDeviceException(
 					"Null argument to " + this.GetType().ToString());
 			try
@@ -585,13 +585,13 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 				deviceWrapper.m_SerialNoSet = (UInt32)data;
 				if (deviceWrapper.m_Version > ProtectedVersionCommands)
 				{
-					result1 = deviceWrapper.SetSerialNoEx();
+					result = deviceWrapper.SetSerialNoEx();
 				}
 				else
 				{
-					result1 = deviceWrapper.SetSerialNo();
+					result = deviceWrapper.SetSerialNo();
 				}
-				return result1;
+				return result;
 			}
 			catch (InvalidCastException) { throw new AuraDeviceException("Bad argument " + data.ToString() + " to " + this.GetType().ToString()); }
 		}
