@@ -18,7 +18,7 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 			#region Calculate packet:
 
 			//Each maximum length:
-			int dataSizeCount = 264;
+			int dataSizeCount = Wrapper.pageSize;
 			int dataLength = bdata.Length;
 
 			//Packet count: (divides 264 bytes each maximum)
@@ -67,10 +67,10 @@ namespace Peldevel.Gallery.Devices.Commands.FTCOMM
 					#endregion
 				}
 			}
-			catch(Exception t)
+			catch(Exception e)
 			{
 				// Any failure, including a bad cast of data, is wrapped as an AuraDeviceException.
-				throw new AuraDeviceException(t);
+				throw new AuraDeviceException(e);
 			}
 			return readData;
 		}
