@@ -32,28 +32,28 @@ namespace Peldevel.Gallery.Logging
 		public IMessage SyncProcessMessage(IMessage msg){
 		System.DateTime start = DateTime.Now;
 			if(msg is IMethodCallMessage){
-				IMethodCallMessage m = (IMethodCallMessage)msg;
+				IMethodCallMessage call = (IMethodCallMessage)msg;
 				MethodLogAttribute attribute = null;
 				// When several attributes are present, all print their before text, but only the
 				// last one is used for the after text.
-				object[] atts = m.MethodBase.GetCustomAttributes(true);
-				foreach(object o in m.MethodBase.GetCustomAttributes(true))
+				object[] atts = call.MethodBase.GetCustomAttributes(true);
+				foreach(object o in call.MethodBase.GetCustomAttributes(true))
 				{
 					if(o is MethodLogAttribute)
 					{
 						attribute = (MethodLogAttribute)o;
-						Console.WriteLine(m.MethodName + " called at " + DateTime.Now.ToString());
-						Console.WriteLine(((MethodLogAttribute)o).BeforeString(m));
+						Console.WriteLine(call.MethodName + " called at " + DateTime.Now.ToString());
+						Console.WriteLine(((MethodLogAttribute)o).BeforeString(call));
 					}
 				}
 				// The call runs here; the time between start and the return is what gets reported.
 				IMessage ret = next.SyncProcessMessage(msg);
 				if(ret is IMethodReturnMessage && attribute != null)
 				{
-					IMethodReturnMessage t = (IMethodReturnMessage)ret;
+					IMethodReturnMessage returnMessage = (IMethodReturnMessage)ret;
 					// Throws NullReferenceException if MessageLogger has not been set.
-					logger.writeLine("Method " + t.MethodName + " executed in " + (DateTime.Now - start).ToString());
-					Console.WriteLine(t.Exception != null ? attribute.ErrorString(t) : attribute.AfterString(t));
+					logger.writeLine("Method " + returnMessage.MethodName + " executed in " + (DateTime.Now - start).ToString());
+					Console.WriteLine(returnMessage.Exception != null ? attribute.ErrorString(returnMessage) : attribute.AfterString(returnMessage));
 				}
 				return ret;
 			}

@@ -22,8 +22,8 @@ namespace Peldevel.Gallery.Logging
 		public IMessage SyncProcessMessage(IMessage msg){
 			DateTime start = DateTime.Now;
 			if(msg is IMethodCallMessage){
-				IMethodCallMessage m = (IMethodCallMessage)msg;
-				Console.WriteLine("[TRACE] " + m.MethodBase.DeclaringType + "." + m.MethodName + " (" + start.ToString() + ")");
+				IMethodCallMessage call = (IMethodCallMessage)msg;
+				Console.WriteLine("[TRACE] " + call.MethodBase.DeclaringType + "." + call.MethodName + " (" + start.ToString() + ")");
 			}
 			return next.SyncProcessMessage(msg);
 		}
