@@ -94,7 +94,7 @@ namespace Peldevel.Gallery.Logging
 			{
 				ht.Add(meth.GetArgName(count), meth.GetArg(count));
 			}
-			return (IDictionary)ht;
+			return ht;
 		}
 			
 		/// <summary>

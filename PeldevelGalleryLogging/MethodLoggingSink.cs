@@ -43,7 +43,7 @@ namespace Peldevel.Gallery.Logging
 					{
 						attribute = (MethodLogAttribute)o;
 						Console.WriteLine(call.MethodName + " called at " + DateTime.Now.ToString());
-						Console.WriteLine(((MethodLogAttribute)o).BeforeString(call));
+						Console.WriteLine(attribute.BeforeString(call));
 					}
 				}
 				// The call runs here; the time between start and the return is what gets reported.

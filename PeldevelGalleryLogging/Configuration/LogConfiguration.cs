@@ -76,7 +76,7 @@ namespace Peldevel.Gallery.Logging.Configuration
 			{
 				return getDefaultDomain();
 			}
-			return buildLogDomain( (LogDomainData)settings.LogDomains[settings.DefaultDomain] );
+			return buildLogDomain( settings.LogDomains[settings.DefaultDomain] );
 		}
 
 		private static LogDomainCollection getDomainsFromSettings(LogSettings settings)
