@@ -36,7 +36,6 @@ namespace Peldevel.Gallery.Logging
 				MethodLogAttribute attribute = null;
 				// When several attributes are present, all print their before text, but only the
 				// last one is used for the after text.
-				object[] atts = call.MethodBase.GetCustomAttributes(true);
 				foreach(object o in call.MethodBase.GetCustomAttributes(true))
 				{
 					if(o is MethodLogAttribute)

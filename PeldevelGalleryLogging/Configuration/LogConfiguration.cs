@@ -95,8 +95,7 @@ namespace Peldevel.Gallery.Logging.Configuration
 		/// </summary>
 		private static LogDomain buildLogDomain(LogDomainData data)
 		{
-			LogDomain domain = new LogDomain( data.StorageProvider, data.WriteLevel, data.Name );
-			return domain;
+			return new LogDomain( data.StorageProvider, data.WriteLevel, data.Name );
 		}
 	}
 }
