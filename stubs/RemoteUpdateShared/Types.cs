@@ -1,5 +1,5 @@
 // Stands in for the update server's shared contract (Peldevel.Gallery.RemoteUpdate.Shared), written from
-// its callers in the update client (Connection.cs and its channel sinks).
+// its callers in the update client (RemoteUpdateClient.cs and its channel sinks).
 using System;
 using System.Runtime.Serialization;
 

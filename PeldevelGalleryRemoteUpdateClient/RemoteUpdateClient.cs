@@ -10,7 +10,7 @@ using System.Data;
 namespace Peldevel.Gallery.RemoteUpdate.Client
 {
 	/// <summary>
-	/// Summary description for Connection.
+	/// Summary description for RemoteUpdateClient.
 	/// </summary>
 	public class RemoteUpdateClient
 	{
