@@ -33,7 +33,7 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 		/// <returns>A new RemoteUpdateClient. You must call Connect before you can make any calls on the returned client.</returns>
 		public RemoteUpdateClient(string uri, string userName, string password)
 		{
-			AppDomain dom1 = AppDomain.CreateDomain("Remote Update Client Domain");
+			AppDomain clientDomain = AppDomain.CreateDomain("Remote Update Client Domain");
 			_uri = uri;
 			UpdateClientContext.UserName = userName;
 			UpdateClientContext.Password = password;
@@ -622,9 +622,9 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 				MessageBox.Show(string.Format("There was a network error: {0}", ex.Message), "Network Error");
 				disconnect();
 			}
-			catch(Exception ex1)
+			catch(Exception ex)
 			{
-				Console.WriteLine("Error " + ex1.Message);
+				Console.WriteLine("Error " + ex.Message);
 				disconnect();
 			}
 
@@ -667,9 +667,9 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 				MessageBox.Show(string.Format("There was a network error: {0}", ex.Message), "Network Error");
 				disconnect();
 			}
-			catch(Exception ex1)
+			catch(Exception ex)
 			{
-				Console.WriteLine("Error " + ex1.Message);
+				Console.WriteLine("Error " + ex.Message);
 				disconnect();
 			}
 			return 0;
