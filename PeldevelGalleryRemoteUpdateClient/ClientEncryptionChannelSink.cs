@@ -107,9 +107,9 @@ namespace Peldevel.Gallery.RemoteUpdate.Client
 			{
 				case EncryptedTransaction.EncryptedResponse:
 				{
-					Stream encryptedData = CryptoHelper.GetDecryptedStream(responseStream, provider);
+					Stream decryptedData = CryptoHelper.GetDecryptedStream(responseStream, provider);
 					responseStream.Close();
-					responseStream = encryptedData;
+					responseStream = decryptedData;
 					break;
 				}
 				case EncryptedTransaction.ExpireCredentials:
